@@ -1,0 +1,2 @@
+using Xunit;
+public class SmokeTests { [Fact] public void Builds() { Assert.True(new ZenriTia.HeatTransfer() != null); } }

@@ -230,7 +230,7 @@ public class NewProjectForm : Form
 	AddButton (BtExit,new Point (320,450+q),new Size (70,22),"E&xit");
 	BtExit.ForeColor =Color.DarkRed ;
 
-	LlblDeleteFuel.Image =Image.FromFile (Application.StartupPath+"\\delete1.bmp");
+	LlblDeleteFuel.Image =Image.FromFile (Path.Combine(Application.StartupPath,"delete1.bmp"));
 	AddLabel(LblUnitsDesc,new Point (20,420+q-15),new Size(500,40),"");
 	LblUnitsDesc.ForeColor =Color.DarkRed ;
 	LblUnitsDesc.Text="MKS Units: Steam Capacity-Kg/hr; Steam Pressure(g)-Kg/Cm2; Temp-degC; GrossCalorificValue-Kcal/Kg; Length/Dia=mm; GasComp-%Vol";
@@ -1368,14 +1368,15 @@ public double GetExcessAir (string Type)
 			  try
 			  {
 				  XmlNodeList xn=doc.SelectNodes("FUELDATA/FUEL");
-				  Console .WriteLine ("name" + xn[CbFuel.SelectedIndex ].Name);
-				  Console .WriteLine ("name" + xn[CbFuel.SelectedIndex ].InnerText);
+				  int FileInd=CbFuel.SelectedIndex-new ZenriTia.StdFuels().StdFuelData.GetLength(0);//the combo lists the standard fuels first
+				  Console .WriteLine ("name" + xn[FileInd].Name);
+				  Console .WriteLine ("name" + xn[FileInd].InnerText);
 				  Console .WriteLine ("len" + xn.Count);
 
-				  string sss="Really delete the Fuel\n" + xn[CbFuel.SelectedIndex ].InnerText + "?";
+				  string sss="Really delete the Fuel\n" + xn[FileInd].InnerText + "?";
 				  if(System.Windows.Forms.MessageBox.Show(sss,"Delete Fuel?",MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
 				  {
-					  XmlNode Selected=xn[CbFuel.SelectedIndex];
+					  XmlNode Selected=xn[FileInd];
 					  (doc.DocumentElement).RemoveChild(Selected);
 					  doc.Save((Application.StartupPath + "\\Fuel.xml"));
 					  panel.Controls.Remove (CbFuel);

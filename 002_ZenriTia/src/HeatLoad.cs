@@ -1,9 +1,6 @@
 using System;
 using PRINOTRA;
 using ZenriTia;
-using BrirovikSteam;
-using BrirovikWater;
-using BrirovikWaterSeaWater;
 
 namespace ZenriTia
 {

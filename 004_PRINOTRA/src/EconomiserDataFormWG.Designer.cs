@@ -13,7 +13,8 @@ namespace PRINOTRA
 		private System.Windows.Forms.Panel panel;
 		// For Gen output/calc Details
 		public EconomiserWG Econ;
-		private OutputFormWG Out1;
+		private TabPage TabEcon;
+		private MethodInvoker Redesign;
 		public DataConversionOutput dco;
 		//For Redesign purpose
 		public InputData Input;
@@ -98,8 +99,16 @@ namespace PRINOTRA
 		private Image ECImg;
 
 		public EconomiserDataFormWG(OutputFormWG Out1,EconomiserWG Econ,DataConversionOutput dco, InputData Input) 
+			: this(Out1.TabEcon,new MethodInvoker(Out1.Redesign),Econ,dco,Input)
 		{
-			this.Out1 = Out1;
+			new GetToolTipsEcon(this,Input);
+		}
+
+		// Builds the controls on the output form's TabEcon; the fired EconomiserDataForm uses it too
+		protected EconomiserDataFormWG(TabPage TabEcon,MethodInvoker Redesign,EconomiserWG Econ,DataConversionOutput dco, InputData Input) 
+		{
+			this.TabEcon = TabEcon;
+			this.Redesign = Redesign;
 			this.Econ = Econ;
 			this.dco = dco;
 			this.Input = Input;
@@ -111,7 +120,7 @@ namespace PRINOTRA
 			Icon = new Icon(Application.StartupPath +"\\icon1.ico");
 			Text = "Configure - Economiser";
 
-			Out1.TabEcon.Paint += new System.Windows.Forms.PaintEventHandler(this.PaintEconomiser);
+			TabEcon.Paint += new System.Windows.Forms.PaintEventHandler(this.PaintEconomiser);
 			GetStatusBar();
 			CreateLabels();
 			CreateTextBoxes();
@@ -129,9 +138,6 @@ namespace PRINOTRA
 					DisableFinType();
 
 			GetECImage();
-			
-		
-			new GetToolTipsEcon(this,Input);
 		}
 
 		private void  GetECImage()
@@ -186,7 +192,7 @@ namespace PRINOTRA
 			GbEconomiserDetails.TabStop = false;
 			GbEconomiserDetails.Text = "Economiser Details";
 			
-			Out1.TabEcon.Controls.Add(GbEconomiserDetails);
+			TabEcon.Controls.Add(GbEconomiserDetails);
 
 			AddGBLabel(LblPitchType,new Point(mGbx+mixd,mGby+mixr-3),new System.Drawing.Size(mTbw,mTbc),GbEconomiserDetails,"Tube Pitch");
 			mixr = 20;
@@ -244,7 +250,7 @@ namespace PRINOTRA
 			GbFinDetails.TabStop = false;
 			GbFinDetails.Text = "Fin/Gill Details";
 			
-			Out1.TabEcon.Controls.Add(GbFinDetails);
+			TabEcon.Controls.Add(GbFinDetails);
 
 			AddGBLabel(LblFinHeight,new Point(mGbx+mixd,mGby+mixr),new System.Drawing.Size(mTbw,mTbc),GbFinDetails,"Height");
 			AddGBLabel(LblFinThk,new Point(mGbx+mixd,2*mGby+mixr),new System.Drawing.Size(mTbw,mTbc),GbFinDetails,"Thk");
@@ -320,7 +326,7 @@ namespace PRINOTRA
 			GbPerformanceDetails.Size = new Size(215,215);
 			GbPerformanceDetails.TabStop = false;
 			GbPerformanceDetails.Text = "Performance Details";
-			Out1.TabEcon.Controls.Add(GbPerformanceDetails);
+			TabEcon.Controls.Add(GbPerformanceDetails);
 			
 			AddGBLabel(LblWaterOutletTemp,new Point(mGbx+mixd,mGby+mixr),new System.Drawing.Size(mTbw,mTbh),GbPerformanceDetails,"Water Out Temp");
 			AddGBLabel(LblGasOutletTempActual,new Point(mGbx+mixd,2*mGby+mixr),new System.Drawing.Size(mTbw+5,mTbh),GbPerformanceDetails,"GasOutTemp(Actual)");
@@ -431,7 +437,7 @@ namespace PRINOTRA
 		{ 
 			Console.WriteLine ("BtRedesign_Clicked");
 			
-			Out1.Redesign();
+			Redesign();
 			this.Close();
 		
 		}
@@ -528,7 +534,7 @@ namespace PRINOTRA
 			LblName.Location = LblPoint;
 			LblName.Size = LblSize;
 			LblName.Text = LblText;
-			Out1.TabEcon.Controls.Add(LblName);
+			TabEcon.Controls.Add(LblName);
 		}
 
 		public void AddLabelVal(Label LblName,Point LblPoint,System.Drawing.Size LblSize,double LblText)		
@@ -545,7 +551,7 @@ namespace PRINOTRA
 			LblName.FlatStyle = FlatStyle.Popup;
 			LblName.ForeColor = Color.DarkBlue;
 			LblName.FlatStyle = FlatStyle.Flat;
-			Out1.TabEcon.Controls.Add(LblName);
+			TabEcon.Controls.Add(LblName);
 		}
 
 		public void AddTextBox(TextBox TbName,Point TbPoint,System.Drawing.Size TbSize,double TbText)		
@@ -557,7 +563,7 @@ namespace PRINOTRA
 			TbName.KeyPress += new KeyPressEventHandler(txt_KeyPress);
 			TbName.BorderStyle = BorderStyle.FixedSingle;
 			TbName.ForeColor = Color.DarkBlue;
-			Out1.TabEcon.Controls.Add(TbName);
+			TabEcon.Controls.Add(TbName);
 		}
 		private static bool CheckForNumeric(char ch)
 		{
@@ -586,7 +592,7 @@ namespace PRINOTRA
 			BtName.BackColor = Color.White;
 			BtName.ForeColor = Color.Black;
 			BtName.FlatStyle = FlatStyle.Flat;
-			Out1.TabEcon.Controls.Add(BtName);
+			TabEcon.Controls.Add(BtName);
 		}
 		
 		public void AddLinkLabel(LinkLabel LlblName,Point LlblPoint,System.Drawing.Size LlblSize,string LlblText)		
@@ -595,7 +601,7 @@ namespace PRINOTRA
 			LlblName.Size = LlblSize;
 			LlblName.Text = LlblText;
 			LlblName.ForeColor = Color.DarkRed;
-			Out1.TabEcon.Controls.Add(LlblName);
+			TabEcon.Controls.Add(LlblName);
 		}
 
 		public void AddComboBox(ComboBox CbName,Point CbPoint,System.Drawing.Size CbSize, int CbSelectedIndex,string[] CbText, int SelIndex)	
@@ -611,7 +617,7 @@ namespace PRINOTRA
 				i++;
 			}
 			CbName.SelectedIndex = SelIndex;
-			Out1.TabEcon.Controls.Add(CbName);
+			TabEcon.Controls.Add(CbName);
 		}
 
 				//Status Bar at bottom
@@ -665,7 +671,7 @@ namespace PRINOTRA
 			GbUnits.TabStop = false;
 			GbUnits.ForeColor = Color.DarkRed;
 			GbUnits.Text = "Units - " + Input.Units;
-			Out1.TabEcon.Controls.Add(GbUnits);
+			TabEcon.Controls.Add(GbUnits);
 			//UnitsDescription
 			AddGBLabel(LblUnitsDesc,new Point(Gbx,Gby),new System.Drawing.Size(675,30),GbUnits,"");
 			if (Input.Units.ToUpper().Trim() == "MKS") LblUnitsDesc.Text="MKS Units:Water Flow-Kg/hr; Temp-degC; Length/Dia = mm; HeatLoad- Kcal/hr; Draft Loss-mm of WC; Press.Drop-Kg/cm2; Area-Sq.mt;GasMassFlow-kg/hr;GasMassVelocity-kg/hr/m2;Gas Nor Flow-Nm3/hr;Fin Ht/Thk/OD-mm;Density- Fins/Mt;Unit Area- M2/m";

@@ -1166,14 +1166,15 @@ public class NewProjectFormWG: System.Windows.Forms.Form
 			{
 				XmlNodeList list;
 				list=doc.SelectNodes("GASDATA/GAS");
-				Console.WriteLine("name"+list[CbGasSource.SelectedIndex].Name);
-				Console.WriteLine("name"+list[CbGasSource.SelectedIndex].InnerText);
+				int FileInd=CbGasSource.SelectedIndex-new StdFuels().StdGasData.GetLength(0);//the combo lists the standard gases first
+				Console.WriteLine("name"+list[FileInd].Name);
+				Console.WriteLine("name"+list[FileInd].InnerText);
 				Console.WriteLine("len"+list.Count);
-				string strConfirmMsg="Really delete the Gas\n" + list[CbGasSource.SelectedIndex].InnerText+"?";
+				string strConfirmMsg="Really delete the Gas\n" + list[FileInd].InnerText+"?";
 		
 				if(MessageBox.Show(strConfirmMsg,"Delete Gas?",MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
 				{
-					XmlNode NodeToRemove=list[CbGasSource.SelectedIndex];
+					XmlNode NodeToRemove=list[FileInd];
 					doc.DocumentElement.RemoveChild(NodeToRemove);
 					doc.Save(Application.StartupPath+"\\GasData.xml");
 //Recreate CbGasSource
@@ -1301,7 +1302,7 @@ public class NewProjectFormWG: System.Windows.Forms.Form
 			Input.WGH2OByWt=double.Parse(TbH2O.Text);
 			Input.WGCOByWt=double.Parse(TbCO.Text);
 			Input.WGCO2ByWt=double.Parse(TbCO2.Text);
-			Input.WGH2ByVol=double.Parse(TbH2.Text);
+			Input.WGH2ByWt=double.Parse(TbH2.Text);
         }
         Input.Title=TbTitle.Text;
         Input.DesignedBy = TbDesignedBy.Text;

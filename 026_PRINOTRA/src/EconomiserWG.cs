@@ -11,6 +11,7 @@ namespace PRINOTRA
     {
         private InputData Input;
         private HRFTB prinotra;
+        private HeatLoad HL;
         private Gas gas;
         private HeatTransferEcon HT;
         private Combustion Comb;
@@ -32,6 +33,16 @@ namespace PRINOTRA
         public bool IsSteaming;
 
         public EconomiserWG(InputData Input, HRFTB prinotra, Gas gas, HeatTransferEcon HT, Combustion Comb, Water Wat)
+            : this(Input, prinotra, null, gas, HT, Comb, Wat)
+        {
+        }
+
+        /// <summary>
+        /// The fired boiler's Economiser passes its HeatLoad and no HRFTB: gas flow, feed-water flow
+        /// and saturation temperature then come from HL, and Run leaves its gas outlet in
+        /// Input.GasOutletTemp for the fired loop.
+        /// </summary>
+        protected EconomiserWG(InputData Input, HRFTB prinotra, HeatLoad HL, Gas gas, HeatTransferEcon HT, Combustion Comb, Water Wat)
         {
             #region Local variable Initialization
             Console.WriteLine("**********  Economiser Start******************");
@@ -41,8 +52,11 @@ namespace PRINOTRA
             this.HT = HT;
             this.Comb = Comb;
             this.Wat = Wat;
+            this.HL = HL;
             #endregion
 
+            // Initialize sizes the tubes from the flows, so the fired boiler's are fetched first.
+            if (HL != null) GetFlowParameters();
             Initialize();
             RunInitial();
         }
@@ -88,6 +102,7 @@ namespace PRINOTRA
             GetDraftLoss();
             GetTubeSidePressureDrop();
             CheckForSteaming();
+            if (HL != null) Input.GasOutletTemp = GasOutletTempActual;
         }
 
         public void Initialize()
@@ -378,6 +393,8 @@ namespace PRINOTRA
             Console.WriteLine("GasInletTemp,GasOutletTemp=" + GasInletTemp + "-" + GasOutletTemp);
             // Feed flow includes blowdown. 10000 with 5 % blowdown gives 10500.
             WaterFlow = Input.WaterFlow * (1 + Input.BlowDownLoss / 100.0);// Input.WaterFlow already multiplied by NoOfBoilers
+            // HL.WaterFlow already includes the blowdown.
+            if (HL != null) { Input.GasFlow = HL.GasFlow; Input.SatTemp = HL.SatTemp; WaterFlow = HL.WaterFlow; }
         }
 
         public void Performance() //used in both design and rating
@@ -414,7 +431,7 @@ namespace PRINOTRA
 
             // This overwrites the boiler total on every call, so the last Performance call decides
             // the reported total.
-            prinotra.TotalHeatLoad = prinotra.HeatLoadPRINOTRA + HeatLoad;
+            if (prinotra != null) prinotra.TotalHeatLoad = prinotra.HeatLoadPRINOTRA + HeatLoad;
             Console.WriteLine("ntu,ap,EfficiencyCounter,EfficiencyParallel,EfficiencyWighted" + ap + "-" + nto + "-" + ef + "-" + efp + "-" + ewa);
             Console.WriteLine("GasOutletTempActual,WaterOutletTempActual=" + GasOutletTempActual + "-" + WaterOutletTempActual);
         }

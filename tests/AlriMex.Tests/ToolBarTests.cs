@@ -1,0 +1,156 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using PRINOTRA;
+using Xunit;
+
+// The toolbars' buttons run their jobs through the forms, and the heat-recovery output form gets
+// unit tips. Needs beside the test host (ProgramFolder.Prepare): icon1.ico, delete1.bmp, Fuel.xml,
+// FinData.xml, GasData.xml, BoilerCodes.xml.
+public class ToolBarTests
+{
+	string Dir=ProgramFolder.Prepare();
+
+	// Raises the toolbar's ButtonClick as a mouse click on the button does.
+	static void Press(Form f,string text)
+	{
+		ToolBar tb=f.Controls.OfType<ToolBar>().Single();
+		ToolBarButton b=tb.Buttons.Cast<ToolBarButton>().Single(x => x.Text==text);
+		typeof(ToolBar).GetMethod("OnButtonClick",BindingFlags.NonPublic|BindingFlags.Instance)
+			.Invoke(tb,new object[]{new ToolBarButtonClickEventArgs(b)});
+	}
+
+	// Answers Yes to every modal box (an OK box just closes) while the job runs.
+	static void Answering(Action job)
+	{
+		Timer t=new Timer();
+		t.Interval=100;
+		t.Tick+=delegate { foreach(Form f in Application.OpenForms.Cast<Form>().ToList()) if(f.Modal) f.DialogResult=DialogResult.Yes; };
+		t.Start();
+		try { job(); } finally { t.Dispose(); }
+	}
+
+	static string[] Names(string file,string rows)
+	{
+		XmlDocument d=new XmlDocument();
+		d.Load(file);
+		return d.SelectNodes(rows).Cast<XmlNode>().Select(n => n.InnerText).ToArray();
+	}
+
+	// Two rows A and B in the data file; the combo lists the built-in rows before them. Deleting
+	// a built-in row must leave the file alone; deleting B must remove B and only B.
+	void DeleteThroughToolBar(string file,string rows,string row,Func<Form> make,Func<Form,ComboBox> combo,string button)
+	{
+		string path=Path.Combine(Dir,file),root=rows.Split('/')[0];
+		File.WriteAllText(path,"<?xml version=\"1.0\"?>\n<"+root+">\n"+string.Format(row,"A")+"\n"+string.Format(row,"B")+"\n</"+root+">\n");
+		Form f=make();
+		combo(f).SelectedIndex=0;
+		Answering(() => Press(f,button));
+		Assert.Equal(new[]{"A","B"},Names(path,rows));
+
+		combo(f).SelectedIndex=combo(f).Items.IndexOf("B");
+		Answering(() => Press(f,button));
+		Assert.Equal(new[]{"A"},Names(path,rows));
+		Assert.Contains("A",combo(f).Items.Cast<string>());
+		Assert.DoesNotContain("B",combo(f).Items.Cast<string>());
+		f.Dispose();
+	}
+
+	[Fact]
+	public void DeleteFuelButtonRemovesTheChosenFuelFromFuelXml()
+	{
+		DeleteThroughToolBar("Fuel.xml","FUELDATA/FUEL",
+			"<FUEL TYPE=\"LIQUID\" C=\"85\" H=\"12\" N=\"0.5\" O=\"0.5\" S=\"2\" H2O=\"0\" ASH=\"0\" GCV=\"10500\">{0}</FUEL>",
+			() => new NewProjectForm(),f => ((NewProjectForm)f).CbFuel,"Delete Fuel");
+	}
+
+	[Fact]
+	public void DeleteGasButtonRemovesTheChosenGasFromGasDataXml()
+	{
+		DeleteThroughToolBar("GasData.xml","GASDATA/GAS",
+			"<GAS TYPE=\"VOLUME\" SO2=\"0\" SO3=\"0\" O2=\"15\" N2=\"75\" H2O=\"6\" CO=\"0\" CO2=\"4\" H2=\"0\">{0}</GAS>",
+			() => new NewProjectFormWG(),f => ((NewProjectFormWG)f).CbGasSource,"Delete Gas");
+	}
+
+	// Designs through the heat-recovery input form's Run button, at the demo gas flow, a 10 kg/cm2
+	// steam boiler on 500 -> 220 degC gas with 105 degC feed water, entered in the given units.
+	static OutputFormWG DesignWG(int units)
+	{
+		NewProjectFormWG f=new NewProjectFormWG();
+		f.Show();
+		f.CbUnits.SelectedIndex=units;
+		string[] v=units==2 ? new[]{"142.2","932","428","221"} : new[]{units==1 ? "0.981" : "10","500","220","105"};
+		f.TbGasFlow.Text="80000";
+		f.TbStmPressure.Text=v[0];
+		f.TbGasInletTemp.Text=v[1];
+		f.TbGasOutletTemp.Text=v[2];
+		f.TbWaterInletTemp.Text=v[3];
+		f.TbTitle.Text="ToolBarTest";
+		Answering(() => Press(f,"Run"));
+		Assert.False(f.Visible);
+		return Opened<OutputFormWG>(f);
+	}
+
+	// The output form that the input form's AutoDesign opened.
+	static T Opened<T>(Form input)
+	{
+		return (T)input.GetType().GetField("Out1",BindingFlags.NonPublic|BindingFlags.Instance).GetValue(input);
+	}
+
+	static string Tip(OutputFormWG o,Control c)
+	{
+		return o.components.Components.OfType<ToolTip>().Select(t => t.GetToolTip(c)).First(x => !string.IsNullOrEmpty(x));
+	}
+
+	// Pressure, heat load, tube length per pass and gas flow (entered per normal volume) in each
+	// system: kg/cm2, kcal/hr, mm, Nm3/hr; N/mm2 (MPa), W, mm, Nm3/hr; psi, BTU/hr, ft, scfm.
+	[Theory]
+	[InlineData(0,"Kg/cm2","Kcal/hr","mm","Nm3/hr")]
+	[InlineData(1,"N/mm2","Watts","mm","Nm3/hr")]
+	[InlineData(2,"PSI","BTU/hr","Ft","Scfm")]
+	public void RunButtonDesignsAndTheOutputFormShowsUnitTips(int units,string pressure,string heat,string length,string gasFlow)
+	{
+		OutputFormWG o=DesignWG(units);
+		Assert.Equal(pressure,Tip(o,o.TbPressure));
+		Assert.Equal(heat,Tip(o,o.LblHeatOPVal));
+		Assert.Equal(length,Tip(o,o.LblftbTubeLenVal));
+		Assert.Equal(gasFlow,Tip(o,o.TbGasFlow));
+		o.Dispose();
+	}
+
+	// Print's handler is protected: the button reaches it through miPrint. It writes the report it
+	// prints (no printer here, so printing itself fails with a message).
+	[Fact]
+	public void OutputToolBarPrintWritesTheDetailedReport()
+	{
+		OutputFormWG o=DesignWG(0);
+		string file=Path.Combine(Dir,"TempPrint.txt");
+		File.Delete(file);
+		Answering(() => Press(o,"Print"));
+		Assert.Contains("ToolBarTest",File.ReadAllText(file));
+		o.Dispose();
+	}
+
+	// The fired input form's Run designs at the demo capacity; the output form's New opens a new
+	// input form in its place.
+	[Fact]
+	public void FiredRunAndNewButtonsGoFromInputToOutputAndBack()
+	{
+		NewProjectForm f=new NewProjectForm();
+		f.Show();
+		f.CbUnits.SelectedIndex=0;
+		f.TbStmCapacity.Text="8000";
+		f.TbStmPressure.Text="10";
+		f.TbTitle.Text="ToolBarTest";
+		Answering(() => Press(f,"Run"));
+		OutputForm o=Opened<OutputForm>(f);
+		Assert.True(o.Visible);
+		Assert.False(f.Visible);
+		Press(o,"New");
+		Assert.False(o.Visible);
+		Assert.True(Application.OpenForms.OfType<NewProjectForm>().Last().Visible);
+	}
+}

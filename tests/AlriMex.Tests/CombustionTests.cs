@@ -8,7 +8,6 @@ using ZenriTia;
 // S 32, H2O 18, CO2 44, SO2 64 and air of 21 % O2 / 79 % N2 by volume; steam and water from the
 // IAPWS-IF97 steam tables (Cengel, Thermodynamics, tables ), ideal-gas properties from
 // Incropera (table A.4, air) and JANAF; 1 kcal = 4.1868 kJ, 1 W/m.K = 0.8598 kcal/m.h.degC.
-[Collection("StartupPath files")]
 public class CombustionTests
 {
 	const double Kcal = 4.1868;

@@ -10,25 +10,8 @@ using Xunit;
 // design made, and its Redesign button rates the edited economiser again. Needs beside the test
 // host (ProgramFolder.Prepare): icon1.ico, delete1.bmp, Fuel.xml, FinData.xml, GillData.xml,
 // GasData.xml; and ECImg.resources embedded in AlriMex.dll.
-[Collection("StartupPath files")]
 public class EconomiserFormTests
 {
-	// Closes every modal box (limit warnings) while the job runs.
-	static void Answering(Action job)
-	{
-		Timer t=new Timer();
-		t.Interval=100;
-		t.Tick+=delegate { foreach(Form f in Application.OpenForms.Cast<Form>().ToList()) if(f.Modal) f.DialogResult=DialogResult.OK; };
-		t.Start();
-		try { job(); } finally { t.Dispose(); }
-	}
-
-	// The output form that AutoDesign opened.
-	static T Opened<T>(Form input)
-	{
-		return (T)input.GetType().GetField("Out1",BindingFlags.NonPublic|BindingFlags.Instance).GetValue(input);
-	}
-
 	static void Near(double expected,string shown)
 	{
 		Assert.InRange(double.Parse(shown),expected-0.006,expected+0.006);
@@ -68,7 +51,7 @@ public class EconomiserFormTests
 		double area=e.HSARedesigned,gasOut=e.GasOutletTempActual,waterOut=e.WaterOutletTempActual;
 		tabs.SelectedTab=tab;
 		edf.TbNoDeep.Text=(rows+2).ToString();
-		Answering(() => edf.BtRedesign.PerformClick());
+		ProgramFolder.Answering(() => edf.BtRedesign.PerformClick());
 
 		Assert.Equal(rows+2,e.NoOfRowsDeep);
 		// (within the 0.01 mm the tab rounds the tube length and pitches to)
@@ -94,8 +77,8 @@ public class EconomiserFormTests
 		npf.CbHeatRecovery.SelectedIndex=0;
 		npf.CbEconomiserType.SelectedIndex=type;
 		if(type!=0) npf.CbSelectFin.SelectedIndex=0;
-		Answering(() => npf.BtAutoDesign_Click(null,EventArgs.Empty));
-		OutputForm of=Opened<OutputForm>(npf);
+		ProgramFolder.Answering(() => npf.BtAutoDesign_Click(null,EventArgs.Empty));
+		OutputForm of=ProgramFolder.Opened<OutputForm>(npf);
 		try
 		{
 			EconomiserDataForm edf=of.edf;
@@ -123,8 +106,8 @@ public class EconomiserFormTests
 		npf.TbBackEndTemp.Text="150";
 		npf.TbTitle.Text="Econ";
 		npf.CbHeatRecovery.SelectedIndex=0;
-		Answering(() => npf.BtAutoDesign_Click(null,EventArgs.Empty));
-		OutputFormWG of=Opened<OutputFormWG>(npf);
+		ProgramFolder.Answering(() => npf.BtAutoDesign_Click(null,EventArgs.Empty));
+		OutputFormWG of=ProgramFolder.Opened<OutputFormWG>(npf);
 		try
 		{
 			ShowsDesign(of.edf,of.TabEcon);

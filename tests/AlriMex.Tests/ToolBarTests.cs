@@ -23,16 +23,6 @@ public class ToolBarTests
 			.Invoke(tb,new object[]{new ToolBarButtonClickEventArgs(b)});
 	}
 
-	// Answers Yes to every modal box (an OK box just closes) while the job runs.
-	static void Answering(Action job)
-	{
-		Timer t=new Timer();
-		t.Interval=100;
-		t.Tick+=delegate { foreach(Form f in Application.OpenForms.Cast<Form>().ToList()) if(f.Modal) f.DialogResult=DialogResult.Yes; };
-		t.Start();
-		try { job(); } finally { t.Dispose(); }
-	}
-
 	static string[] Names(string file,string rows)
 	{
 		XmlDocument d=new XmlDocument();
@@ -48,11 +38,11 @@ public class ToolBarTests
 		File.WriteAllText(path,"<?xml version=\"1.0\"?>\n<"+root+">\n"+string.Format(row,"A")+"\n"+string.Format(row,"B")+"\n</"+root+">\n");
 		Form f=make();
 		combo(f).SelectedIndex=0;
-		Answering(() => Press(f,button));
+		ProgramFolder.Answering(() => Press(f,button), DialogResult.Yes);
 		Assert.Equal(new[]{"A","B"},Names(path,rows));
 
 		combo(f).SelectedIndex=combo(f).Items.IndexOf("B");
-		Answering(() => Press(f,button));
+		ProgramFolder.Answering(() => Press(f,button), DialogResult.Yes);
 		Assert.Equal(new[]{"A"},Names(path,rows));
 		Assert.Contains("A",combo(f).Items.Cast<string>());
 		Assert.DoesNotContain("B",combo(f).Items.Cast<string>());
@@ -89,15 +79,9 @@ public class ToolBarTests
 		f.TbGasOutletTemp.Text=v[2];
 		f.TbWaterInletTemp.Text=v[3];
 		f.TbTitle.Text="ToolBarTest";
-		Answering(() => Press(f,"Run"));
+		ProgramFolder.Answering(() => Press(f,"Run"), DialogResult.Yes);
 		Assert.False(f.Visible);
-		return Opened<OutputFormWG>(f);
-	}
-
-	// The output form that the input form's AutoDesign opened.
-	static T Opened<T>(Form input)
-	{
-		return (T)input.GetType().GetField("Out1",BindingFlags.NonPublic|BindingFlags.Instance).GetValue(input);
+		return ProgramFolder.Opened<OutputFormWG>(f);
 	}
 
 	static string Tip(OutputFormWG o,Control c)
@@ -129,7 +113,7 @@ public class ToolBarTests
 		OutputFormWG o=DesignWG(0);
 		string file=Path.Combine(Dir,"TempPrint.txt");
 		File.Delete(file);
-		Answering(() => Press(o,"Print"));
+		ProgramFolder.Answering(() => Press(o,"Print"), DialogResult.Yes);
 		Assert.Contains("ToolBarTest",File.ReadAllText(file));
 		o.Dispose();
 	}
@@ -145,8 +129,8 @@ public class ToolBarTests
 		f.TbStmCapacity.Text="8000";
 		f.TbStmPressure.Text="10";
 		f.TbTitle.Text="ToolBarTest";
-		Answering(() => Press(f,"Run"));
-		OutputForm o=Opened<OutputForm>(f);
+		ProgramFolder.Answering(() => Press(f,"Run"), DialogResult.Yes);
+		OutputForm o=ProgramFolder.Opened<OutputForm>(f);
 		Assert.True(o.Visible);
 		Assert.False(f.Visible);
 		Press(o,"New");

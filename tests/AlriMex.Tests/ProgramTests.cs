@@ -1,0 +1,183 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using PRINOTRA;
+using Xunit;
+
+// The jobs as the program joins them: the chooser opens the input forms, a design goes from the
+// input form to the output form, Redesign reruns it after an edit, Save writes the project and its
+// reports and Open brings the same design back, and wrong inputs get the code's own messages.
+public class ProgramTests
+{
+	string Dir = ProgramFolder.Prepare();
+
+	static void Select(ComboBox c, string item)
+	{
+		c.SelectedIndex = c.Items.IndexOf(item);
+	}
+
+	// A fired design through the input form's AutoDesign, in MKS units.
+	static NewProjectForm FiredInput(string boilerType, string fuel, string passes)
+	{
+		NewProjectForm f = new NewProjectForm();
+		f.Show();
+		Select(f.CbBoilerType, boilerType);
+		Select(f.CbFuel, fuel);
+		Select(f.CbGasPasses, passes);
+		f.TbTitle.Text = "ProgramTest";
+		f.TbStmCapacity.Text = "8000";
+		f.TbStmPressure.Text = "10";
+		return f;
+	}
+
+	static OutputForm Fired(NewProjectForm f)
+	{
+		Assert.Empty(ProgramFolder.Answering(() => f.BtAutoDesign_Click(null, EventArgs.Empty)));
+		return ProgramFolder.Opened<OutputForm>(f);
+	}
+
+	static OutputFormWG HeatRecovery(string title)
+	{
+		NewProjectFormWG f = new NewProjectFormWG();
+		f.Show();
+		f.TbGasFlow.Text = "80000";
+		f.TbStmPressure.Text = "10";
+		f.TbGasInletTemp.Text = "500";
+		f.TbGasOutletTemp.Text = "220";
+		f.TbTitle.Text = title;
+		Assert.Empty(ProgramFolder.Answering(() => f.BtAutoDesign_Click(null, EventArgs.Empty)));
+		return ProgramFolder.Opened<OutputFormWG>(f);
+	}
+
+	// "0.16e06" as the output form shows a heat load of a million or so
+	static double Shown(Control l)
+	{
+		return l.Text.EndsWith("e06") ? double.Parse(l.Text.Replace("e06", "")) * 1e6 : double.Parse(l.Text);
+	}
+
+	[Fact]
+	public void ChooserOpensEachNewProjectAndHides()
+	{
+		ChoosePrjFrm c = new ChoosePrjFrm();
+		c.Show();
+		c.BtNewFired_Click(null, EventArgs.Empty);
+		Assert.False(c.Visible);
+		Assert.True(Application.OpenForms.OfType<NewProjectForm>().Last().Visible);
+		c.Show();
+		c.BtNewHRB_Click(null, EventArgs.Empty);
+		Assert.False(c.Visible);
+		Assert.True(Application.OpenForms.OfType<NewProjectFormWG>().Last().Visible);
+	}
+
+	// Water and snow boilers on gas and liquid fuel, two and four passes. Heat loads by hand from
+	// the steam tables, 8000 kg/h, no blow-down: hot water 70 -> 90 degC, h 293.07 -> 377.04 kJ/kg,
+	// 8000 x 83.97 / 4.1868 = 160 450 kcal/h; snow from -10 degC (0.5 kcal/kg.degC), melted
+	// (80 kcal/kg) and heated to 40 degC (167.53 kJ/kg = 40.01 kcal/kg): 8000 x 125.01 = 1.0001e6.
+	[Theory]
+	[InlineData("HotWaterGenerator", "Light Diesel Oil", "Two", "70", 160450)]
+	[InlineData("SnowMelter", "Natural Gas", "Four", "-10", 1000100)]
+	public void WaterBoilersOnEachFuelAndPassCount(string boilerType, string fuel, string passes, string inlet, double heatLoad)
+	{
+		NewProjectForm f = FiredInput(boilerType, fuel, passes);
+		f.TbWaterFlow.Text = "8000";
+		f.TbWaterPressure.Text = "5";
+		f.TbWaterInletTemp.Text = inlet;
+		f.TbWaterOutletTemp.Text = boilerType == "SnowMelter" ? "40" : "90";
+		OutputForm o = Fired(f);
+		Assert.Equal(fuel, o.LblFuelNameVal.Text);
+		Assert.InRange(Shown(o.LblHeatOPVal), heatLoad * 0.99, heatLoad * 1.01);
+		Label last = passes == "Two" ? o.LblSecExitTempVal : o.LblFourthExitTempVal;
+		Assert.Equal(last.Text, o.LblBlrExitTempVal.Text);
+		Assert.True(double.Parse(o.LblFurnExitTempVal.Text) > double.Parse(last.Text));
+	}
+
+	// More second-pass tubes take more heat out there, so its exit gas is cooler.
+	[Fact]
+	public void RedesignAfterAnEditReratesTheBoiler()
+	{
+		OutputForm o = Fired(FiredInput("SteamBoiler", "Furnace Oil", "Three"));
+		double exit = double.Parse(o.LblSecExitTempVal.Text);
+		int tubes = int.Parse(o.TbSecTubeNo.Text) + 20;
+		o.TbSecTubeNo.Text = tubes.ToString();
+		Assert.Empty(ProgramFolder.Answering(() => o.BtRedesign_Click(null, EventArgs.Empty)));
+		Assert.Equal(tubes.ToString(), o.TbSecTubeNo.Text);
+		Assert.True(double.Parse(o.LblSecExitTempVal.Text) < exit - 1);
+	}
+
+	// The reopened project is designed again, so results agree to the iteration's tolerance.
+	static void Same(Control saved, Control opened)
+	{
+		Assert.InRange(Shown(opened), Shown(saved) * 0.998, Shown(saved) * 1.002);
+	}
+
+	static void SavedReports(string project, string title)
+	{
+		string stem = project.Substring(0, project.Length - 4);
+		foreach (string report in new[] { ".Rep", "-Short.Rep", ".hta" })
+			Assert.Contains(title, File.ReadAllText(stem + report));
+	}
+
+	[Fact]
+	public void FiredProjectSavedAndOpenedGivesTheSameDesign()
+	{
+		OutputForm o = Fired(FiredInput("SteamBoiler", "Furnace Oil", "Three"));
+		o.OpenProjectFileName = Path.Combine(Dir, "XML", "Saved.stb");
+		o.Save_Clicked(null, EventArgs.Empty);
+		SavedReports(o.OpenProjectFileName, "ProgramTest");
+
+		Assert.True(new ExistPrjForm(o.OpenProjectFileName).ProjectOpened);
+		OutputForm r = Application.OpenForms.OfType<OutputForm>().Last();
+		Assert.NotSame(o, r);
+		foreach (Func<OutputForm, Control> c in new Func<OutputForm, Control>[] { x => x.TbFurnID, x => x.TbSecTubeNo,
+			x => x.TbThirdTubeNo, x => x.LblEffGCVVal, x => x.LblBlrExitTempVal, x => x.LblHeatOPVal })
+			Same(c(o), c(r));
+	}
+
+	[Fact]
+	public void HeatRecoveryProjectSavedAndOpenedGivesTheSameDesign()
+	{
+		OutputFormWG o = HeatRecovery("ProgramTestWG");
+		o.OpenProjectFileName = Path.Combine(Dir, "XMLUNFIRED", "Saved.hrb");
+		o.Save_Clicked(null, EventArgs.Empty);
+		SavedReports(o.OpenProjectFileName, "ProgramTestWG");
+
+		Assert.True(new ExistPrjFormWG(o.OpenProjectFileName).ProjectOpened);
+		OutputFormWG r = Application.OpenForms.OfType<OutputFormWG>().Last();
+		Assert.NotSame(o, r);
+		foreach (Func<OutputFormWG, Control> c in new Func<OutputFormWG, Control>[] { x => x.TbftbTubeNo, x => x.LblftbTubeLenVal,
+			x => x.LblHeatOPVal, x => x.LblOPCapacityVal, x => x.LblTotalHSAVal })
+			Same(c(o), c(r));
+	}
+
+	// Each refused input leaves the input form open with the code's message.
+	[Theory]
+	[InlineData("", "8000", "84", "Pl enter Title of the project")]
+	[InlineData("T", "8000", "80", "Total Fuel Composition should be 100. Pl. check Fuel data.")]
+	[InlineData("T", "7000", "84", "This is Demo. Steam Capacity can be 8000 only")]
+	public void WrongFiredInputGetsTheCodesMessage(string title, string capacity, string carbon, string message)
+	{
+		NewProjectForm f = FiredInput("SteamBoiler", "Furnace Oil", "Three");
+		f.TbTitle.Text = title;
+		f.TbStmCapacity.Text = capacity;
+		f.TbC.Text = carbon;
+		Assert.Equal(new[] { message }, ProgramFolder.Answering(() => f.BtAutoDesign_Click(null, EventArgs.Empty)));
+		Assert.True(f.Visible);
+		Assert.Null(ProgramFolder.Opened<OutputForm>(f));
+	}
+
+	[Fact]
+	public void HeatRecoveryDemoTakesOnlyTheDemoGasFlow()
+	{
+		NewProjectFormWG f = new NewProjectFormWG();
+		f.Show();
+		f.TbGasFlow.Text = "70000";
+		f.TbStmPressure.Text = "10";
+		f.TbGasInletTemp.Text = "500";
+		f.TbGasOutletTemp.Text = "220";
+		f.TbTitle.Text = "T";
+		Assert.Equal(new[] { "This is Demo. Gas Flow can be 80000 only" },
+			ProgramFolder.Answering(() => f.BtAutoDesign_Click(null, EventArgs.Empty)));
+		Assert.Null(ProgramFolder.Opened<OutputFormWG>(f));
+	}
+}

@@ -408,6 +408,7 @@ namespace PRINOTRA
                 EconNoOfWaterPassesTotal = Econ.NoOfWaterPassesTotal;
                 EconDuctWidth = Econ.DuctWidth;
                 EconDuctLength = Econ.DuctLength;
+                EconWaterFlow = Econ.WaterFlow;
                 EconHeight = Econ.Height;
 
                 EconHeatingSurfaceAreaProvided = Econ.HeatingSurfaceAreaProvided;
@@ -588,6 +589,7 @@ namespace PRINOTRA
                 EconNoOfWaterPassesTotal = Econ.NoOfWaterPassesTotal;
                 EconDuctWidth = Econ.DuctWidth;
                 EconDuctLength = Econ.DuctLength;
+                EconWaterFlow = Econ.WaterFlow;
                 EconHeight = Econ.Height;
 
                 EconHeatingSurfaceAreaProvided = Econ.HeatingSurfaceAreaProvided;
@@ -770,6 +772,7 @@ namespace PRINOTRA
                 EconNoOfWaterPassesTotal = Econ.NoOfWaterPassesTotal;
                 EconDuctWidth = Econ.DuctWidth / 304.8;
                 EconDuctLength = Econ.DuctLength / 304.8;
+                EconWaterFlow = Econ.WaterFlow*2.204;
                 EconHeight = Econ.Height / 304.8;
  
                 EconHeatingSurfaceAreaProvided = Econ.HeatingSurfaceAreaProvided * 10.765;

@@ -39,6 +39,7 @@ public class EconomiserFormTests
 		Near(e.GasOutletTempActual,edf.LblGasOutletTempActualVal.Text);
 		Near(e.WaterOutletTempActual,edf.LblWaterOutletTempVal.Text);
 		Near(e.HSARedesigned,edf.LblTotalHSAVal.Text);
+		Near(e.WaterFlow,edf.LblWaterFlowVal.Text);
 	}
 
 	// Two more rows deep, then the tab's Redesign: the economiser is rated with the new rows, its

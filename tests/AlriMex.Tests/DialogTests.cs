@@ -66,6 +66,15 @@ public class DialogTests : IDisposable
 			Assert.Equal(gas,Texts(npf,"TbCH4","TbC2H4","TbC2H6","TbC3H6","TbC3H8","TbC4H10","TbC5H12","TbC6H6",
 				"TbH2","TbCO","TbH2S","TbH2OGas","TbSO2","TbCO2","TbN2","TbO2"));
 			Assert.Equal("12500",npf.TbGCV.Text);
+
+			// and a boiler is designed on it
+			npf.TbStmCapacity.Text="8000";
+			npf.TbStmPressure.Text="10";
+			npf.TbTitle.Text="DialogTest";
+			npf.BtAutoDesign_Click(null,EventArgs.Empty);
+			OutputForm o=ProgramFolder.Opened<OutputForm>(npf);
+			Assert.Equal("Test Gas",o.LblFuelNameVal.Text);
+			Assert.Equal("12500",o.LblFuelGCVVal.Text);
 		}
 	}
 
@@ -82,6 +91,15 @@ public class DialogTests : IDisposable
 			wg.CbGasSource.SelectedIndex=wg.CbGasSource.Items.IndexOf("Test Exhaust");
 			Assert.Equal("WEIGHT",wg.CbGasCompositionType.Text);
 			Assert.Equal(comp,Texts(wg,"TbSO2","TbSO3","TbO2","TbN2","TbH2O","TbCO","TbCO2","TbH2"));
+
+			// and a boiler is designed on it
+			wg.TbGasFlow.Text="80000";
+			wg.TbStmPressure.Text="10";
+			wg.TbGasInletTemp.Text="500";
+			wg.TbGasOutletTemp.Text="220";
+			wg.TbTitle.Text="DialogTest";
+			wg.BtAutoDesign_Click(null,EventArgs.Empty);
+			Assert.Equal("Test Exhaust",ProgramFolder.Opened<OutputFormWG>(wg).LblGasSourceVal.Text);
 		}
 	}
 

@@ -333,9 +333,7 @@ namespace PRINOTRA
             var tempReverseChamberImpingement = 0.0;
 
             GetAdiabaticTemp();
-            // Runs exactly five passes with no convergence test. tg only changes inside the
-            // wet-back branch, so a DRYBACK furnace repeats the same pass five times and
-            // ExitGasTemp is never set.
+            // Runs exactly five passes with no convergence test.
             do
             {
                 // Log-mean of T^5 between the adiabatic temperature and the current exit guess tg,
@@ -481,38 +479,40 @@ namespace PRINOTRA
                     // radiating and convective area. TotalArea adds the full disc.
                     AreaCheckForQco_Qh2o = (3.14 * ID * Length*Qty + 3.14 * RCID * RCLength*RCQty + 0.25905*RCID*RCID*RCQty) / 1e+6;
                     TotalArea = AreaCheckForQco_Qh2o + 0.785 * RCID * RCID * RCQty/1e+6; // area of backend
-                    ConvectiveHeatLoad = hc * AreaCheckForQco_Qh2o * (ConvectionTempFurn - AvgWaterTemp);
-                    ConvectiveHeatLoad = ConvectiveHeatLoad + tempReverseChamberImpingement;
-                    // 0.86 converts W to kcal/h so this can be summed with the kcal/h heat loads.
-                    qrr = ((qc + qh2o) * 0.86 * TotalArea);
-
-                    double TotalHeatLoad = (qrr + ConvectiveHeatLoad); //kcal/hr
-                    double HeatInExhGases = HL.NetHeatInput - TotalHeatLoad; //kcal/hr
-                    // Cp is evaluated at the old exit temperature first, then once more at the new
-                    // estimate. That is a single fixed-point correction, not a converged result.
-                    gas.Properties(tg);
-                    double FurnExitTemp = HeatInExhGases / (HL.GasFlow * gas.SpHeat) + 30;
-                    gas.Properties(FurnExitTemp);
-                    FurnExitTemp = HeatInExhGases / (HL.GasFlow * gas.SpHeat) + 30;
-                    Console.WriteLine("TotalHeatLoad,HeatInExhGases,FurnExitTemp=" + TotalHeatLoad + "-" + HeatInExhGases + "-" + FurnExitTemp);
-
-                    // Keeps the exit at least 50° above the water or steam temperature, which
-                    // keeps deltaT2 positive on the next pass.
-                    if (Input.BoilerType.ToUpper().Trim() == "HOTWATERGENERATOR" && FurnExitTemp < (Input.WaterOutletTemp + 50))
-                        FurnExitTemp = Input.WaterOutletTemp + 50;
-                    else if (Input.BoilerType.ToUpper().Trim() == "SNOWMELTER" && FurnExitTemp < (Input.WaterOutletTemp + 50))
-                        FurnExitTemp = Input.WaterOutletTemp + 50;
-                    else if (Input.BoilerType.ToUpper().Trim() == "STEAMBOILER" && FurnExitTemp < (HL.SatTemp + 50))
-                        FurnExitTemp = HL.SatTemp + 50;
-
-                    tg = FurnExitTemp;
-                    ExitGasTemp = FurnExitTemp;
-                    
-                    Console.WriteLine("Qco21,Qco22,Qco2=" + qc1 + "-" + qc2 + "-" + qc);
-                    Console.WriteLine("Qh2o1,Qh2o2,Qh2o,a="+qh2o1+"-"+qh2o2+"-"+qh2o+"-"+a);
-                    Console.WriteLine("ConvectiveHeatLoad,DiaFactor=" + ConvectiveHeatLoad + "-" + DiaFact);
-                    Console.WriteLine("ConvectiveArea,TotalArea,ConvectionOnRearWall,RadiationHeatLoad,FlameRadiation=" + AreaCheckForQco_Qh2o + "-" + TotalArea + "-" + tempReverseChamberImpingement + "-" + qrr + "-" + FlameRadiation);
                 }
+                else // a dry back transfers heat through its furnace tubes alone
+                    TotalArea = AreaCheckForQco_Qh2o = 3.14 * ID * Length * Qty / 1e+6;
+                ConvectiveHeatLoad = hc * AreaCheckForQco_Qh2o * (ConvectionTempFurn - AvgWaterTemp);
+                ConvectiveHeatLoad = ConvectiveHeatLoad + tempReverseChamberImpingement;
+                // 0.86 converts W to kcal/h so this can be summed with the kcal/h heat loads.
+                qrr = ((qc + qh2o) * 0.86 * TotalArea);
+
+                double TotalHeatLoad = (qrr + ConvectiveHeatLoad); //kcal/hr
+                double HeatInExhGases = HL.NetHeatInput - TotalHeatLoad; //kcal/hr
+                // Cp is evaluated at the old exit temperature first, then once more at the new
+                // estimate. That is a single fixed-point correction, not a converged result.
+                gas.Properties(tg);
+                double FurnExitTemp = HeatInExhGases / (HL.GasFlow * gas.SpHeat) + 30;
+                gas.Properties(FurnExitTemp);
+                FurnExitTemp = HeatInExhGases / (HL.GasFlow * gas.SpHeat) + 30;
+                Console.WriteLine("TotalHeatLoad,HeatInExhGases,FurnExitTemp=" + TotalHeatLoad + "-" + HeatInExhGases + "-" + FurnExitTemp);
+
+                // Keeps the exit at least 50° above the water or steam temperature, which
+                // keeps deltaT2 positive on the next pass.
+                if (Input.BoilerType.ToUpper().Trim() == "HOTWATERGENERATOR" && FurnExitTemp < (Input.WaterOutletTemp + 50))
+                    FurnExitTemp = Input.WaterOutletTemp + 50;
+                else if (Input.BoilerType.ToUpper().Trim() == "SNOWMELTER" && FurnExitTemp < (Input.WaterOutletTemp + 50))
+                    FurnExitTemp = Input.WaterOutletTemp + 50;
+                else if (Input.BoilerType.ToUpper().Trim() == "STEAMBOILER" && FurnExitTemp < (HL.SatTemp + 50))
+                    FurnExitTemp = HL.SatTemp + 50;
+
+                tg = FurnExitTemp;
+                ExitGasTemp = FurnExitTemp;
+                
+                Console.WriteLine("Qco21,Qco22,Qco2=" + qc1 + "-" + qc2 + "-" + qc);
+                Console.WriteLine("Qh2o1,Qh2o2,Qh2o,a="+qh2o1+"-"+qh2o2+"-"+qh2o+"-"+a);
+                Console.WriteLine("ConvectiveHeatLoad,DiaFactor=" + ConvectiveHeatLoad + "-" + DiaFact);
+                Console.WriteLine("ConvectiveArea,TotalArea,ConvectionOnRearWall,RadiationHeatLoad,FlameRadiation=" + AreaCheckForQco_Qh2o + "-" + TotalArea + "-" + tempReverseChamberImpingement + "-" + qrr + "-" + FlameRadiation);
                 cnt++;
             } while (cnt < 5);
 

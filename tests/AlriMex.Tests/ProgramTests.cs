@@ -105,6 +105,17 @@ public class ProgramTests
 		Assert.True(double.Parse(o.LblSecExitTempVal.Text) < exit - 1);
 	}
 
+	// A dry back's furnace balances its heat over the furnace tubes alone.
+	[Fact]
+	public void DryBackFurnaceGasCoolsPassByPass()
+	{
+		NewProjectForm f = FiredInput("SteamBoiler", "Furnace Oil", "Three");
+		Select(f.CbBackEnd, "DRYBACK");
+		OutputForm o = Fired(f);
+		double furnace = double.Parse(o.LblFurnExitTempVal.Text), second = double.Parse(o.LblSecExitTempVal.Text);
+		Assert.True(furnace > second && second > double.Parse(o.LblThirdExitTempVal.Text), furnace + " " + second);
+	}
+
 	// The reopened project is designed again, so results agree to the iteration's tolerance.
 	static void Same(Control saved, Control opened)
 	{

@@ -402,9 +402,6 @@ namespace PRINOTRA
             else
                 InputStmPressure = Double.Parse(OutfrmWG.TbPressure.Text) / 0.0981;
 
-            // This line runs after the if/else and parses the pressure box on every call, for
-            // water-flow boilers too. Its result replaces whatever the branch assigned.
-            InputStmPressure = Double.Parse(OutfrmWG.TbPressure.Text) / 0.0981;
             InputGasInletTemp = Double.Parse(OutfrmWG.TbGasInletTemp.Text);
             InputGasOutletTemp = Double.Parse(OutfrmWG.TbGasOutletTemp.Text);
             prinotraNoOfTubes = Int32.Parse(OutfrmWG.TbftbTubeNo.Text);
@@ -423,9 +420,7 @@ namespace PRINOTRA
             else
                 InputStmPressure = Double.Parse(OutfrmWG.TbPressure.Text) / 14.223;
           
-            // As in the SI path, the pressure is re-parsed here regardless of boiler type. The
-            // tube-length field prinotraTubeLength is not read by any WG conversion.
-            InputStmPressure = Double.Parse(OutfrmWG.TbPressure.Text) / 14.223;
+            // The tube-length field prinotraTubeLength is not read by any WG conversion.
             // Both gas temperatures are converted from Fahrenheit. Example: 752 gives 400.
             InputGasInletTemp = (Double.Parse(OutfrmWG.TbGasInletTemp.Text)-32)/1.8;
             InputGasOutletTemp = (Double.Parse(OutfrmWG.TbGasOutletTemp.Text)-32)/1.8;

@@ -55,8 +55,8 @@ namespace PRINOTRA
             this.HL = HL;
             #endregion
 
-            // Initialize sizes the tubes from the flows, so the fired boiler's are fetched first.
-            if (HL != null) GetFlowParameters();
+            // Initialize sizes the tubes from the flows, so they are fetched first.
+            GetFlowParameters();
             Initialize();
             RunInitial();
         }
@@ -391,8 +391,8 @@ namespace PRINOTRA
             
             GasOutletTemp = Input.BET;
             Console.WriteLine("GasInletTemp,GasOutletTemp=" + GasInletTemp + "-" + GasOutletTemp);
-            // Feed flow includes blowdown. 10000 with 5 % blowdown gives 10500.
-            WaterFlow = Input.WaterFlow * (1 + Input.BlowDownLoss / 100.0);// Input.WaterFlow already multiplied by NoOfBoilers
+            // Feed flow: HRFTB's Input.WaterFlow already includes the blowdown.
+            WaterFlow = Input.WaterFlow;// Input.WaterFlow already multiplied by NoOfBoilers
             // HL.WaterFlow already includes the blowdown.
             if (HL != null) { Input.GasFlow = HL.GasFlow; Input.SatTemp = HL.SatTemp; WaterFlow = HL.WaterFlow; }
         }

@@ -95,9 +95,10 @@ public class EconomiserTests
             Assert.Equal(250, Input.GasOutletTemp);
             Assert.Equal(250, Econ.GasInletTemp);
             Assert.Equal(prinotra.HeatLoadPRINOTRA + Econ.HeatLoad, prinotra.TotalHeatLoad);
-            // The heat-recovery economiser counts the blowdown on top of HRFTB's feed water, as it did.
-            AssertBalance(Econ, new Gas(Field<Combustion>(npf, "Comb")), 80000,
-                Input.WaterFlow * (1 + Input.BlowDownLoss / 100), Input.WaterInletTemp);
+            // Sized for the boiler's feed (steam and blowdown, as HRFTB counts it), not for no flow.
+            Assert.Equal(Input.WaterFlow, Econ.WaterFlow);
+            Assert.True(Econ.NoOfTubesWide > 3, Econ.NoOfTubesWide + " tubes wide");
+            AssertBalance(Econ, new Gas(Field<Combustion>(npf, "Comb")), 80000, Input.WaterFlow, Input.WaterInletTemp);
         }
         finally { npf.Dispose(); }
     }

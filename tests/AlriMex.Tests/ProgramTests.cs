@@ -116,6 +116,29 @@ public class ProgramTests
 		Assert.True(furnace > second && second > double.Parse(o.LblThirdExitTempVal.Text), furnace + " " + second);
 	}
 
+	// A hot-water generator's output form has no pressure box: its SI Redesign rates the hotter gas.
+	[Fact]
+	public void HotWaterGeneratorRedesignInSIGivesANewWaterFlow()
+	{
+		NewProjectFormWG f = new NewProjectFormWG();
+		f.Show();
+		Select(f.CbUnits, "SI");
+		Select(f.CbBoilerType, "HotWaterGenerator");
+		f.TbGasFlow.Text = "80000";
+		f.TbWaterPressure.Text = "10";
+		f.TbWaterInletTemp.Text = "70";
+		f.TbWaterOutletTemp.Text = "90";
+		f.TbGasInletTemp.Text = "500";
+		f.TbGasOutletTemp.Text = "220";
+		f.TbTitle.Text = "HotWaterSI";
+		Assert.Empty(ProgramFolder.Answering(() => f.BtAutoDesign_Click(null, EventArgs.Empty)));
+		OutputFormWG o = ProgramFolder.Opened<OutputFormWG>(f);
+		double flow = double.Parse(o.LblOPCapacityVal.Text);
+		o.TbGasInletTemp.Text = "550";
+		Assert.Empty(ProgramFolder.Answering(() => o.BtRedesign_Click(null, EventArgs.Empty)));
+		Assert.True(double.Parse(o.LblOPCapacityVal.Text) > flow * 1.05, o.LblOPCapacityVal.Text + " against " + flow);
+	}
+
 	// The reopened project is designed again, so results agree to the iteration's tolerance.
 	static void Same(Control saved, Control opened)
 	{

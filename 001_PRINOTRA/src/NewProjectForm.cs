@@ -1394,8 +1394,8 @@ public double GetExcessAir (string Type)
 					  Console .WriteLine ("Fuel len" + FuelData.GetLength(0));
 					  for(int i=0;i<FuelData.GetLength(0);i++)
 						  CbFuel.Items.Add (FuelData[i,0]);
-					  CbFuel.SelectedIndex=0;
 					  CbFuel.SelectedIndexChanged +=new EventHandler (CbFuel_Selected);
+					  CbFuel.SelectedIndex=0;
 					  panel.Controls.Add(CbFuel);
 				  }
 			  }

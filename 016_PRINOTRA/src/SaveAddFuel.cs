@@ -99,6 +99,12 @@ public class SaveAddFuel : Form
 
 	public void BtSave_Click(object obj,EventArgs e)
 	{
+		// The readers take a row's values from its name, so a nameless row is not written.
+		if(TbName.Text.Trim()=="")
+		{
+			MessageBox.Show("Pl. enter a name.",Text,MessageBoxButtons.OK,MessageBoxIcon.Error);
+			return;
+		}
 		AddEntry();
 		Close();
 	}

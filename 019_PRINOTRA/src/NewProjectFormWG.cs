@@ -1192,8 +1192,8 @@ public class NewProjectFormWG: System.Windows.Forms.Form
 					Console.WriteLine("Fuel len"+GasData.GetLength(0));
 					for(int a=0; a<GasData.GetLength(0);a++)
 						CbGasSource.Items.Add(System.Convert.ToString(GasData[a,0]));
-					CbGasSource.SelectedIndex=0;
 					CbGasSource.SelectedIndexChanged += new System.EventHandler(CbGasSource_Selected);
+					CbGasSource.SelectedIndex=0;
 					panel.Controls.Add(CbGasSource); 
 				}
 			}

@@ -78,6 +78,22 @@ public class DialogTests : IDisposable
 		}
 	}
 
+	// The input forms read a row's values from its name: a blank name is refused and nothing is written.
+	[Fact]
+	public void FuelWithABlankNameIsRefusedAndNotWritten()
+	{
+		boxes.Stop();
+		string file=System.IO.Path.Combine(Application.StartupPath,"Fuel.xml"),before=System.IO.File.ReadAllText(file);
+		using(SaveAddFuel dlg=new SaveAddFuel())
+		{
+			dlg.Show();
+			Assert.Equal(new[]{"Pl. enter a name."},ProgramFolder.Answering(() =>
+				Save(dlg," ",0,dlg.GbLiquidFuel,"84","12","0.5","1.5","1.5","0.5","0","10000")));
+			Assert.True(dlg.Visible);
+		}
+		Assert.Equal(before,System.IO.File.ReadAllText(file));
+	}
+
 	[Fact]
 	public void GasAddedIsListedByTheHeatRecoveryInputFormWithItsTypeAndComposition()
 	{

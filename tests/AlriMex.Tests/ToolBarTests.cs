@@ -30,14 +30,21 @@ public class ToolBarTests
 		return d.SelectNodes(rows).Cast<XmlNode>().Select(n => n.InnerText).ToArray();
 	}
 
+	static object Field(Form f,string name)
+	{
+		return f.GetType().GetField(name,BindingFlags.Public|BindingFlags.NonPublic|BindingFlags.Instance).GetValue(f);
+	}
+
 	// Two rows A and B in the data file; the combo lists the built-in rows before them. Deleting
-	// a built-in row must leave the file alone; deleting B must remove B and only B.
-	void DeleteThroughToolBar(string file,string rows,string row,Func<Form> make,Func<Form,ComboBox> combo,string button)
+	// a built-in row must leave the file alone; deleting B must remove B and only B, and leave
+	// row 0 chosen, in the combo, the form's boxes (here the one named box) and SelInd.
+	void DeleteThroughToolBar(string file,string rows,string row,Func<Form> make,Func<Form,ComboBox> combo,string button,string box)
 	{
 		string path=Path.Combine(Dir,file),root=rows.Split('/')[0];
 		File.WriteAllText(path,"<?xml version=\"1.0\"?>\n<"+root+">\n"+string.Format(row,"A")+"\n"+string.Format(row,"B")+"\n</"+root+">\n");
 		Form f=make();
 		combo(f).SelectedIndex=0;
+		string first=((TextBox)Field(f,box)).Text;
 		ProgramFolder.Answering(() => Press(f,button), DialogResult.Yes);
 		Assert.Equal(new[]{"A","B"},Names(path,rows));
 
@@ -46,6 +53,9 @@ public class ToolBarTests
 		Assert.Equal(new[]{"A"},Names(path,rows));
 		Assert.Contains("A",combo(f).Items.Cast<string>());
 		Assert.DoesNotContain("B",combo(f).Items.Cast<string>());
+		Assert.Equal(0,combo(f).SelectedIndex);
+		Assert.Equal(first,((TextBox)Field(f,box)).Text);
+		Assert.Equal(0,Field(f,"SelInd"));
 		f.Dispose();
 	}
 
@@ -54,7 +64,7 @@ public class ToolBarTests
 	{
 		DeleteThroughToolBar("Fuel.xml","FUELDATA/FUEL",
 			"<FUEL TYPE=\"LIQUID\" C=\"85\" H=\"12\" N=\"0.5\" O=\"0.5\" S=\"2\" H2O=\"0\" ASH=\"0\" GCV=\"10500\">{0}</FUEL>",
-			() => new NewProjectForm(),f => ((NewProjectForm)f).CbFuel,"Delete Fuel");
+			() => new NewProjectForm(),f => ((NewProjectForm)f).CbFuel,"Delete Fuel","TbC");
 	}
 
 	[Fact]
@@ -62,7 +72,7 @@ public class ToolBarTests
 	{
 		DeleteThroughToolBar("GasData.xml","GASDATA/GAS",
 			"<GAS TYPE=\"VOLUME\" SO2=\"0\" SO3=\"0\" O2=\"15\" N2=\"75\" H2O=\"6\" CO=\"0\" CO2=\"4\" H2=\"0\">{0}</GAS>",
-			() => new NewProjectFormWG(),f => ((NewProjectFormWG)f).CbGasSource,"Delete Gas");
+			() => new NewProjectFormWG(),f => ((NewProjectFormWG)f).CbGasSource,"Delete Gas","TbH2O");
 	}
 
 	// Designs through the heat-recovery input form's Run button, at the demo gas flow, a 10 kg/cm2

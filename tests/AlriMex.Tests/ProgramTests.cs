@@ -125,7 +125,7 @@ public class ProgramTests
 		Select(f.CbUnits, "SI");
 		Select(f.CbBoilerType, "HotWaterGenerator");
 		f.TbGasFlow.Text = "80000";
-		f.TbWaterPressure.Text = "10";
+		f.TbWaterPressure.Text = "1";
 		f.TbWaterInletTemp.Text = "70";
 		f.TbWaterOutletTemp.Text = "90";
 		f.TbGasInletTemp.Text = "500";

@@ -37,7 +37,7 @@ public class ProgramTests
 		return ProgramFolder.Opened<OutputForm>(f);
 	}
 
-	static OutputFormWG HeatRecovery(string title)
+	static OutputFormWG HeatRecovery(string title, Action<NewProjectFormWG> set = null)
 	{
 		NewProjectFormWG f = new NewProjectFormWG();
 		f.Show();
@@ -46,6 +46,7 @@ public class ProgramTests
 		f.TbGasInletTemp.Text = "500";
 		f.TbGasOutletTemp.Text = "220";
 		f.TbTitle.Text = title;
+		if (set != null) set(f);
 		Assert.Empty(ProgramFolder.Answering(() => f.BtAutoDesign_Click(null, EventArgs.Empty)));
 		return ProgramFolder.Opened<OutputFormWG>(f);
 	}
@@ -120,19 +121,14 @@ public class ProgramTests
 	[Fact]
 	public void HotWaterGeneratorRedesignInSIGivesANewWaterFlow()
 	{
-		NewProjectFormWG f = new NewProjectFormWG();
-		f.Show();
-		Select(f.CbUnits, "SI");
-		Select(f.CbBoilerType, "HotWaterGenerator");
-		f.TbGasFlow.Text = "80000";
-		f.TbWaterPressure.Text = "1";
-		f.TbWaterInletTemp.Text = "70";
-		f.TbWaterOutletTemp.Text = "90";
-		f.TbGasInletTemp.Text = "500";
-		f.TbGasOutletTemp.Text = "220";
-		f.TbTitle.Text = "HotWaterSI";
-		Assert.Empty(ProgramFolder.Answering(() => f.BtAutoDesign_Click(null, EventArgs.Empty)));
-		OutputFormWG o = ProgramFolder.Opened<OutputFormWG>(f);
+		OutputFormWG o = HeatRecovery("HotWaterSI", f =>
+		{
+			Select(f.CbUnits, "SI");
+			Select(f.CbBoilerType, "HotWaterGenerator");
+			f.TbWaterPressure.Text = "1";
+			f.TbWaterInletTemp.Text = "70";
+			f.TbWaterOutletTemp.Text = "90";
+		});
 		double flow = double.Parse(o.LblOPCapacityVal.Text);
 		o.TbGasInletTemp.Text = "550";
 		Assert.Empty(ProgramFolder.Answering(() => o.BtRedesign_Click(null, EventArgs.Empty)));

@@ -34,6 +34,7 @@ namespace PRINOTRA
                 myXmlTextWriter.WriteStartElement("INPUT-HRFTB");//INPUT-HRFTB node started
                 myXmlTextWriter.WriteElementString("TITLE", Input.Title); //title added
                 myXmlTextWriter.WriteElementString("DESIGNEDBY", Input.DesignedBy); //designed by added
+                myXmlTextWriter.WriteElementString("CUSTOMERNAME", Input.CustomerName);
                 myXmlTextWriter.WriteElementString("UNITS", Input.Units); //units added
                 // BOILERTYPE, HEATRECOVERY, GASPASSES and FERRULES are stored upper-cased, so a
                 // reader should compare them without regard to case. A null value here throws and

@@ -167,7 +167,7 @@ public class ProgramTests
 	[Fact]
 	public void HeatRecoveryProjectSavedAndOpenedGivesTheSameDesign()
 	{
-		OutputFormWG o = HeatRecovery("ProgramTestWG");
+		OutputFormWG o = HeatRecovery("ProgramTestWG", f => f.TbCustomerName.Text = "CustH");
 		o.OpenProjectFileName = Path.Combine(Dir, "XMLUNFIRED", "Saved.hrb");
 		o.Save_Clicked(null, EventArgs.Empty);
 		SavedReports(o.OpenProjectFileName, "ProgramTestWG");
@@ -175,6 +175,7 @@ public class ProgramTests
 		Assert.True(new ExistPrjFormWG(o.OpenProjectFileName).ProjectOpened);
 		OutputFormWG r = Application.OpenForms.OfType<OutputFormWG>().Last();
 		Assert.NotSame(o, r);
+		Assert.Equal("CustH", r.Input.CustomerName);
 		foreach (Func<OutputFormWG, Control> c in new Func<OutputFormWG, Control>[] { x => x.TbftbTubeNo, x => x.LblftbTubeLenVal,
 			x => x.LblHeatOPVal, x => x.LblOPCapacityVal, x => x.LblTotalHSAVal })
 			Same(c(o), c(r));

@@ -325,6 +325,7 @@ public class NewProjectForm : Form
 		  {
 			  MessageBox.Show (e.Message ,"Error loading " + filename , 
 				  MessageBoxButtons.OK, MessageBoxIcon.Error);
+			  FuelData1=new string[0,19];//the standard fuels alone
 		  }
           Console.WriteLine("**********        FUEL ended  ****************");
 		  ZenriTia.StdFuels stdfuels = new ZenriTia.StdFuels ();
@@ -411,6 +412,7 @@ public double GetExcessAir (string Type)
 	  {
 		  MessageBox.Show (e.Message ,"Error loading FINDATA.Xml." , 
 			  MessageBoxButtons.OK, MessageBoxIcon.Error);
+		  FinData1=new string[0,7];//the standard fins alone
 	  }
           ZenriTia.StdFuels stdfins = new ZenriTia.StdFuels ();
 	      Console.WriteLine("stdfins.StdFinDataGetLength(0)=" + stdfins .StdFinData.GetLength(0));
@@ -480,6 +482,7 @@ public double GetExcessAir (string Type)
 	  {
 		  MessageBox.Show (e.Message ,"Error loading GILLDATA.Xml." , 
 			  MessageBoxButtons.OK, MessageBoxIcon.Error);
+		  GillData1=new string[0,7];//the standard gills alone
 	  }
           ZenriTia.StdFuels stdgills = new ZenriTia.StdFuels ();
 	      Console.WriteLine("stdgills.StdGillDataGetLength(0)=" + stdgills .StdGillData.GetLength(0));
@@ -621,7 +624,11 @@ public double GetExcessAir (string Type)
   {
 		TbName.Location=TbPoint;
 		TbName.Size=TbSize;
-		TbName.KeyPress+=new KeyPressEventHandler (txt_KeyPress);
+		if(Gb==GbFinDetails ||TbName==TbExcessAir ||TbName==TbRadiationLoss ||TbName==TbUnBurnt ||TbName==TbUnAccounted
+		||TbName==TbExcessAirLiquid ||TbName==TbRadiationLossLiquid ||TbName==TbUnBurntLiquid ||TbName==TbUnAccountedLiquid)
+			TbName.KeyPress+=new KeyPressEventHandler (txt_KeyPress);
+		else //fuel composition
+			TbName.KeyPress+=new KeyPressEventHandler (txt_KeyPressChkChange);
 		TbName.Text =Math.Round(TbText,2).ToString ();
 		TbName.BorderStyle=BorderStyle.FixedSingle ;
 		TbName.ForeColor =Color.DarkBlue;
@@ -650,6 +657,7 @@ public double GetExcessAir (string Type)
 		 {	
           XmlTextReader reader=new XmlTextReader(filename);
           reader.XmlResolver=null;
+          using (reader)//closed also when a bad file throws
 		 	while (reader.Read())
 	        {
 		        switch (reader.Name)
@@ -660,7 +668,6 @@ public double GetExcessAir (string Type)
 			               break;
 			       }            
             }
-          reader.Close();         
          }
         Console.WriteLine("defunits=" + DefaultUnits);
 	  if(DefaultUnits=="SI")
@@ -686,7 +693,7 @@ public double GetExcessAir (string Type)
   }
 
   /// <summary>
-  /// Used for the fuel composition and fin boxes. Any accepted key marks the composition as edited,
+  /// Used for the fuel composition boxes. Any accepted key marks the composition as edited,
   /// which makes AutoDesign stop once and ask for a matching GCV.
   /// </summary>
   private void txt_KeyPressChkChange (object sender,KeyPressEventArgs e)
@@ -931,9 +938,9 @@ public double GetExcessAir (string Type)
       if(CbUnits.Text.ToUpper().Trim() == "MKS")
 		  LblUnitsDescVal.Text = " \nKg/hr \nKg/Cm2 \ndegC \ndegC \nmm \nKcal/Kg \nKcal/Kg \n%Vol \nKg/hr";
       else if(CbUnits.Text.ToUpper().Trim() == "SI")
-		  LblUnitsDescVal.Text =" \nKg/hr \nN/mm2 \ndegC \ndegC \nKj/Kg \nKj/Kg \nmm \n%Vol \nKg/hr";
+		  LblUnitsDescVal.Text =" \nKg/hr \nN/mm2 \ndegC \ndegC \nmm \nKj/Kg \nKj/Kg \n%Vol \nKg/hr";
       else//FPS
-		  LblUnitsDescVal.Text =" \nLb/hr \nPSI \ndegF \ndegF \nBTU/LB \nBTU/LB \nFt/In \n%Vol \nLb/hr";
+		  LblUnitsDescVal.Text =" \nLb/hr \nPSI \ndegF \ndegF \nFt/In \nBTU/LB \nBTU/LB \n%Vol \nLb/hr";
 
   }
   /// <summary>
@@ -1434,7 +1441,7 @@ public double GetExcessAir (string Type)
 		double.Parse(TbO2.Text);
 		}
 	if(CbBoilerType.Text.ToUpper().Trim() =="STEAMBOILER" &&
-	(double.Parse(TbStmCapacity.Text)==0 || TbStmCapacity.Text.Trim()=="" || double.Parse(TbStmPressure.Text)==0 || TbStmPressure.Text.Trim()==""))
+	(TbStmCapacity.Text.Trim()=="" || double.Parse(TbStmCapacity.Text)==0 || TbStmPressure.Text.Trim()=="" || double.Parse(TbStmPressure.Text)==0))
 	{
 		Console.WriteLine("1372");
 		MessageBox.Show("Pl. enter both Steam Capcity and Steam Pressure","Input Design Form" , 
@@ -1443,9 +1450,9 @@ public double GetExcessAir (string Type)
 		TbStmCapacity.Focus();
 	}
 	else if (CbBoilerType.Text.ToUpper().Trim() !="STEAMBOILER" && 
-		(double.Parse(TbWaterFlow.Text)==0 || TbWaterFlow.Text.Trim()=="" || double.Parse(TbWaterOutletTemp.Text)==0 || 
-		TbWaterOutletTemp.Text.Trim()==""|| double.Parse(TbWaterInletTemp.Text)==0 || 
-		TbWaterInletTemp.Text.Trim()==""))
+		(TbWaterFlow.Text.Trim()=="" || double.Parse(TbWaterFlow.Text)==0 || TbWaterOutletTemp.Text.Trim()=="" || 
+		double.Parse(TbWaterOutletTemp.Text)==0 || TbWaterInletTemp.Text.Trim()=="" || 
+		double.Parse(TbWaterInletTemp.Text)==0))
 	{
 		MessageBox.Show("Pl. enter Water/Snow flow and Temperatures.","Input Design Form" , 
 			MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1880,6 +1887,7 @@ public double GetExcessAir (string Type)
 		Pen p=new Pen(Color.DarkBlue,1);
 		p.DashStyle =System.Drawing.Drawing2D.DashStyle.Solid ;
 		g.DrawLine(p,0,5,500,5);
+		p.Dispose();
 
 		base.OnPaint (e);
 	}

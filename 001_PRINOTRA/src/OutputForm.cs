@@ -181,6 +181,8 @@ namespace PRINOTRA
 
     public OutputForm(InputData Input,Furnace Furn,SecondPass Sec,ThirdPass Third,FourthPass Fourth,Economiser Econ,Combustion Comb, HeatLoad HL,Steam Stm,Water Wat)
     {
+      // A design saved before this one leaves the shared flag set; these results are not saved.
+      IsSaved = false;
       TbCapacity            = new System.Windows.Forms.TextBox();
       TbPressure            = new System.Windows.Forms.TextBox();
       TbFurnID              = new System.Windows.Forms.TextBox();
@@ -1035,15 +1037,16 @@ namespace PRINOTRA
       LblRadLossVal.Text    = System.Math.Round(dco.InputRadiationLoss,2).ToString();
       LblTotalLossVal.Text    = System.Math.Round(dco.CombTotalLoss,2).ToString();
 
-      // The total gas flow including recirculation is shown here. The split into net and FGR rows
-      // made at first layout is not recomputed.
-      if(System.Math.Round(dco.HLGasFlow)>= 100000)
+      // The gas flow without recirculation and the recirculated part, split as at first layout.
+      double a1 = dco.HLGasFlow/(1+Input.FGRPercent/100);
+      if(System.Math.Round(a1)>= 100000)
       {
-        double a2 = System.Math.Round(dco.HLGasFlow/1000000,3);
+        double a2 = System.Math.Round(a1/1000000,3);
         LblGasMassFlowVal.Text= a2.ToString()+"e06";
       }
       else
-        LblGasMassFlowVal.Text= System.Math.Round(dco.HLGasFlow,2).ToString();
+        LblGasMassFlowVal.Text= System.Math.Round(a1,2).ToString();
+      LblFGRVal.Text= System.Math.Round(dco.HLGasFlow/(100/Input.FGRPercent+1),2).ToString();
 
       LblGasNVolFlowVal.Text = System.Math.Round(dco.SecGasNormalFlow,2).ToString();
 
@@ -1402,8 +1405,8 @@ namespace PRINOTRA
                              Shortcut.CtrlB));
     }
     /// <summary>
-    /// Opening hands off to ExistPrjForm. This form hides only when that form reports that the
-    /// project actually opened.
+    /// Opening hands off to ExistPrjForm. This form takes the file name and hides only when that
+    /// form reports that the project actually opened.
     /// </summary>
     public void OpenProject_Clicked( Object obj, EventArgs e )
     {
@@ -1414,12 +1417,14 @@ namespace PRINOTRA
       dlg.RestoreDirectory = true;
       if (dlg.ShowDialog()==DialogResult.OK)
       {
-        OpenProjectFileName =dlg.FileName;
-        System.Console.WriteLine("ProjectFile="+ OpenProjectFileName);
-        ExistPrjForm epf = new ExistPrjForm(OpenProjectFileName);
+        System.Console.WriteLine("ProjectFile="+ dlg.FileName);
+        ExistPrjForm epf = new ExistPrjForm(dlg.FileName);
 
         if(epf.ProjectOpened)
+        {
+          OpenProjectFileName =dlg.FileName;
           this.Hide();
+        }
         System.Console.WriteLine("ProjectFile="+ OpenProjectFileName);
       }
     }
@@ -1631,6 +1636,8 @@ namespace PRINOTRA
         System.Console.WriteLine("finally");
         // The finally block closes the reader whether printing succeeded or not.
         streamToPrint.Close();
+        if(printFont != null)
+          printFont.Dispose();
       }
     }
     protected void PrintShort_Clicked( Object obj, EventArgs e )
@@ -1664,6 +1671,8 @@ namespace PRINOTRA
       {
         System.Console.WriteLine("finally");
         streamToPrint.Close();
+        if(printFont != null)
+          printFont.Dispose();
       }
     }
     /// <summary>
@@ -1730,8 +1739,9 @@ namespace PRINOTRA
       {
         System.Diagnostics.Process process = System.Diagnostics.Process.Start(ReportFileName);
       }
-      catch (System.Exception )
+      catch (System.Exception ex)
       {
+        MessageBox.Show(ex.Message,"Could not open " + ReportFileName,MessageBoxButtons.OK,MessageBoxIcon.Error);
       }
     }
 
@@ -1900,7 +1910,7 @@ namespace PRINOTRA
     }
 
     /// <summary>
-    /// Closing this form ends the whole application. If unsaved, the user may save first through
+    /// Closing this form ends the whole application. If unsaved, the user may save first as with
     /// the Save button, which may itself open a save dialog.
     /// </summary>
     protected override void OnClosed(EventArgs e)
@@ -1914,7 +1924,7 @@ namespace PRINOTRA
           SaveFlag=true;
       }
       if(SaveFlag)
-        BtSave.PerformClick();
+        Save_Clicked(BtSave,EventArgs.Empty);
       Application.Exit();
     }
 
@@ -1930,6 +1940,7 @@ namespace PRINOTRA
         pen1.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
         // A fixed 750 px rule is drawn at the top, matching the initial client width.
         g.DrawLine(pen1,0,5,750,5);
+        pen1.Dispose();
       }
       base.OnPaint (e);
     }

@@ -61,8 +61,8 @@ namespace PRINOTRA
 			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblEffNCVVal, "PerCent");
 			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblBETVal, "DegC");
 			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblFuelConsVal, "Kg/hr");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblFuelGCVVal, "Kcal/hr");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblFuelNCVVal, "Kcal/hr");
+			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblFuelGCVVal, "Kcal/kg");
+			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblFuelNCVVal, "Kcal/kg");
 			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblHeatOPVal, "Kcal/hr");
 			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblGrossHeatIPVal, "Kcal/hr");
 			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblNetHeatIPVal, "Kcal/hr");

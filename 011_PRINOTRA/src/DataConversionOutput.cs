@@ -563,9 +563,7 @@ namespace PRINOTRA
                 EconGasInletTemp = Econ.GasInletTemp;
                 EconGasOutletTempActual = Econ.GasOutletTempActual;
                 EconWaterOutletTempActual = Econ.WaterOutletTempActual;
-                // The economiser pressure drop is divided by 9.81 here, a different factor from
-                // the 0.0981 used for the other pressures.
-                EconPressureDrop = Econ.PressureDrop / 9.81;
+                EconPressureDrop = Econ.PressureDrop * 0.0981;
                 EconDraftLoss = Econ.DraftLoss;
                 // The economiser heat load uses 1.1628 and U uses 1.1627, while the main heat
                 // loads above use 1.16278. The small mismatch shows up in the last digits of
@@ -1020,7 +1018,7 @@ namespace PRINOTRA
                 EconGasInletTemp = EconWG.GasInletTemp;
                 EconGasOutletTempActual = EconWG.GasOutletTempActual;
                 EconWaterOutletTempActual = EconWG.WaterOutletTempActual;
-                EconPressureDrop = EconWG.PressureDrop / 9.81;
+                EconPressureDrop = EconWG.PressureDrop * 0.0981;
                 EconDraftLoss = EconWG.DraftLoss;
                 EconHeatLoad = EconWG.HeatLoad * 1.1628;
                 EconHSARedesigned = EconWG.HSARedesigned;

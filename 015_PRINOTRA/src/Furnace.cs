@@ -61,7 +61,7 @@ namespace PRINOTRA
         {
             FurnaceData();
             qty = 1;
-            if (Input.FuelType.Trim().Equals("SOLID"))
+            if (Input.FuelType.ToUpper().Trim().Equals("SOLID"))
             {
                 // Caps each solid-fuel furnace at 6.05e6. For example, 13e6 gives qty =
                 // (int)(13e6/6.05e6)+1 = 3, and 4.33e6 per furnace.

@@ -306,10 +306,9 @@ namespace ZenriTia
 
             System.Console.WriteLine("Ferrules=" + Ferrules);
 
-            // Doubling "a" doubles the inlet loss as well as the outlet loss, because both are
-            // already summed in it. Only the text "TWO", in any case, triggers it.
+            // Two passes count the outlet loss twice. Only the text "TWO", in any case, triggers it.
             if (GasPasses.ToUpper() == "TWO") // superheater outlet headers appear as intermediete headers in second pass and mixing the gases of pass-1 and pass2, hence the outlet losses will increase
-                    a *= 2;
+                    a += PressLoss_out;
 
             // The same unit conversion and 5% margin are applied as in the downer/upward variant.
             m = (m + a) * 25.4 * 1.05;

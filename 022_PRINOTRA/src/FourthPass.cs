@@ -69,8 +69,6 @@ namespace PRINOTRA
         public void Initialize()
         {
             double gmv;
-            // A hot water generator or snow melter with net heat input of exactly 2000*1000
-            // matches none of the first three branches and falls into the steam-boiler branch.
             if (Input.BoilerType.ToUpper().Trim() != "STEAMBOILER" && HL.NetHeatInput < 1200 * 1000)
             {
                 tubeod = 50.8;
@@ -85,7 +83,7 @@ namespace PRINOTRA
                 AssumedExitGasTemp = 450;
                 gmv =12;
             }
-            else if (Input.BoilerType.ToUpper().Trim() != "STEAMBOILER" && HL.NetHeatInput > 2000 * 1000)
+            else if (Input.BoilerType.ToUpper().Trim() != "STEAMBOILER" && HL.NetHeatInput >= 2000 * 1000)
             {
                 tubeod = 76.2;
                 tubethk = 3.25;

@@ -85,10 +85,9 @@ namespace PRINOTRA
                 }
                 else Out1.LblNetHeatIPVal.ForeColor = Color.DarkBlue;
 
-            if (Furn.CodeMinFurnaceID >= Furn.ID)
+            if (Furn.CodeMinFurnaceID > Furn.ID)
             {
-                // Because the test is >=, an ID exactly equal to the code minimum is still flagged
-                // and reports 0 %. For example, a minimum of 1000 with an ID of 900 gives 11.1 %.
+                // For example, a minimum of 1000 with an ID of 900 gives 11.1 %.
                 Errormsg1 += "\n\n* Furnace ID is less than min code requirement by " + Math.Round((Furn.CodeMinFurnaceID / Furn.ID - 1) * 100, 1) + " %. Pl increase Furnace ID accordingly";
                 Out1.TbFurnID.ForeColor = Color.Red;
             }

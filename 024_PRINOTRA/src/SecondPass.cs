@@ -353,7 +353,7 @@ namespace PRINOTRA
             else
             {
                 ConvectiveArea = (Math.Pow(1.82 * Math.Log10(RegNoNew) - 1.64, -2) / 8);
-                Nu = (ConvectiveArea * (RegNoNew - 1000) * PrNoNew) / (1 + 12.7 * Math.Pow(ConvectiveArea, 0.5) * (Math.Pow(PrNoNew, 0.0) - 1)) * (1 + (Math.Pow(NoOfTubesConvection, 0.0)));
+                Nu = (ConvectiveArea * (RegNoNew - 1000) * PrNoNew) / (1 + 12.7 * Math.Pow(ConvectiveArea, 0.5) * (Math.Pow(PrNoNew, (2.0 / 3)) - 1)) * (1 + (Math.Pow(NoOfTubesConvection, (2.0 / 3))));
                 if (RegNoNew >= 2300 && RegNoNew < 10000 && NoOfTubesConvection > 0.1 && NoOfTubesConvection < 1)
                 {
                     Nu = 0.664 * Math.Pow(PrNoNew, 0.3333) * Math.Pow(RegNoNew * NoOfTubesConvection, 0.5);

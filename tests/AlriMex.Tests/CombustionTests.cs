@@ -1,3 +1,4 @@
+using System;
 using System.Reflection;
 using System.Windows.Forms;
 using PRINOTRA;
@@ -242,6 +243,37 @@ public class CombustionTests
 		f.Dispose();
 	}
 
+	// Indian Coal with 25 % radiation loss needs 6.79e6 kcal/h net, over the 6.05e6 a solid-fuel
+	// furnace takes, so two furnaces share it whether the type is written SOLID or Solid.
+	[Fact]
+	public void SolidFuelOfAnyCaseSharesItsHeatInputBetweenFurnaces()
+	{
+		ProgramFolder.Prepare();
+		NewProjectForm f = new NewProjectForm();
+		f.CbFuel.SelectedIndex = f.CbFuel.Items.IndexOf("Indian Coal");
+		f.FuelData[f.CbFuel.SelectedIndex, 1] = "Solid";
+		f.TbStmCapacity.Text = "8000";
+		f.TbStmPressure.Text = "10.5";
+		f.TbRadiationLossLiquid.Text = "25";
+		f.Calculate();
+		Furnace furn = (Furnace)Field(f, "Furn");
+		Assert.Equal(2, furn.Qty);
+		Assert.Equal(((HeatLoad)Field(f, "HL")).NetHeatInput / 2, furn.NetHeatInputPerFurnace, 3);
+		f.Dispose();
+	}
+
+	// A second gas pass counts the outlet loss once more, not the inlet loss: with no outlet loss
+	// (a very dense gas there) two passes lose what one does.
+	[Fact]
+	public void SecondGasPassAddsTheOutletLossAlone()
+	{
+		HeatTransfer ht = new HeatTransfer();
+		Func<string, double, double> drop = (passes, outletDensity) =>
+			ht.PressureDrop(500, 200, 20, 50, 4000, 0.6, 100, 80000, "NOTPRESENT", passes, 0.45, outletDensity, "NOTPRESENT", 0);
+		Assert.Equal(drop("ONE", 1e12), drop("TWO", 1e12), 6);
+		Assert.True(drop("TWO", 0.75) > drop("ONE", 0.75));
+	}
+
 	static void SetBox(Form f, string name, string text)
 	{
 		((TextBox)Field(f, name)).Text = text;
@@ -272,6 +304,12 @@ public class CombustionTests
 		Near(q / Kcal, hr.TotalHeatLoad, 0.01);
 		// steam: 2777.1 - 762.51 + 1.03*(762.51 - 440.28) kJ/kg from feed water at 105 degC
 		Near(q / 2346.49, hr.StmCapacity, 0.01);
+		// the tubes' friction takes the gas at its mean temperature, the end losses either end's
+		InputData i = (InputData)Field(f, "Input");
+		Gas g = new Gas((Combustion)Field(f, "Comb"));
+		Func<double, double> rho = t => { g.Properties(t); return g.Density; };
+		Assert.Equal(new HeatTransfer().PressureDrop(500, 200, hr.GasMassVelocity, hr.TubeID, hr.TubeLength, rho(350), hr.NoOfTubes,
+			i.GasFlow, i.Ferrules, i.GasPasses, rho(500), rho(200), i.Ferrules, i.FerruleThk), hr.PressureDrop, 9);
 		f.Dispose();
 	}
 }

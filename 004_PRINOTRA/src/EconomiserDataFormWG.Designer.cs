@@ -650,6 +650,7 @@ namespace PRINOTRA
 			mTimer.Tick += new System.EventHandler(TimerOnClick);
 			mTimer.Interval = 1000;
 			mTimer.Start();
+			this.Disposed += delegate { mTimer.Dispose(); };	// the clock stops with the form
 		}
 		private void TimerOnClick(Object obj, EventArgs e)
 		{

@@ -58,6 +58,7 @@ namespace PRINOTRA
 			XmlTextReader textreader = new XmlTextReader(InputFile);
 			textreader.XmlResolver = null;
 
+			using (textreader)	// closed also when a bad file throws
 			while (textreader.Read())
 			{
 				switch (textreader.Name)
@@ -319,7 +320,6 @@ namespace PRINOTRA
 						break;
 				}
 			}
-			textreader.Close();
 		}
 	}
 }

@@ -36,7 +36,9 @@ namespace PRINOTRA
 			textreader.XmlResolver = null;
 
 			// Read visits every node, including end tags and whitespace. The switch matches on the
-			// name only, so end tags reach the cases as well.
+			// name only, so end tags reach the cases as well. The reader is closed when the loop
+			// ends, or when a bad file throws out of it.
+			using (textreader)
 			while (textreader.Read())
 			{
 				string nodeName = textreader.Name;
@@ -333,8 +335,6 @@ namespace PRINOTRA
 							break;
 					}
 			}
-			// Reached only when the whole file has been read without an exception.
-			textreader.Close();
 		}
 	}
 }

@@ -150,15 +150,15 @@ namespace PRINOTRA
             else
                 TubeLengthPerPass = tubelength / 2;
             Console.WriteLine("NoOfTubes,Input.GasFlow=" + NoOfTubes + "-" + Input.GasFlow);
-            // The inlet and outlet densities are taken before GasProperties restores the
-            // mean-temperature state, because the pressure drop call needs both ends.
+            // The inlet and outlet densities are taken first; GasProperties then restores the
+            // mean-temperature state, whose density the pressure drop call takes as well.
             gas.Properties(Input.GasInletTemp);
             double db1 = gas.Density;
             gas.Properties(Input.GasOutletTemp);
             double db2 = gas.Density;
+            GasProperties();
             PressureDrop = HT.PressureDrop(Input.GasInletTemp, Input.GasOutletTemp, GasMassVelocity, TubeID, TubeLength,
                 gas.Density, NoOfTubes, Input.GasFlow, Input.Ferrules, Input.GasPasses,db1,db2,Input.Ferrules,Input.FerruleThk);
-            GasProperties();
             Console.WriteLine("dt1,dt2,lmtd,tsat" + dt1 + "-" + dt2 + "-" + lmtd +"-"+Stm.StmSatTemp);
             Console.WriteLine("TotalHeatLoad,HeatLoadPRINOTRA,area,length" + TotalHeatLoad + "-" + HeatLoadPRINOTRA + "-" + Area + "-" + tubelength);
             Console.WriteLine("PressureDrop" + PressureDrop);

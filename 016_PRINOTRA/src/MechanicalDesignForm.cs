@@ -215,8 +215,9 @@ namespace PRINOTRA
 						x[4*Item+i] = double.Parse(Code.GetAttribute("x"+(i+1)));
 				}
 			}
-			// SaveAddCodes stores the boxes unchecked, so an empty coefficient can reach the file.
-			catch (Exception e) when (e is XmlException || e is FormatException)
+			// SaveAddCodes stores the boxes unchecked, so an empty coefficient can reach the file;
+			// the file itself may have gone.
+			catch (Exception e) when (e is XmlException || e is FormatException || e is System.IO.IOException)
 			{
 				MessageBox.Show(e.Message, "Error loading " + filename, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}

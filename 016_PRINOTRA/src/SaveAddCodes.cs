@@ -38,6 +38,7 @@ public class SaveAddCodes : Form
 		Icon = new Icon(Application.StartupPath + @"\icon1.ico" );
       
 		this.Text="Add a new Code to Database";
+		KeyPreview = true;	// Escape reaches OnKeyPress whichever box has the focus
       
 		int x= 15;
 		int y = 22;
@@ -169,8 +170,7 @@ public class SaveAddCodes : Form
 		// Load XML data from the file
 		try
 		{
-			// Only an XmlException is caught below, so a missing file or a write failure escapes
-			// this method, and BtSave_Click never reaches Close.
+			// A bad file, a missing one or a write failure is shown in a message box below.
 			doc.Load(StartPath);
          
 			// Create a new 'Code' element
@@ -236,6 +236,10 @@ public class SaveAddCodes : Form
 		catch(XmlException xmlE)
 		{
 			MessageBox.Show(xmlE.Message, "Error Loading BoilerCodes.Xml. Check PRINOTRA directory." , MessageBoxButtons.OK , MessageBoxIcon.Stop );
+		}
+		catch(Exception fileE)
+		{
+			MessageBox.Show(fileE.Message, "Error Saving BoilerCodes.Xml. Check PRINOTRA directory." , MessageBoxButtons.OK , MessageBoxIcon.Stop );
 		}
 	}
 
@@ -390,7 +394,7 @@ public class SaveAddCodes : Form
 		GbTubesInternalPressure.Location				= new Point(450,90);
 		GbTubesInternalPressure.Size					= new Size(210,180);
 		GbTubesInternalPressure.TabStop = false;
-		GbTubesInternalPressure.Text					= "Boiler Shell";
+		GbTubesInternalPressure.Text					= "Tube under Int Pressure";
 
 		Controls.Add(GbTubesInternalPressure);
 
@@ -435,6 +439,7 @@ public class SaveAddCodes : Form
 		Console.WriteLine("i=" + ik);
 		// Key code 27 is Escape, which closes the form without saving.
 		if(ik==27) Close();
+		base.OnKeyPress(e);
 	}
 
 }

@@ -141,6 +141,10 @@ public class SaveAddFuel : Form
 		{
 			MessageBox.Show(xmlE.Message,"Error Loading "+FileName+". Check PRINOTRA directory.",MessageBoxButtons.OK,MessageBoxIcon.Stop);
 		}
+		catch(Exception fileE)
+		{
+			MessageBox.Show(fileE.Message,"Error Saving "+FileName+". Check PRINOTRA directory.",MessageBoxButtons.OK,MessageBoxIcon.Stop);
+		}
 	}
 }
 }

@@ -630,13 +630,14 @@ public class NewProjectFormWG: System.Windows.Forms.Form
                             }
                         }
                     }
-                    i++;
                 }
+                i++;
             }
         }
         catch (System.Xml.XmlException Error)
         {
             System.Windows.Forms.MessageBox.Show(Error.Message, "Error loading \\PRINOTRA\\GASDATA.Xml.", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            GasData1 = new string[0, 10];   // the standard gases alone
         }
         StdFuels stdgases = new StdFuels();
         Console.WriteLine("stdgases.StdGasDataGetLength(0)=" + stdgases.StdGasData.GetLength(0));
@@ -781,6 +782,7 @@ public class NewProjectFormWG: System.Windows.Forms.Form
         if (File.Exists(ConfigFileName))
         {
             XmlTextReader reader = new XmlTextReader(ConfigFileName);
+            using (reader)  // closed also when a bad file throws
             while (reader.Read())
             {
                 switch (reader.Name)
@@ -792,7 +794,6 @@ public class NewProjectFormWG: System.Windows.Forms.Form
 
                 }
             }
-            reader.Close();
         }
         Console.WriteLine("defunits="+DefaultUnits);
         if (DefaultUnits=="SI")
@@ -1586,6 +1587,7 @@ public class NewProjectFormWG: System.Windows.Forms.Form
 		Pen p = new Pen(Color.DarkBlue,1);
 		p.DashStyle=System.Drawing.Drawing2D.DashStyle.Solid;
 		g.DrawLine(p,0,5,500,5);
+		p.Dispose();
 		base.OnPaint(e);
 	}
 

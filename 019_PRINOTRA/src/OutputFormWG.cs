@@ -985,12 +985,14 @@ namespace PRINOTRA
 
             if (fbd.ShowDialog() == DialogResult.OK)
             {
-                OpenProjectFileName = fbd.FileName;
-                Console.WriteLine("ProjectFile=" + OpenProjectFileName);
+                Console.WriteLine("ProjectFile=" + fbd.FileName);
 
-                ExistPrjFormWG epf = new ExistPrjFormWG(OpenProjectFileName);
+                ExistPrjFormWG epf = new ExistPrjFormWG(fbd.FileName);
                 if (epf.ProjectOpened)
+                {
+                    OpenProjectFileName = fbd.FileName;
                     this.Hide();
+                }
                 Console.WriteLine("ProjectFile=" + OpenProjectFileName);
             }
         }   
@@ -1187,6 +1189,8 @@ namespace PRINOTRA
                 System.Console.WriteLine("finally");
                 if (streamToPrint != null)
                     streamToPrint.Close();
+                if (printFont != null)
+                    printFont.Dispose();
             }
         }
         /// <summary>
@@ -1225,6 +1229,8 @@ namespace PRINOTRA
                 System.Console.WriteLine("finally");
                 if (streamToPrint != null)
                     streamToPrint.Close();
+                if (printFont != null)
+                    printFont.Dispose();
             }
         }
         /// <summary>
@@ -1280,8 +1286,9 @@ namespace PRINOTRA
             {
                 System.Diagnostics.Process p = System.Diagnostics.Process.Start(ReportFileNameTemp);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Could not open " + ReportFileNameTemp, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         /// <summary>
@@ -1454,7 +1461,7 @@ namespace PRINOTRA
                     bSaveBeforeClose = true;
             }
             if (bSaveBeforeClose)
-                BtSave.PerformClick();
+                Save_Clicked(BtSave, EventArgs.Empty);
             Application.Exit();            
         }
 
@@ -1466,6 +1473,7 @@ namespace PRINOTRA
             // Draws a rule across the top of the client area, measured from the field y (23), so
             // it sits at 5 pixels.
             g.DrawLine(pe, 0, y - 18, 750, y - 18);            
+            pe.Dispose();
             base.OnPaint(e);
         }
 

@@ -51,12 +51,10 @@ namespace PRINOTRA
         public void RunHtml(string InputFile)
         {
 
-            // The writer is created before the try block. A failure to open the path therefore
-            // comes out of this method instead of reaching the message boxes below.
-            sw = new System.IO.StreamWriter(InputFile);
-            
             try
             {                             
+                // A failure to open the path reaches the message boxes below.
+                sw = new System.IO.StreamWriter(InputFile);
                 sw.WriteLine("<HTML><HEAD><TITLE>AlriMex : Fire Tube Boiler (Unfired)</TITLE>");
                 // The hta:application tag lets the page run as an HTML application with its own
                 // window settings. A plain browser ignores the tag.
@@ -185,7 +183,8 @@ namespace PRINOTRA
             {
                 // The file is closed even after an error. Rows written before the failure stay in
                 // it, and the closing rule row is missing.
-                sw.Close();
+                if (sw != null)
+                    sw.Close();
             }
         }
 
@@ -396,12 +395,10 @@ namespace PRINOTRA
         public void Run(string InputFile)
         {
 
-            // As in RunHtml, opening the file happens before the try block, so opening errors are
-            // not shown in a message box.
-            sw = new System.IO.StreamWriter(InputFile);
-            
             try
             {
+                // As in RunHtml, opening errors are shown in a message box.
+                sw = new System.IO.StreamWriter(InputFile);
                 sw.WriteLine("\t\t\tPredicted Performance Data");
                 sw.WriteLine("\t\t\t__________________________");
 
@@ -461,8 +458,8 @@ namespace PRINOTRA
                 }
 
 
-                // The unit is appended to this line. If the index is neither 0 nor 1, no line
-                // break is written, so the next row continues on the same line.
+                // The unit is appended to this line. If the index is neither 0 nor 1, the line
+                // ends with no unit.
                 sw.Write("Gas Flow                       	:	   {0:N2}", Input.GasFlowValue);
                 if (Input.Units != "FPS" && Input.GasFlowUnitsIndex == 0)
                     sw.WriteLine("     NM3/Hr");
@@ -473,6 +470,8 @@ namespace PRINOTRA
                     sw.WriteLine("    SCFM");
                 else if (Input.Units == "FPS" && Input.GasFlowUnitsIndex == 1)
                     sw.WriteLine("    Lb/Hr");
+                else if (Input.GasFlowUnitsIndex != 0 && Input.GasFlowUnitsIndex != 1)
+                    sw.WriteLine();
 
                 sw.WriteLine("Gas Inlet Temp             	:	   {0:N2}", dco.InputGasInletTemp);
                 sw.WriteLine("Gas Outlet Temp             	:	   {0:N2}", dco.InputGasOutletTemp);
@@ -513,7 +512,8 @@ namespace PRINOTRA
             finally
             {
                 // Closes the file on every path, so whatever was written before an error is kept.
-                sw.Close();
+                if (sw != null)
+                    sw.Close();
             }
         }
 

@@ -348,21 +348,21 @@ namespace PRINOTRA
                 Console.WriteLine("WaterOutletTemp<Input.SatTemp=" + WaterOutletTemp + "-" + Input.SatTemp);
 
 
-                // Adds one row at a time and rates it again, until the actual gas outlet is within
-                // 2 degrees above BET. The flag stops the loop after 100 rows added.
-                do
+                // Rates the rounded-up row count, then adds one row at a time while the actual gas
+                // outlet is more than 2 degrees above BET, or, when none was added, takes rows off
+                // while it is more than 2 degrees below. The flag stops adding after 100 rows.
+                HSARedesign(); Performance();
+                while (GasOutletTempActual > Input.BET + 2.0 && flag < 100)
                 { noofrowsdeep++; HSARedesign(); Performance(); e = 1; flag++;
                     Console.WriteLine("++GasOutletTempActual,Input.BET,noofrowsdeep=" + GasOutletTempActual + "-" + Input.BET + "-" + noofrowsdeep);
                 }
-                while (GasOutletTempActual > Input.BET + 2.0 && flag < 100);
 
                 if (e != 1)
                 {
-                    do
+                    while (GasOutletTempActual < Input.BET - 2.0 && flag1 < 100)
                     { noofrowsdeep--; HSARedesign(); Performance(); e = 2; flag1--;
                         Console.WriteLine("+++GasOutletTempActual,Input.BET,noofrowsdeep=" + GasOutletTempActual + "-" + Input.BET + "-" + noofrowsdeep);
                     }
-                    while (GasOutletTempActual < Input.BET - 2.0 && flag1 < 100);
                 }
 
             }

@@ -65,12 +65,14 @@ public class EconomiserTests
     }
 
     // NewProjectFormWG.Calculate with 80000 kg/h of the first waste gas of its list from 550 degC,
-    // leaving the fire tubes at 250 degC, steam at 10.5 kg/cm2 and BET 180.
+    // leaving the fire tubes at 250 degC, steam at 10.5 kg/cm2 and BET 180, where the feed water
+    // would boil, or BET 220, where rows are added or taken off until the gas leaves near BET.
     [Theory]
-    [InlineData(0)]
-    [InlineData(1)]
-    [InlineData(2)]
-    public void HeatRecoveryEconomiserSettlesAndKeepsTheBoilerTotal(int type)
+    [InlineData(0, 180)]
+    [InlineData(1, 180)]
+    [InlineData(2, 180)]
+    [InlineData(1, 220)]
+    public void HeatRecoveryEconomiserSettlesAndKeepsTheBoilerTotal(int type, int bet)
     {
         ProgramFolder.Prepare();
         NewProjectFormWG npf = new NewProjectFormWG();
@@ -81,7 +83,7 @@ public class EconomiserTests
             npf.TbGasInletTemp.Text = "550";
             npf.TbGasOutletTemp.Text = "250";
             npf.TbStmPressure.Text = "10.5";
-            npf.TbBackEndTemp.Text = "180";
+            npf.TbBackEndTemp.Text = bet.ToString();
             npf.CbHeatRecovery.SelectedIndex = 0;
             npf.CbEconomiserType.SelectedIndex = type;
             if (type > 0) npf.CbSelectFin.SelectedIndex = 0;
@@ -99,6 +101,8 @@ public class EconomiserTests
             Assert.Equal(Input.WaterFlow, Econ.WaterFlow);
             Assert.True(Econ.NoOfTubesWide > 3, Econ.NoOfTubesWide + " tubes wide");
             AssertBalance(Econ, new Gas(Field<Combustion>(npf, "Comb")), 80000, Input.WaterFlow, Input.WaterInletTemp);
+            // no more rows than it takes to cool the gas to 2 degrees under BET
+            Assert.True(Econ.GasOutletTempActual > bet - 2, Econ.NoOfRowsDeep + " rows leave " + Econ.GasOutletTempActual);
         }
         finally { npf.Dispose(); }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -85,6 +86,24 @@ public class MechanicalDesignTests
 			Assert.Equal("T1", md.BlrCodeName);
 		}
 		finally { t.Dispose(); f.Dispose(); }
+	}
+
+	// Without the codes file, the tab and Save say so and the program goes on.
+	[Fact]
+	public void WithoutTheCodesFileTheTabAndSaveSaySo()
+	{
+		ProgramFolder.Prepare();
+		File.Delete(Path.Combine(Application.StartupPath, "BoilerCodes.xml"));
+		Assert.Contains(ProgramFolder.Answering(() => new ExistPrjFormWG(ReadOutputDataTests.DataFile("HeatRecovery.hrb"))),
+			m => m.Contains("BoilerCodes.xml"));
+		OutputFormWG f = Application.OpenForms.OfType<OutputFormWG>().Last();
+		Assert.Empty(f.md.CbSelectCode.Items);
+		using (SaveAddCodes s = new SaveAddCodes())
+		{
+			s.TbCodeName.Text = "T2";
+			Assert.Contains("BoilerCodes.xml", ProgramFolder.Answering(() => s.BtSave_Click(null, EventArgs.Empty)).Single());
+		}
+		f.Dispose();
 	}
 
 	// The saved bundle: 10 tubes of OD 50 at pitch 100, staggered (row pitch 86.6), breathing

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using PRINOTRA;
 using Xunit;
@@ -93,17 +95,52 @@ public class ProgramTests
 		Assert.True(double.Parse(o.LblFurnExitTempVal.Text) > double.Parse(last.Text));
 	}
 
-	// More second-pass tubes take more heat out there, so its exit gas is cooler.
+	// More second-pass tubes take more heat out there, so its exit gas is cooler. With 10 % flue
+	// gas recirculated, the gas mass flow and the FGR flow are shown apart, before and after.
 	[Fact]
 	public void RedesignAfterAnEditReratesTheBoiler()
 	{
-		OutputForm o = Fired(FiredInput("SteamBoiler", "Furnace Oil", "Three"));
+		NewProjectForm f = FiredInput("SteamBoiler", "Furnace Oil", "Three");
+		f.TbFGR.Text = "10";
+		OutputForm o = Fired(f);
 		double exit = double.Parse(o.LblSecExitTempVal.Text);
 		int tubes = int.Parse(o.TbSecTubeNo.Text) + 20;
 		o.TbSecTubeNo.Text = tubes.ToString();
 		Assert.Empty(ProgramFolder.Answering(() => o.BtRedesign_Click(null, EventArgs.Empty)));
 		Assert.Equal(tubes.ToString(), o.TbSecTubeNo.Text);
 		Assert.True(double.Parse(o.LblSecExitTempVal.Text) < exit - 1);
+		Assert.InRange(Shown(o.LblFGRVal) / Shown(o.LblGasMassFlowVal), 0.0999, 0.1001);
+	}
+
+	// A key typed into a composition box stops AutoDesign once to ask for the fuel's GCV.
+	[Fact]
+	public void EditedFuelCompositionAsksOnceForItsGcv()
+	{
+		NewProjectForm f = FiredInput("SteamBoiler", "Furnace Oil", "Three");
+		typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+			.Invoke(f.TbC, new object[] { new KeyPressEventArgs('4') });
+		Assert.StartsWith("Important! Fuel composition is edited by you.",
+			ProgramFolder.Answering(() => f.BtAutoDesign_Click(null, EventArgs.Empty)).Single());
+		Assert.Null(ProgramFolder.Opened<OutputForm>(f));
+		Assert.NotNull(Fired(f));
+	}
+
+	// Data files that do not parse are reported, and the built-in fuels and fins stay on offer.
+	[Fact]
+	public void UnreadableFuelAndFinFilesLeaveTheBuiltInRows()
+	{
+		File.WriteAllText(Path.Combine(Dir, "Fuel.xml"), "<FUELDATA>");
+		File.WriteAllText(Path.Combine(Dir, "FinData.xml"), "<FINDATA>");
+		NewProjectForm f = null;
+		List<string> said = ProgramFolder.Answering(() =>
+		{
+			f = new NewProjectForm();
+			f.CbEconomiserType.SelectedIndex = f.CbEconomiserType.Items.IndexOf("Finned Tube");
+		});
+		Assert.Contains(said, m => m.Contains("FUELDATA"));
+		Assert.Contains(said, m => m.Contains("FINDATA"));
+		Assert.Contains("Furnace Oil", f.CbFuel.Items.Cast<string>());
+		Assert.Contains("Solid 50.8 OD 19 x 1.2 x 197", f.CbSelectFin.Items.Cast<string>());
 	}
 
 	// A dry back's furnace balances its heat over the furnace tubes alone.
@@ -186,6 +223,7 @@ public class ProgramTests
 	[InlineData("", "8000", "84", "Pl enter Title of the project")]
 	[InlineData("T", "8000", "80", "Total Fuel Composition should be 100. Pl. check Fuel data.")]
 	[InlineData("T", "7000", "84", "This is Demo. Steam Capacity can be 8000 only")]
+	[InlineData("T", "", "84", "Pl. enter both Steam Capcity and Steam Pressure")]
 	public void WrongFiredInputGetsTheCodesMessage(string title, string capacity, string carbon, string message)
 	{
 		NewProjectForm f = FiredInput("SteamBoiler", "Furnace Oil", "Three");
@@ -195,6 +233,46 @@ public class ProgramTests
 		Assert.Equal(new[] { message }, ProgramFolder.Answering(() => f.BtAutoDesign_Click(null, EventArgs.Empty)));
 		Assert.True(f.Visible);
 		Assert.Null(ProgramFolder.Opened<OutputForm>(f));
+	}
+
+	// Closing an output form whose unsaved results are on another tab saves them on Yes, also when
+	// an earlier design was saved. The open forms cancel the Application.Exit that follows, so
+	// that it leaves the test host as it is.
+	[Fact]
+	public void ClosingWithUnsavedResultsSavesThemOnYes()
+	{
+		OutputForm.IsSaved = true;
+		OutputForm o = Fired(FiredInput("SteamBoiler", "Furnace Oil", "Three"));
+		OutputFormWG w = HeatRecovery("ClosedWG");
+		o.OpenProjectFileName = Path.Combine(Dir, "XML", "Closed.stb");
+		w.OpenProjectFileName = Path.Combine(Dir, "XMLUNFIRED", "Closed.hrb");
+		o.Tabctrl.SelectedIndex = w.Tabctrl.SelectedIndex = 1;
+		FormClosingEventHandler stay = (s, e) => e.Cancel = e.CloseReason == CloseReason.ApplicationExitCall;
+		List<Form> open = Application.OpenForms.Cast<Form>().ToList();
+		open.ForEach(f => f.FormClosing += stay);
+		try
+		{
+			foreach (Form f in new Form[] { o, w })
+			{
+				string file = f == o ? o.OpenProjectFileName : w.OpenProjectFileName;
+				File.Delete(file);
+				Assert.Equal(new[] { "Results are not saved.\nDo you want to save before closing?" },
+					ProgramFolder.Answering(f.Close, DialogResult.Yes));
+				Assert.True(File.Exists(file), file);
+			}
+		}
+		finally { open.ForEach(f => f.FormClosing -= stay); }
+	}
+
+	// Reports saved into a folder that is not there end in messages, not in a crash.
+	[Fact]
+	public void HeatRecoverySavedIntoAMissingFolderSaysSo()
+	{
+		OutputFormWG o = HeatRecovery("T");
+		o.OpenProjectFileName = Path.Combine(Dir, "NoSuchFolder", "Saved.hrb");
+		List<string> said = ProgramFolder.Answering(() => o.Save_Clicked(null, EventArgs.Empty));
+		foreach (string report in new[] { "Saved.Rep", "Saved-Short.Rep", "Saved.hta" })
+			Assert.Contains(said, m => m.Contains(report));
 	}
 
 	[Fact]

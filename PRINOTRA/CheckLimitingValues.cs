@@ -50,7 +50,7 @@ namespace PRINOTRA
         {
             if (prinotra.GasMassVelocity > 14)
             {
-                // The suggested cut aims at 12, the middle of the band, not at the limit of 14.
+                // The suggested cut aims at 12, inside the band, not at the limit of 14.
                 // For example, a velocity of 15 gives (15/12 − 1)·100 = 25 %.
                 Errormsg1 += "* Gas Mass Velocity is too high. Pl try to reduce it by atleast " + Math.Round((prinotra.GasMassVelocity / 12 - 1) * 100, 1) + " % by increasing either Tube OD or no of tubes.";
                 OutWG.LblGasMassVelocityVal.ForeColor = Color.Red;
@@ -140,7 +140,7 @@ namespace PRINOTRA
             #region Checking Secondpass Results
             if (Sec.GasMassVelocity > 13)
             {
-                // Same scheme as the other passes, with a band of 7 to 13 centred on 11 and 9 as
+                // Same scheme as the other passes, with a band of 7 to 13 and 11 and 9 as
                 // the targets.
                 Errormsg1 += "\n\n* Second pass Gas Mass Velocity is too high. Pl try to reduce it by atleast " + Math.Round((Sec.GasMassVelocity / 11 - 1) * 100, 1) + " % by increasing either Tube OD or no of tubes.";
                 Out1.LblSecGMVVal.ForeColor = Color.Red;

@@ -44,7 +44,7 @@ namespace PRINOTRA
         /// </summary>
         protected EconomiserWG(InputData Input, HRFTB prinotra, HeatLoad HL, Gas gas, HeatTransferEcon HT, Combustion Comb, Water Wat)
         {
-            #region Local variable Initialization
+            #region Field initialization
             Console.WriteLine("**********  Economiser Start******************");
             this.Input = Input;
             this.prinotra = prinotra;
@@ -175,9 +175,9 @@ namespace PRINOTRA
         public void HTC()
         {
             Console.WriteLine("++++++++++++++ HTC ECON +++++++++++++++++++");
-            double RelPr, Re;
+            double Pro, Reo;
             double Ki = 0.0;
-            double Re1 = 0.0;
+            double Rei = 0.0;
             double Pri = 0.0;
 
             GetHeatLoadAndWOT();
@@ -185,27 +185,27 @@ namespace PRINOTRA
             // run first to set the outlet.
             Wat.Properties((Input.WaterInletTemp + WaterOutletTemp) / 2.0);
 
-            double wt = (Input.WaterInletTemp + WaterOutletTemp) / 2.0;
+            double avgWaterTemp = (Input.WaterInletTemp + WaterOutletTemp) / 2.0;
             Pri = Wat.SpHeat * Wat.DynViscosity / Wat.Conductivity * 3600.0;
 
-            double ai = 0.7854 * Math.Pow((TubeOD - 2.0 * TubeThk), 2) * NoOfTubesWidePerPass;
-            double wv = WaterFlow / ai * 1000000.0;
+            double waterFlowArea = 0.7854 * Math.Pow((TubeOD - 2.0 * TubeThk), 2) * NoOfTubesWidePerPass;
+            double waterMassVelocity = WaterFlow / waterFlowArea * 1000000.0;
 
-            Re1 = wv / 3600.0 * ((TubeOD - 2.0 * TubeThk) / 1000.0) / Wat.DynViscosity;
+            Rei = waterMassVelocity / 3600.0 * ((TubeOD - 2.0 * TubeThk) / 1000.0) / Wat.DynViscosity;
 
             Ki = Wat.Conductivity;
-            Console.WriteLine("Pri,Rei,ki,dmu=" + Pri + "-" + Re1 + "-" + Ki + "-" + Wat.DynViscosity);
+            Console.WriteLine("Pri,Rei,ki,dmu=" + Pri + "-" + Rei + "-" + Ki + "-" + Wat.DynViscosity);
 
             // Bare tubes take gas properties at film temperature, extended surfaces at the average
             // gas temperature.
             if (Input.EconomiserType.Trim().ToUpper() == "BARE TUBE") gas.Properties(FilmTemp);  //vis at film temp
             else gas.Properties(AvgGasTemp);        // vis at gas temp
 
-            RelPr = gas.SpHeat * gas.DynViscosity / gas.Conductivity * 3600.0;      //J/kgC * kg/ms * 3600s/h *m-C/W --> J/Wh
+            Pro = gas.SpHeat * gas.DynViscosity / gas.Conductivity * 3600.0;      //J/kgC * kg/ms * 3600s/h *m-C/W --> J/Wh
 
-            Re = GasMassVelocityActual / 3600.0 * (TubeOD / 1000.0) / gas.DynViscosity;
+            Reo = GasMassVelocityActual / 3600.0 * (TubeOD / 1000.0) / gas.DynViscosity;
 
-            Console.WriteLine("re,pr,cp,dmu,k,rho" + Re + "-" + RelPr + "-" + gas.SpHeat + "-" + gas.DynViscosity + "-" + gas.Conductivity + "-" + FreeGasArea + "-" + gas.Density);
+            Console.WriteLine("re,pr,cp,dmu,k,rho" + Reo + "-" + Pro + "-" + gas.SpHeat + "-" + gas.DynViscosity + "-" + gas.Conductivity + "-" + FreeGasArea + "-" + gas.Density);
 
             double stod;
             double sltod;
@@ -216,26 +216,26 @@ namespace PRINOTRA
             Console.WriteLine("std,sld=" + stod + "-" + sltod);
 
             if (Input.EconomiserType.Trim().ToUpper() == "BARE TUBE")
-                HT.HTC(TubeOD, TubeThk, stod, sltod, Ki, Re1, Pri, InsideFouling, gas.Conductivity, Re, RelPr, OutsideFouling, TubeConductivity, Comb.CO2ByVol / 100.0, Comb.H2OByVol / 100.0, AvgGasTemp, wt, GasMassVelocityActual, gas.Density, Wat.Density, wv, PitchType, "ECONOMISER");
+                HT.HTC(TubeOD, TubeThk, stod, sltod, Ki, Rei, Pri, InsideFouling, gas.Conductivity, Reo, Pro, OutsideFouling, TubeConductivity, Comb.CO2ByVol / 100.0, Comb.H2OByVol / 100.0, AvgGasTemp, avgWaterTemp, GasMassVelocityActual, gas.Density, Wat.Density, waterMassVelocity, PitchType, "ECONOMISER");
             else if (Input.EconomiserType.Trim().ToUpper() == "FINNED TUBE")
             {
                 GetApproximateNd();
-                HT.HTCFinTube(TubeOD, TubeThk, stod, sltod, Ki, Re1, Pri, InsideFouling, gas.Conductivity, Re, RelPr, OutsideFouling, TubeConductivity,
-                   Comb.CO2ByVol / 100.0, Comb.H2OByVol / 100.0, AvgGasTemp, wt, PitchType, "ECONOMISER", gas.DynViscosity,
+                HT.HTCFinTube(TubeOD, TubeThk, stod, sltod, Ki, Rei, Pri, InsideFouling, gas.Conductivity, Reo, Pro, OutsideFouling, TubeConductivity,
+                   Comb.CO2ByVol / 100.0, Comb.H2OByVol / 100.0, AvgGasTemp, avgWaterTemp, PitchType, "ECONOMISER", gas.DynViscosity,
                    TubeLength, NoOfTubesWide, gas.SpHeat, gas.Density, NdApproximate,
-                    Wat.Density, wv, GasInletTemp, GasOutletTemp, Input.GasFlow);
+                    Wat.Density, waterMassVelocity, GasInletTemp, GasOutletTemp, Input.GasFlow);
             }
             else //gill
             {
                 GetGillEquivalentValues();
-                HT.HTCGillTube(TubeOD, TubeThk, stod, sltod, Ki, Re1, Pri, InsideFouling, gas.Conductivity, Re, RelPr, OutsideFouling, TubeConductivity,
-                     Comb.CO2ByVol / 100.0, Comb.H2OByVol / 100.0, AvgGasTemp, wt, PitchType, "ECONOMISER", gas.DynViscosity,
+                HT.HTCGillTube(TubeOD, TubeThk, stod, sltod, Ki, Rei, Pri, InsideFouling, gas.Conductivity, Reo, Pro, OutsideFouling, TubeConductivity,
+                     Comb.CO2ByVol / 100.0, Comb.H2OByVol / 100.0, AvgGasTemp, avgWaterTemp, PitchType, "ECONOMISER", gas.DynViscosity,
                      TubeLength, NoOfTubesWide, gas.SpHeat, De, GasMassVelocityActual, gas.NormalDensity,
-                     Wat.Density, wv);
+                     Wat.Density, waterMassVelocity);
             }
 
-            Console.WriteLine(TubeOD + "-" + TubeThk + "-" + stod + "-" + sltod + "-" + Ki + "-" + Re1 + "-" + Pri + "-" + InsideFouling + "-" + gas.Conductivity +
-                "-" + Re + "-" + RelPr + "-" + Input.OutsideFouling + "-" + TubeConductivity + "-" + Comb.CO2ByVol / 100.0 + "-" + Comb.H2OByVol / 100.0 +
+            Console.WriteLine(TubeOD + "-" + TubeThk + "-" + stod + "-" + sltod + "-" + Ki + "-" + Rei + "-" + Pri + "-" + InsideFouling + "-" + gas.Conductivity +
+                "-" + Reo + "-" + Pro + "-" + Input.OutsideFouling + "-" + TubeConductivity + "-" + Comb.CO2ByVol / 100.0 + "-" + Comb.H2OByVol / 100.0 +
                                   "-" + AvgGasTemp + "--" + PitchType + "-BOILERBANK");
 
             // The gas object is shared, so its properties are reset to the average gas temperature
@@ -298,13 +298,13 @@ namespace PRINOTRA
             double lmtd = (t1 - t2) / Math.Log(t1 / t2);
             // Surface needed if the overall coefficient were 40, used only to estimate a row count
             // for the fin correlation.
-            double hsaperrow = HeatLoad / 40.0 / lmtd;
+            double hsaRequired = HeatLoad / 40.0 / lmtd;
             double surfaceareaperrow = Input.FinUnitArea * (TubeLength / 1000.0) * NoOfTubesWide;
 
             // Rounded up, so the result is at least 1 row.
-            NdApproximate = (int)(hsaperrow / surfaceareaperrow) + 1;
+            NdApproximate = (int)(hsaRequired / surfaceareaperrow) + 1;
 
-            Console.WriteLine("hsa,hsaperrow,NdApproximate=" + hsaperrow + "-" + surfaceareaperrow + "-" + NdApproximate);
+            Console.WriteLine("hsa,hsaperrow,NdApproximate=" + hsaRequired + "-" + surfaceareaperrow + "-" + NdApproximate);
         }
 
         public void HSACalculated()
@@ -399,14 +399,14 @@ namespace PRINOTRA
 
         public void Performance() //used in both design and rating
         {
-            double nto;
+            double ntuArea;
             // A zero HSARedesigned means no redesign has run yet, so the area from HSACalculated
             // is used as the NTU area.
-            if (HSARedesigned == 0.0) nto = heatingsurfaceareaprovided; else nto = HSARedesigned;
-            double ap = HT.Uo * nto / (Input.GasFlow * gas.SpHeat);
+            if (HSARedesigned == 0.0) ntuArea = heatingsurfaceareaprovided; else ntuArea = HSARedesigned;
+            double ntu = HT.Uo * ntuArea / (Input.GasFlow * gas.SpHeat);
             double rm = Input.GasFlow * gas.SpHeat / (WaterFlow * Wat.SpHeat);
-            double apa = ap * (1 - rm);
-            double apap = ap * (1 + rm);
+            double apa = ntu * (1 - rm);
+            double apap = ntu * (1 + rm);
             // Counterflow effectiveness from NTU and capacity ratio rm. When rm equals 1 the top
             // and bottom both become zero, so this expression has no defined value there.
             double ef = (Math.Exp(apa) - 1) / (Math.Exp(apa) - rm);
@@ -432,7 +432,7 @@ namespace PRINOTRA
             // This overwrites the boiler total on every call, so the last Performance call decides
             // the reported total.
             if (prinotra != null) prinotra.TotalHeatLoad = prinotra.HeatLoadPRINOTRA + HeatLoad;
-            Console.WriteLine("ntu,ap,EfficiencyCounter,EfficiencyParallel,EfficiencyWighted" + ap + "-" + nto + "-" + ef + "-" + efp + "-" + ewa);
+            Console.WriteLine("ntu,ap,EfficiencyCounter,EfficiencyParallel,EfficiencyWighted" + ntu + "-" + ntuArea + "-" + ef + "-" + efp + "-" + ewa);
             Console.WriteLine("GasOutletTempActual,WaterOutletTempActual=" + GasOutletTempActual + "-" + WaterOutletTempActual);
         }
 
@@ -460,13 +460,13 @@ namespace PRINOTRA
         {
             Console.WriteLine("FreeGasArea=" + FreeGasArea);
             if (Input.EconomiserType.Trim().ToUpper() == "BARE TUBE")
-                FreeGasArea = DuctWidth * DuctLength - TubeOD * TubeLength * NoOfTubesWide; //in m2
+                FreeGasArea = DuctWidth * DuctLength - TubeOD * TubeLength * NoOfTubesWide; //in mm2
             else if (Input.EconomiserType.Trim().ToUpper() == "FINNED TUBE")
                 FreeGasArea = DuctWidth * DuctLength - TubeOD * TubeLength * NoOfTubesWide -
-                    2.0 * (Input.FinDensity / 1000.0) * Input.FinThk * Input.FinHeight * TubeLength * NoOfTubesWide;  //in m2
+                    2.0 * (Input.FinDensity / 1000.0) * Input.FinThk * Input.FinHeight * TubeLength * NoOfTubesWide;  //in mm2
             else  //gill
                 FreeGasArea = DuctWidth * DuctLength - Input.FinRootOD * TubeLength * NoOfTubesWide -
-                    2.0 * (Input.FinDensity / 1000.0) * Input.FinThk * Input.FinHeight * TubeLength * NoOfTubesWide;  //in m2
+                    2.0 * (Input.FinDensity / 1000.0) * Input.FinThk * Input.FinHeight * TubeLength * NoOfTubesWide;  //in mm2
 
             Console.WriteLine("DuctWidth,DuctLength,TubeOD,TubeLength,Sl,NoOfTubesWide,Input.FinDensity,Input.FinThk,Input.FinHeight,NoOfTubesWide=" + DuctWidth + "-" + DuctLength + "-" +
                   TubeOD + "-" + TubeLength + "-" + Sl + "-" + NoOfTubesWide + "-" + Input.FinDensity + "-" + Input.FinThk + "-" + Input.FinHeight + "-" + NoOfTubesWide);

@@ -154,42 +154,42 @@ namespace PRINOTRA
 
         public void HTC()
         {
-            double pr, re, gasmassvelocity;
-            double gasexit, gasentry;
+            double pr, re, totalFlowArea;
+            double outletDensity, inletDensity;
 
             // Every branch below overwrites this default.
-            double steamBedTemp = 150;
+            double Twall = 150;
             TubeCSArea = Math.PI * Math.Pow(TubeOD - 2 * TubeThk, 2) / 4.0 / 1e6;
 
             pr = gas.SpHeat * gas.DynViscosity / gas.Conductivity * 3600;
-            // Despite its name, this holds the total flow area of all tubes, not a mass velocity.
-            gasmassvelocity = TubeCSArea * NoOfTubes;
+            // The total flow area of all tubes.
+            totalFlowArea = TubeCSArea * NoOfTubes;
 
-            GasMassVelocity = (HL.GasFlow / 3600) / gasmassvelocity;
+            GasMassVelocity = (HL.GasFlow / 3600) / totalFlowArea;
             GasNormalFlow = HL.GasFlow / gas.NormalDensity;
 
             re = GasMassVelocity * (TubeID / 1000) / gas.DynViscosity;
             Console.WriteLine("gmv,gasflow,tubeid,gas dmu=" + GasMassVelocity + "-" + HL.GasFlow + "-" + TubeID + "-" + gas.DynViscosity);
-            Console.WriteLine("re,pr,cp,dmu,k,"+re+"-"+pr+"_"+gas.SpHeat+"_"+gas.DynViscosity+"_"+gas.Conductivity+"_"+gasmassvelocity);
+            Console.WriteLine("re,pr,cp,dmu,k,"+re+"-"+pr+"_"+gas.SpHeat+"_"+gas.DynViscosity+"_"+gas.Conductivity+"_"+totalFlowArea);
 
             if (Input.BoilerType.ToUpper().Trim() == "HOTWATERGENERATOR")
-                steamBedTemp = ((Input.WaterInletTemp + Input.WaterOutletTemp) / 2.0) + 50;
+                Twall = ((Input.WaterInletTemp + Input.WaterOutletTemp) / 2.0) + 50;
             else if (Input.BoilerType.ToUpper().Trim() == "SNOWMELTER")
-                steamBedTemp = Input.WaterOutletTemp+50;
+                Twall = Input.WaterOutletTemp+50;
             else
-                steamBedTemp = HL.SatTemp + 25;
+                Twall = HL.SatTemp + 25;
 
             HT.HTC(TubeOD, TubeThk, gas.Conductivity, TubeConductivity, re, pr, InsideFouling, OutsideFouling, Input.BoilerType,
-                        TubeLength, HL.Comb.CO2ByVol, HL.Comb.H2OByVol, AvgGasTemp, steamBedTemp);
+                        TubeLength, HL.Comb.CO2ByVol, HL.Comb.H2OByVol, AvgGasTemp, Twall);
 
             // Gas properties are reevaluated at entry and exit for the pressure drop and then
             // restored to the average temperature, because OutletTemp reads gas.SpHeat afterwards.
             gas.Properties(Third.ExitGasTemp);
-            gasentry = gas.Density;
+            inletDensity = gas.Density;
             gas.Properties(AssumedExitGasTemp);
-            gasexit = gas.Density;
+            outletDensity = gas.Density;
 
-            PressureDrop = HT.PressureDrop(Third.ExitGasTemp, AssumedExitGasTemp, GasMassVelocity, TubeID, TubeLength, gas.Density, NoOfTubes, HL.GasFlow, gasentry, gasexit);
+            PressureDrop = HT.PressureDrop(Third.ExitGasTemp, AssumedExitGasTemp, GasMassVelocity, TubeID, TubeLength, gas.Density, NoOfTubes, HL.GasFlow, inletDensity, outletDensity);
 
             gas.Properties(AvgGasTemp);
             Console.WriteLine("**Pressure drop III pass=" + PressureDrop);
@@ -200,23 +200,23 @@ namespace PRINOTRA
         public void OutletTemp()
         {
 
-            double k;
+            double ntu;
 
             // Number of transfer units: Uo times area over flow times specific heat. The exit
-            // temperature decays exponentially toward the water-side temperature by exp(-k).
-            k = HT.Uo * Area / (HL.GasFlow * gas.SpHeat);
+            // temperature decays exponentially toward the water-side temperature by exp(-ntu).
+            ntu = HT.Uo * Area / (HL.GasFlow * gas.SpHeat);
 
 
             if (Input.BoilerType.ToUpper().Trim() != "STEAMBOILER")
             {
-                ExitGasTemp = ((Input.WaterInletTemp + Input.WaterOutletTemp)/2.0) + (Third.ExitGasTemp - ((Input.WaterInletTemp+Input.WaterOutletTemp)/2.0))* Math.Exp(-k);
+                ExitGasTemp = ((Input.WaterInletTemp + Input.WaterOutletTemp)/2.0) + (Third.ExitGasTemp - ((Input.WaterInletTemp+Input.WaterOutletTemp)/2.0))* Math.Exp(-ntu);
                 // Exit gas is held at least 5 degrees above the water outlet temperature.
                 if(ExitGasTemp < Input.WaterOutletTemp+5)
                     ExitGasTemp = Input.WaterOutletTemp+5;
 
             }
             else
-                ExitGasTemp = HL.SatTemp + (Third.ExitGasTemp - HL.SatTemp) * Math.Exp(-k);
+                ExitGasTemp = HL.SatTemp + (Third.ExitGasTemp - HL.SatTemp) * Math.Exp(-ntu);
 
             Console.WriteLine("Assumed,Actual exit temp end=" + AssumedExitGasTemp + "-" + ExitGasTemp);
 

@@ -26,24 +26,24 @@ namespace PRINOTRA
             Initialize();
         }
 
-        public Furnace(InputData I, HeatLoad Hl, Gas gas, Object obj1)
+        public Furnace(InputData I, HeatLoad Hl, Gas gas, Object caller)
         {
             System.Console.WriteLine("****************** Furnace Start ***************");
             Input = I;
             HL = Hl;
             this.gas = gas;
             Initialize();
-            Run(obj1);
+            Run(caller);
         }
 
-        public void Run(Object Obj)
+        public void Run(Object caller)
         {
             System.Console.WriteLine("****************** Furnace RUN ***************");
-            System.Console.WriteLine("Obj=" + Obj.GetType());
+            System.Console.WriteLine("Obj=" + caller.GetType());
             System.Console.WriteLine("Net heat input furn test,per furnace=" + HL.NetHeatInput + "-" + NetHeatInputPerFurnace);
             // Only this caller recomputes the diameter from the tables and sizes the reversal
             // chamber. Other callers keep whatever ID, RCID and RCLength they have set.
-            if (Obj.GetType().ToString().ToUpper() == "PRINOTRA.NEWPROJECTFORM")
+            if (caller.GetType().ToString().ToUpper() == "PRINOTRA.NEWPROJECTFORM")
             {
                 if (Input.FuelType.ToUpper().Trim() != "SOLID")
                     id = interpol(HeatInputArray, IDLiquidArray, NetHeatInputPerFurnace);
@@ -219,7 +219,7 @@ namespace PRINOTRA
         public double interpol(double[] x, double[] y, double a)
         {
             double val = 0, m, n, o, p;
-            var i_1 = 1;
+            var searching = 1;
             var i = 1;
             do
             {
@@ -231,28 +231,28 @@ namespace PRINOTRA
                     o = y[i];
                     p = y[i - 1];
                     val = p + ((o - p) / (m - n) * (a - n));
-                    i_1 = 0;
+                    searching = 0;
                 }
                 else if (a == x[i])
                 {
                     val = y[i];
-                    i_1 = 0;
+                    searching = 0;
                 }
                 i = i + 1;
                 Console.WriteLine("i,x.Length=" + i + "-" + x.Length);
             }
-            while (i_1 != 0 && i < x.Length);
+            while (searching != 0 && i < x.Length);
             return val;
         }
 
         private void GetVRR()
         {
-            var furnaceouterVolume = 0.7854 * ID * ID * Length / (1000.0 * 1000 * 1000);
+            var furnaceVolume = 0.7854 * ID * ID * Length / (1000.0 * 1000 * 1000);
             NetHeatInputPerFurnace = HL.NetHeatInput / Qty;
             // Heat release per m³ of furnace volume, using ID and Length in mm. A zero ID or
             // Length gives infinity.
-            VRR = NetHeatInputPerFurnace / (furnaceouterVolume);
-            Console.WriteLine("FurnVol,NetHeatInputPerFurnace,VRR=" + furnaceouterVolume + "-" + NetHeatInputPerFurnace + "-" + VRR);
+            VRR = NetHeatInputPerFurnace / (furnaceVolume);
+            Console.WriteLine("FurnVol,NetHeatInputPerFurnace,VRR=" + furnaceVolume + "-" + NetHeatInputPerFurnace + "-" + VRR);
         }
 
         private void GetCodeMinFurnaceID()
@@ -260,32 +260,31 @@ namespace PRINOTRA
             // Converts per-furnace heat input to the unit the fitted curves expect. For example,
             // 3e6 gives 3e6*4186/3.6e9 ≈ 3.49.
             double x = NetHeatInputPerFurnace * 4186 / 3.6e+9;
-            double CodeMinFurnaceIDmeter, a, b, c, d, e, f, g, h, i;
+            double a, b, c, d, e, f, g, h, i;
 
             if (Input.FuelType.Trim().ToUpper() == "SOLID")
             {
                 a = 220.0; b = 1155.7917; c = -1461.1701; d = 1072.3507; e = -437.2526; f = 103.34028; g = -14.046875; h = 1.0173611; i = -0.030381944;
                 // An eighth-order polynomial fit in mm. It is valid only over the range it was
                 // fitted to, and high powers diverge quickly outside it.
-                CodeMinFurnaceIDmeter = a + b * x + c * Math.Pow(x, 2) + d * Math.Pow(x, 3) + e * Math.Pow(x, 4) + f * Math.Pow(x, 5) + g * Math.Pow(x, 6) + h * Math.Pow(x, 7) + i * Math.Pow(x, 8);  //in mm
+                CodeMinFurnaceID = a + b * x + c * Math.Pow(x, 2) + d * Math.Pow(x, 3) + e * Math.Pow(x, 4) + f * Math.Pow(x, 5) + g * Math.Pow(x, 6) + h * Math.Pow(x, 7) + i * Math.Pow(x, 8);  //in mm
             }
             else
             {
                 a = 0.011612159; b = -0.0095943806; c = 0.051474317; 
                 // Reciprocal power fit. The denominator gets close to zero as b*x^c nears -a,
                 // which makes the result very large.
-                CodeMinFurnaceIDmeter = 1 / (a + b * Math.Pow(x, c));
+                CodeMinFurnaceID = 1 / (a + b * Math.Pow(x, c));
             }
 
-            CodeMinFurnaceID = CodeMinFurnaceIDmeter;
             Console.WriteLine("x,CodeMinFurnaceID=" + x + "-" + CodeMinFurnaceID);
         }
 
         public void FEGT()
         {
             var tg = 1000.0;
-            var email = 0.9;
-            var AvgWaterTemp = 0.0;
+            var emissivity = 0.9;
+            var wallTemp = 0.0;
             var mrt = 0.0;
             var beamLength = 0.0;
             var DiaFact = 1.0;
@@ -329,7 +328,7 @@ namespace PRINOTRA
             var lam = 0.0;
             var hc = 0.0;
             var ConvectiveHeatLoad = 0.0;
-            var AreaCheckForQco_Qh2o = 0.0;
+            var convectiveArea = 0.0;
             var tempReverseChamberImpingement = 0.0;
 
             GetAdiabaticTemp();
@@ -349,7 +348,7 @@ namespace PRINOTRA
 
                 if (Input.BoilerType.ToUpper().Trim() == "HOTWATERGENERATOR")
                 {
-                    AvgWaterTemp = (Input.WaterInletTemp + Input.WaterOutletTemp) / 2 + 100;
+                    wallTemp = (Input.WaterInletTemp + Input.WaterOutletTemp) / 2 + 100;
                     T = (Input.WaterInletTemp + Input.WaterOutletTemp) / 2;
                     // Part-load ratio looked up on the 0.25–1.0 table. Below 0.25 it extrapolates,
                     // so 0 gives 0.25, and above 1.0 it holds at 1.50. A zero full-load flow gives
@@ -359,7 +358,7 @@ namespace PRINOTRA
                 }
                 else if (Input.BoilerType.ToUpper().Trim() == "SNOWMELTER")
                 {
-                    AvgWaterTemp = Input.WaterOutletTemp + 100;
+                    wallTemp = Input.WaterOutletTemp + 100;
                     T = Input.WaterOutletTemp;
                     DiaFact = interpol(LoadArray, FurnDiaFactor, Input.WaterFlow / Input.WaterFlowFullLoad);
                 }
@@ -367,22 +366,22 @@ namespace PRINOTRA
                 {
                     // Steam-side wall temperature is saturation plus 50, against +100 for water
                     // boilers.
-                    AvgWaterTemp = HL.SatTemp + 50;
+                    wallTemp = HL.SatTemp + 50;
                     DiaFact = interpol(LoadArray, FurnDiaFactor, Input.StmCapacity / Input.StmCapacityFullLoad);
                     T = HL.SatTemp;
                 }
 
                 // CO₂ and H₂O band radiation use partial pressure times beam length, with volume
                 // percent divided by 100. The 1.163 factor converts kcal/h to W.
-                qc1 = 8.9 * email * 1.163 * Math.Pow((HL.Comb.CO2ByVol / 100 * beamLength), 0.4);
-                qc2 = Math.Pow(mrtK / 100, 3.2) - Math.Pow((AvgWaterTemp + 273) / 100, 3.2) * Math.Pow(mrtK / 100, 0.65);
+                qc1 = 8.9 * emissivity * 1.163 * Math.Pow((HL.Comb.CO2ByVol / 100 * beamLength), 0.4);
+                qc2 = Math.Pow(mrtK / 100, 3.2) - Math.Pow((wallTemp + 273) / 100, 3.2) * Math.Pow(mrtK / 100, 0.65);
                 qc = qc1 * qc2;
 
-                qh2o1 = email * 1.163 * (40 - 73 * HL.Comb.H2OByVol / 100 * beamLength) * Math.Pow(HL.Comb.H2OByVol / 100 * beamLength, 0.6);
+                qh2o1 = emissivity * 1.163 * (40 - 73 * HL.Comb.H2OByVol / 100 * beamLength) * Math.Pow(HL.Comb.H2OByVol / 100 * beamLength, 0.6);
                 // The temperature exponent grows with the H₂O optical depth, so qh2o2 has to be
                 // recomputed each pass.
                 a = 2.32 + 1.37 * Math.Pow(HL.Comb.H2OByVol / 100 * beamLength, 0.333);
-                qh2o2 = Math.Pow(mrtK / 100, a) - Math.Pow((AvgWaterTemp + 273) / 100, a);
+                qh2o2 = Math.Pow(mrtK / 100, a) - Math.Pow((wallTemp + 273) / 100, a);
                 qh2o = qh2o1 * qh2o2;
 
                 // Exact-match check, so only "GAS" skips the luminous flame. FlameRadiation is
@@ -394,7 +393,7 @@ namespace PRINOTRA
                     fl = 0.2 * Math.Pow(HL.FuelConsumption, 0.5);
                     fd = 0.13 * Math.Pow(HL.FuelConsumption, 0.3333);
                     fa = fl / 2 * fd / 2 * 3.14;
-                    G3 = HL.GasFlow / 3600 / (5.670e-8 * e1 * email * fa);
+                    G3 = HL.GasFlow / 3600 / (5.670e-8 * e1 * emissivity * fa);
                     G4 = 1000 * (HL.NetHeatInput / HL.GasFlow - gas.gas_cp(T1 / 2) * T1);
                     // A non-positive G4 skips the iteration and leaves FlameTemp at its previous
                     // value.
@@ -405,11 +404,11 @@ namespace PRINOTRA
                             // Averages to damp the update, stopping within 10 K. If G3*G4 falls
                             // below the wall term, Pow returns NaN, the test is false and the loop
                             // ends.
-                            FlameTemp = Math.Pow(G3 * G4 - Math.Pow(AvgWaterTemp + 273, 4), 0.25);
+                            FlameTemp = Math.Pow(G3 * G4 - Math.Pow(wallTemp + 273, 4), 0.25);
                             T1 = (FlameTemp + T1) / 2;
                         } while (Math.Abs(FlameTemp - T1) > 10);
                     }
-                    FlameRadiation = e1 * email * 0.00567 * fa * 1000 * (Math.Pow((FlameTemp + 273) / 100, 4) - Math.Pow((AvgWaterTemp + 273) / 100, 4));
+                    FlameRadiation = e1 * emissivity * 0.00567 * fa * 1000 * (Math.Pow((FlameTemp + 273) / 100, 4) - Math.Pow((wallTemp + 273) / 100, 4));
                     Console.WriteLine("G3,G4,FlameTemp,FlameRadiation=" + G3 + "-" + G4 + "-" + FlameTemp + "-" + FlameRadiation);
                     Console.WriteLine("fl,fd,fa=" + fl + "-" + fd + "-" + fa);
                 }
@@ -424,7 +423,7 @@ namespace PRINOTRA
 
                 gas.Properties(ConvectionTempFurn);
 
-                // ID is in mm², so dividing by 1e6 gives m² across all furnaces in parallel.
+                // ID is in mm, so ID² is in mm² and dividing by 1e6 gives m² across all furnaces in parallel.
                 FreeGasArea = 0.7854 * ID * ID * Qty/1000000;//m2
                 GasMassVelocity = (HL.GasFlow / 3600) / FreeGasArea;
                 GasNormalFlow = HL.GasFlow / gas.NormalDensity;
@@ -474,15 +473,15 @@ namespace PRINOTRA
                     double Tempimpingement_VReyo = GasMassVelocity * tempImpingementDia / gas.DynViscosity;
                     double tempImpingement_VNuo = 1.85 * Math.Pow(Tempimpingement_VReyo, 0.695) * Math.Pow(Pri, 0.333) * Math.Pow(tempImpingementDia / tempImpingementAreaDia, 1.05);
                     double Tempimpingement_Hc = tempImpingement_VNuo * gas.Conductivity / tempImpingementDia;
-                    tempReverseChamberImpingement = Tempimpingement_Hc * (0.785 * tempImpingementDia * tempImpingementDia) * (ConvectionTempFurn - AvgWaterTemp);
+                    tempReverseChamberImpingement = Tempimpingement_Hc * (0.785 * tempImpingementDia * tempImpingementDia) * (ConvectionTempFurn - wallTemp);
                     // 0.25905 times RCID² is about a third of the end disc (0.785) counted as
                     // radiating and convective area. TotalArea adds the full disc.
-                    AreaCheckForQco_Qh2o = (3.14 * ID * Length*Qty + 3.14 * RCID * RCLength*RCQty + 0.25905*RCID*RCID*RCQty) / 1e+6;
-                    TotalArea = AreaCheckForQco_Qh2o + 0.785 * RCID * RCID * RCQty/1e+6; // area of backend
+                    convectiveArea = (3.14 * ID * Length*Qty + 3.14 * RCID * RCLength*RCQty + 0.25905*RCID*RCID*RCQty) / 1e+6;
+                    TotalArea = convectiveArea + 0.785 * RCID * RCID * RCQty/1e+6; // area of backend
                 }
                 else // a dry back transfers heat through its furnace tubes alone
-                    TotalArea = AreaCheckForQco_Qh2o = 3.14 * ID * Length * Qty / 1e+6;
-                ConvectiveHeatLoad = hc * AreaCheckForQco_Qh2o * (ConvectionTempFurn - AvgWaterTemp);
+                    TotalArea = convectiveArea = 3.14 * ID * Length * Qty / 1e+6;
+                ConvectiveHeatLoad = hc * convectiveArea * (ConvectionTempFurn - wallTemp);
                 ConvectiveHeatLoad = ConvectiveHeatLoad + tempReverseChamberImpingement;
                 // 0.86 converts W to kcal/h so this can be summed with the kcal/h heat loads.
                 qrr = ((qc + qh2o) * 0.86 * TotalArea);
@@ -512,7 +511,7 @@ namespace PRINOTRA
                 Console.WriteLine("Qco21,Qco22,Qco2=" + qc1 + "-" + qc2 + "-" + qc);
                 Console.WriteLine("Qh2o1,Qh2o2,Qh2o,a="+qh2o1+"-"+qh2o2+"-"+qh2o+"-"+a);
                 Console.WriteLine("ConvectiveHeatLoad,DiaFactor=" + ConvectiveHeatLoad + "-" + DiaFact);
-                Console.WriteLine("ConvectiveArea,TotalArea,ConvectionOnRearWall,RadiationHeatLoad,FlameRadiation=" + AreaCheckForQco_Qh2o + "-" + TotalArea + "-" + tempReverseChamberImpingement + "-" + qrr + "-" + FlameRadiation);
+                Console.WriteLine("ConvectiveArea,TotalArea,ConvectionOnRearWall,RadiationHeatLoad,FlameRadiation=" + convectiveArea + "-" + TotalArea + "-" + tempReverseChamberImpingement + "-" + qrr + "-" + FlameRadiation);
                 cnt++;
             } while (cnt < 5);
 
@@ -526,7 +525,7 @@ namespace PRINOTRA
             Console.WriteLine("Qco21,Qco22,Qco2=" + qc1 + "-" + qc2 + "-" + qc);
             Console.WriteLine("Qh2o1,Qh2o2,Qh2o,a=" + qh2o1 + "-" + qh2o2 + "-" + qh2o + "-" + a);
             Console.WriteLine("ConvectiveHeatLoad,DiaFactor=" + ConvectiveHeatLoad + "-" + DiaFact);
-            Console.WriteLine("ConvectiveArea,TotalArea,ConvectionOnRearWall,RadiationHeatLoad,FlameRadiation=" + AreaCheckForQco_Qh2o + "-" + TotalArea + "-" + tempReverseChamberImpingement + "-" + qrr + "-" + FlameRadiation);
+            Console.WriteLine("ConvectiveArea,TotalArea,ConvectionOnRearWall,RadiationHeatLoad,FlameRadiation=" + convectiveArea + "-" + TotalArea + "-" + tempReverseChamberImpingement + "-" + qrr + "-" + FlameRadiation);
         }
 
         public void GetAdiabaticTemp()
@@ -538,7 +537,7 @@ namespace PRINOTRA
                 gas.Properties(tg);
                 tg = AdiabaticTemp;
                 // Fixed-point iteration on mean Cp at half the temperature, to within 20°.
-                // gas.Properties is called with the previous guess, so Cp lags one step.
+                // Cp is taken at half the previous estimate.
                 AdiabaticTemp = HL.NetHeatInput / HL.GasFlow / gas.gas_cp(tg / 2);
                 Console.WriteLine("AdTemp=AdiabaticTemp,Cp=" + tg+"-"+AdiabaticTemp+"-"+gas.gas_cp(tg / 2));
             } while (Math.Abs(AdiabaticTemp - tg) > 20);

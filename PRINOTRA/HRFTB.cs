@@ -153,12 +153,12 @@ namespace PRINOTRA
             // The inlet and outlet densities are taken first; GasProperties then restores the
             // mean-temperature state, whose density the pressure drop call takes as well.
             gas.Properties(Input.GasInletTemp);
-            double db1 = gas.Density;
+            double inletDensity = gas.Density;
             gas.Properties(Input.GasOutletTemp);
-            double db2 = gas.Density;
+            double outletDensity = gas.Density;
             GasProperties();
             PressureDrop = HT.PressureDrop(Input.GasInletTemp, Input.GasOutletTemp, GasMassVelocity, TubeID, TubeLength,
-                gas.Density, NoOfTubes, Input.GasFlow, Input.Ferrules, Input.GasPasses,db1,db2,Input.Ferrules,Input.FerruleThk);
+                gas.Density, NoOfTubes, Input.GasFlow, Input.Ferrules, Input.GasPasses,inletDensity,outletDensity,Input.Ferrules,Input.FerruleThk);
             Console.WriteLine("dt1,dt2,lmtd,tsat" + dt1 + "-" + dt2 + "-" + lmtd +"-"+Stm.StmSatTemp);
             Console.WriteLine("TotalHeatLoad,HeatLoadPRINOTRA,area,length" + TotalHeatLoad + "-" + HeatLoadPRINOTRA + "-" + Area + "-" + tubelength);
             Console.WriteLine("PressureDrop" + PressureDrop);
@@ -197,11 +197,11 @@ namespace PRINOTRA
             // specific heat is on an hourly basis.
             double pr = gas.SpHeat * gas.DynViscosity / gas.Conductivity * 3600;
             TubeCSArea = (Math.PI * Math.Pow(TubeOD - 2 * TubeThk, 2.0) / 4) / 1000000;
-            double ga = TubeCSArea * NoOfTubes;
-            GasMassVelocity = Input.GasFlow / 3600 / ga;
+            double totalFlowArea = TubeCSArea * NoOfTubes;
+            GasMassVelocity = Input.GasFlow / 3600 / totalFlowArea;
             GasNormalFlow = Input.GasFlow / gas.NormalDensity;
             double re = GasMassVelocity * (TubeID / 1000) / gas.DynViscosity;
-            Console.WriteLine("re,pr,cp,dmu,k,"+re+"-"+pr+"_"+gas.SpHeat+"_"+gas.DynViscosity+"_"+gas.Conductivity+"_"+ga);
+            Console.WriteLine("re,pr,cp,dmu,k,"+re+"-"+pr+"_"+gas.SpHeat+"_"+gas.DynViscosity+"_"+gas.Conductivity+"_"+totalFlowArea);
             // This uses TubeLengthPerPass from the previous HSA run, or the starting 1000 on the
             // first pass, since the length is only known once this coefficient is known.
             HT.HTC(TubeOD, TubeThk, gas.Conductivity, TubeConductivity, re, pr, InsideFouling, OutsideFouling, Input.BoilerType, TubeLengthPerPass,

@@ -165,8 +165,8 @@ namespace PRINOTRA
 
         public void HTC()
         {
-            double RegNo, PrNo, BtubeArea;
-            double BMSteamTemp = 150;
+            double RegNo, PrNo, totalFlowArea;
+            double wallTemp = 150;
             double InletDensity, OutletDensity;
 
             TubeCSArea = ((Math.PI * Math.Pow(TubeOD - 2 * TubeThk, 2)) / 4) / 1000000;
@@ -174,33 +174,33 @@ namespace PRINOTRA
             // is dimensionless.
             PrNo = (gas.SpHeat * gas.DynViscosity / gas.Conductivity) * 3600;
 
-            BtubeArea = TubeCSArea * (NoOfTubes);
+            totalFlowArea = TubeCSArea * (NoOfTubes);
 
             // Mass flow per second over the total bore area of all tubes.
-            GasMassVelocity = HL.GasFlow / 3600 / BtubeArea;
+            GasMassVelocity = HL.GasFlow / 3600 / totalFlowArea;
             GasNormalFlow = HL.GasFlow / gas.NormalDensity;
             RegNo = GasMassVelocity * (TubeID / 1000) / gas.DynViscosity;
 
             Console.WriteLine("gmv,gasflow,tubeid,gas dmu=" + GasMassVelocity + "-" + HL.GasFlow + "-" + TubeID + "-" + gas.DynViscosity);
-            Console.WriteLine("re,pr,cp,dmu,k,rho" + RegNo + "-" + PrNo + "_" + gas.SpHeat + "_" + gas.DynViscosity + "_" + gas.Conductivity + "_" + BtubeArea + "-" + gas.Density);
+            Console.WriteLine("re,pr,cp,dmu,k,rho" + RegNo + "-" + PrNo + "_" + gas.SpHeat + "_" + gas.DynViscosity + "_" + gas.Conductivity + "_" + totalFlowArea + "-" + gas.Density);
             Console.WriteLine("Sec Tube Thk=" + TubeThk + "-" + tubethk);
 
             // 19/May/06 - Calculating BM mean steam temp
             if (Input.BoilerType.ToUpper().Trim() == "HOTWATERGENERATOR")
-                BMSteamTemp = (Input.WaterInletTemp + Input.WaterOutletTemp) / 2.0 + 50;
+                wallTemp = (Input.WaterInletTemp + Input.WaterOutletTemp) / 2.0 + 50;
             else if (Input.BoilerType.ToUpper().Trim() == "SNOWMELTER")
-                BMSteamTemp = Input.WaterOutletTemp + 50;
+                wallTemp = Input.WaterOutletTemp + 50;
             else
-                BMSteamTemp = HL.SatTemp + 25;
+                wallTemp = HL.SatTemp + 25;
 
-            // BMSteamTemp is the water-side reference temperature. It is the mean water
+            // wallTemp is the water-side reference temperature. It is the mean water
             // temperature plus 50 for hot water generators, the outlet temperature plus 50 for
             // snowmelters, and saturation plus 25 otherwise.
             HT.HTC(TubeOD, TubeThk, gas.Conductivity,
                    TubeConductivity, RegNo, PrNo,
                    InsideFouling, OutsideFouling, Input.BoilerType,
                    TubeLength,
-                   HL.Comb.CO2ByVol, HL.Comb.H2OByVol, AvgGasTemp, BMSteamTemp);
+                   HL.Comb.CO2ByVol, HL.Comb.H2OByVol, AvgGasTemp, wallTemp);
 
             // The gas object holds a single state. It is evaluated at the inlet and then the
             // outlet temperature to capture both densities for the pressure drop.
@@ -224,11 +224,11 @@ namespace PRINOTRA
         }
         public void OutletTemp()
         {
-            double BmNTUg;
+            double ntu;
 
             // NTU = Uo·A/(ṁ·cp). It drives the exponential approach of the gas temperature to the
             // water-side temperature.
-            BmNTUg = HT.Uo * Area / (HL.GasFlow * gas.SpHeat);
+            ntu = HT.Uo * Area / (HL.GasFlow * gas.SpHeat);
 
             //30/4/06 - Checking the above formula for Hot Water Generator and Snowmelter
             // Output gas temperature should not be less than water outlet temperature
@@ -248,13 +248,13 @@ namespace PRINOTRA
                 // 80), gas in at 1000 and NTU 1 give 80 + 920·e⁻¹ ≈ 418.5.
                 ExitGasTemp = (Input.WaterInletTemp + Input.WaterOutletTemp) / 2.0 +
                               (Furn.ExitGasTemp - (Input.WaterInletTemp +
-                              Input.WaterOutletTemp) / 2.0) * Math.Exp(-BmNTUg);
+                              Input.WaterOutletTemp) / 2.0) * Math.Exp(-ntu);
                 // The gas is never allowed below 10 degrees above the water outlet temperature.
                 if (ExitGasTemp < Input.WaterOutletTemp + 10)
                     ExitGasTemp = Input.WaterOutletTemp + 10;
             }            
             else    // For steamboilers
-                ExitGasTemp = HL.SatTemp + (Furn.ExitGasTemp - HL.SatTemp) * Math.Exp(-BmNTUg);
+                ExitGasTemp = HL.SatTemp + (Furn.ExitGasTemp - HL.SatTemp) * Math.Exp(-ntu);
            
             // The result is written back into the shared input data, so later stages see the
             // second-pass exit temperature.
@@ -276,24 +276,24 @@ namespace PRINOTRA
             double H2OHG_min_2 = 0;
             double QrHn;
             double Hr = 1000;
-            double ConvectiveArea = 0;
+            double frictionFactor = 0;
             double S = 0;
             double FreeGasArea;
             double ConvectiveHeatLoad, RadiationHeatLoad, TotalHeatLoad;
             double nFlueTemp = Furn.ExitGasTemp;
             // The expression divides by (nFlueTemp − 450), so a furnace exit temperature of
             // exactly 450 has no defined value.
-            double BeamLength = Math.Pow(0.2 * ((Math.Pow((nFlueTemp + 273), 5)) - (Math.Pow(723, 5))) / (nFlueTemp - 450), 0.25) - 273;
-            double MRT = BeamLength + 273;
-            double D;
-            double TubeFlueGasAvgTemp;
+            double mrt = Math.Pow(0.2 * ((Math.Pow((nFlueTemp + 273), 5)) - (Math.Pow(723, 5))) / (nFlueTemp - 450), 0.25) - 273;
+            double mrtK = mrt + 273;
+            double beamLength;
+            double deltaT2;
             // Beam length is 3.6·volume/surface for a tube of this bore and length, converted from
             // mm to m.
-            D = 3.6 * ((TubeID * TubeLength) / (4 * TubeLength + 2 * TubeID)) / 1000;
-            double CoTubeTemp,CSteamBoilerWaterTemp,TubeFlueGasMaxTemp,TubeArea,TubeGasVel,Vs,NoOfTubesConvection,GasVelocity,RegNoNew,PrNoNew,Nu,Ho,Hr4_2,Hr43;
-            double TubeWallTemp,TotalHeatLoadNew,HeatDrop;
+            beamLength = 3.6 * ((TubeID * TubeLength) / (4 * TubeLength + 2 * TubeID)) / 1000;
+            double CoTubeTemp,CSteamBoilerWaterTemp,deltaT1,massVelocity,idOverLength,GasVelocity,RegNoNew,PrNoNew,Nu,Ho,convectiveArea;
+            double convectionTemp,TotalHeatLoadNew,HeatDrop;
 
-            Console.WriteLine("MRT,BeamLength=" + BeamLength + "-" + D);
+            Console.WriteLine("MRT,BeamLength=" + mrt + "-" + beamLength);
             if (Input.BoilerType.ToUpper().Trim() == "HOTWATERGENERATOR")
             {
                 CoTubeTemp = ((Input.WaterInletTemp + Input.WaterOutletTemp) / 2.0 + 50);
@@ -312,71 +312,70 @@ namespace PRINOTRA
 
             //Convection End Calc
            
-            CO2HG_min = 8.9 * emissivity * 1.163 * (Math.Pow(((HL.Comb.CO2ByVol / 100) * D), 0.4));
-            CO2HGP = (Math.Pow((MRT / 100), 3.2) - Math.Pow(((CoTubeTemp + 273) / 100), 3.2) * Math.Pow((MRT / 100), 0.65));
+            CO2HG_min = 8.9 * emissivity * 1.163 * (Math.Pow(((HL.Comb.CO2ByVol / 100) * beamLength), 0.4));
+            CO2HGP = (Math.Pow((mrtK / 100), 3.2) - Math.Pow(((CoTubeTemp + 273) / 100), 3.2) * Math.Pow((mrtK / 100), 0.65));
             CO2HG = CO2HG_min * CO2HGP;
 
-            H2OHG_min = emissivity * 1.163 * (40 - (73 * HL.Comb.H2OByVol / 100) * D) * Math.Pow(((HL.Comb.H2OByVol / 100) * D), 0.6);
-            FindConstant_p = 2.32 + 1.37 * Math.Pow(((HL.Comb.H2OByVol / 100) * D), 0.333);
-            H2OHG_max = (Math.Pow((MRT / 100), FindConstant_p) - Math.Pow(((CoTubeTemp + 273) / 100), FindConstant_p));
+            H2OHG_min = emissivity * 1.163 * (40 - (73 * HL.Comb.H2OByVol / 100) * beamLength) * Math.Pow(((HL.Comb.H2OByVol / 100) * beamLength), 0.6);
+            FindConstant_p = 2.32 + 1.37 * Math.Pow(((HL.Comb.H2OByVol / 100) * beamLength), 0.333);
+            H2OHG_max = (Math.Pow((mrtK / 100), FindConstant_p) - Math.Pow(((CoTubeTemp + 273) / 100), FindConstant_p));
             H2OHG = H2OHG_min * H2OHG_max;
 
             Console.WriteLine("Qco21,Qco22,Qco2=" + CO2HG_min + "-" + CO2HGP + "-" + CO2HG);
             Console.WriteLine("Qh2o1,Qh2o2,Qh2o,a=" + H2OHG_min + "-" + H2OHG_max + "-" + H2OHG + "-" + FindConstant_p);
 
-            TubeFlueGasMaxTemp = nFlueTemp - CSteamBoilerWaterTemp;
-            TubeFlueGasAvgTemp = 450 - CSteamBoilerWaterTemp;
+            deltaT1 = nFlueTemp - CSteamBoilerWaterTemp;
+            deltaT2 = 450 - CSteamBoilerWaterTemp;
             // Log-mean temperature difference between the furnace exit and a fixed 450. Both
             // differences must be positive, and unequal, for the logarithm and the division to be
             // defined.
-            TubeWallTemp = CSteamBoilerWaterTemp + (TubeFlueGasMaxTemp - TubeFlueGasAvgTemp) / (Math.Log((TubeFlueGasMaxTemp / TubeFlueGasAvgTemp)));
-            gas.Properties(TubeWallTemp);
-            TubeArea = (NoOfTubes * 0.7854 * TubeID * TubeID) / 1000000;
-            TubeGasVel = (HL.GasFlow / 3600) / TubeArea;
-            Vs = (HL.GasFlow / (3600 * gas.Density * TubeArea));
-            RegNoNew = ((TubeGasVel * (TubeID / 1000)) / gas.DynViscosity);
+            convectionTemp = CSteamBoilerWaterTemp + (deltaT1 - deltaT2) / (Math.Log((deltaT1 / deltaT2)));
+            gas.Properties(convectionTemp);
+            FreeGasArea = (NoOfTubes * 0.7854 * TubeID * TubeID) / 1000000;
+            massVelocity = (HL.GasFlow / 3600) / FreeGasArea;
+            GasVelocity = (HL.GasFlow / (3600 * gas.Density * FreeGasArea));
+            RegNoNew = ((massVelocity * (TubeID / 1000)) / gas.DynViscosity);
             PrNoNew = (gas.SpHeat * gas.DynViscosity / gas.Conductivity) * 3600;
-            NoOfTubesConvection = (TubeID / TubeLength);
+            idOverLength = (TubeID / TubeLength);
 
             // 2300 is the laminar/turbulent split. The developing-flow correlation replaces the
             // basic one only when ID/length exceeds 0.1.
             if (RegNoNew < 2300)
             {
-                Nu = 3.65 + (0.19 * Math.Pow((RegNoNew * PrNoNew * NoOfTubesConvection), 0.8)) / (1 + 0.117 * Math.Pow((RegNoNew * PrNoNew * NoOfTubesConvection), 0.467));
-                if (NoOfTubesConvection > 0.1)
+                Nu = 3.65 + (0.19 * Math.Pow((RegNoNew * PrNoNew * idOverLength), 0.8)) / (1 + 0.117 * Math.Pow((RegNoNew * PrNoNew * idOverLength), 0.467));
+                if (idOverLength > 0.1)
                 {
-                    Nu = 0.664 * Math.Pow(PrNoNew, 0.3333) * Math.Pow(RegNoNew * NoOfTubesConvection, 0.5);
-                    S = Math.Pow(Math.Pow(3.66, 3) + Math.Pow(1.61, 3) * RegNoNew * PrNoNew * NoOfTubesConvection, 0.3333);
+                    Nu = 0.664 * Math.Pow(PrNoNew, 0.3333) * Math.Pow(RegNoNew * idOverLength, 0.5);
+                    S = Math.Pow(Math.Pow(3.66, 3) + Math.Pow(1.61, 3) * RegNoNew * PrNoNew * idOverLength, 0.3333);
                     Nu = Math.Max(Nu, S);
                 }
             }
             else
             {
-                ConvectiveArea = (Math.Pow(1.82 * Math.Log10(RegNoNew) - 1.64, -2) / 8);
-                Nu = (ConvectiveArea * (RegNoNew - 1000) * PrNoNew) / (1 + 12.7 * Math.Pow(ConvectiveArea, 0.5) * (Math.Pow(PrNoNew, (2.0 / 3)) - 1)) * (1 + (Math.Pow(NoOfTubesConvection, (2.0 / 3))));
-                if (RegNoNew >= 2300 && RegNoNew < 10000 && NoOfTubesConvection > 0.1 && NoOfTubesConvection < 1)
+                frictionFactor = (Math.Pow(1.82 * Math.Log10(RegNoNew) - 1.64, -2) / 8);
+                Nu = (frictionFactor * (RegNoNew - 1000) * PrNoNew) / (1 + 12.7 * Math.Pow(frictionFactor, 0.5) * (Math.Pow(PrNoNew, (2.0 / 3)) - 1)) * (1 + (Math.Pow(idOverLength, (2.0 / 3))));
+                if (RegNoNew >= 2300 && RegNoNew < 10000 && idOverLength > 0.1 && idOverLength < 1)
                 {
-                    Nu = 0.664 * Math.Pow(PrNoNew, 0.3333) * Math.Pow(RegNoNew * NoOfTubesConvection, 0.5);
-                    S = Math.Pow(Math.Pow(3.66, 3) + Math.Pow(1.61, 3) * RegNoNew * PrNoNew * NoOfTubesConvection, 0.3333);
+                    Nu = 0.664 * Math.Pow(PrNoNew, 0.3333) * Math.Pow(RegNoNew * idOverLength, 0.5);
+                    S = Math.Pow(Math.Pow(3.66, 3) + Math.Pow(1.61, 3) * RegNoNew * PrNoNew * idOverLength, 0.3333);
                     Nu = Math.Max(Nu, S);
                 }
             }
             Ho = Nu * gas.Conductivity / (TubeID / 1000);
-            Hr4_2 = (3.14 * TubeID * TubeLength * NoOfTubes) / 1000000;
-            Hr43 = (Hr4_2);
-            Qc = (Ho * Hr4_2 * ((TubeWallTemp - CoTubeTemp)));
-            Qr = ((H2OHG + CO2HG) * 0.86 * Hr43);
+            convectiveArea = (3.14 * TubeID * TubeLength * NoOfTubes) / 1000000;
+            Qc = (Ho * convectiveArea * ((convectionTemp - CoTubeTemp)));
+            Qr = ((H2OHG + CO2HG) * 0.86 * convectiveArea);
             TotalHeatLoadNew = Qr + Qc;
             HeatDrop = (Qr / HL.GasFlow /gas.SpHeat);
             
-            Console.WriteLine("hc,Nu,Rei,Pri,k,GasMassVelocity,GasVel,FreeGasArea=" + Ho + "-" + Nu + "-" + RegNoNew + "-" + PrNoNew + "-" + NoOfTubesConvection + "-" + TubeGasVel + "-" + Vs + "-" + TubeArea);
-            Console.WriteLine("ConvectiveArea,ConvectiveHeatLoad,RadiationHeatLoad,TotalHeatLoad,TempDrop=" + Hr4_2 + "-" + Qc + "-" + Qr + "-" + TotalHeatLoadNew + "-" + HeatDrop);            
+            Console.WriteLine("hc,Nu,Rei,Pri,k,GasMassVelocity,GasVel,FreeGasArea=" + Ho + "-" + Nu + "-" + RegNoNew + "-" + PrNoNew + "-" + idOverLength + "-" + massVelocity + "-" + GasVelocity + "-" + FreeGasArea);
+            Console.WriteLine("ConvectiveArea,ConvectiveHeatLoad,RadiationHeatLoad,TotalHeatLoad,TempDrop=" + convectiveArea + "-" + Qc + "-" + Qr + "-" + TotalHeatLoadNew + "-" + HeatDrop);            
 
              // Calculate Qr/Hn
-            double L = D;
+            double L = beamLength;
             double pCO2 = HL.Comb.CO2ByVol / 100;
             double pH2O = HL.Comb.H2OByVol / 100;
-            double tg = BeamLength;
+            double tg = mrt;
             double ts = CoTubeTemp;
             double k = (0.8 + 1.6 * pH2O) * (1 - (0.38 * (tg + 273) / 1000)) * (pCO2 + pH2O) / Math.Pow((pCO2 + pH2O) * L, 0.5);
             double Eg = emissivity * (1 - Math.Exp(-k * L));
@@ -390,7 +389,7 @@ namespace PRINOTRA
             Console.WriteLine("L,K,Eg,TgR,TsR,Hn=" + L + "-" + k + "-" + Eg + "-" + TgR + "-" + TsR + "-" + QrHn);
         }
 
-        #region Methods
+        #region Properties
         public double TubeLength
         {
             get

@@ -176,7 +176,7 @@ namespace PRINOTRA
             }
         #endregion
 
-        #region "internal properties"
+        #region "Properties"
             public double TubeLength { get => tubelength; set => tubelength = value; }
             public double TubeOD { get => tubeod; set => tubeod = value; }
             public int NoOfTubes { get => nooftubes; set => nooftubes = value; }
@@ -222,7 +222,7 @@ namespace PRINOTRA
 
         public void HTC()
         {
-            double TubeSpacing, preg, prpr;
+            double totalFlowArea, PrNo, RegNo;
             double Twall = 150;
             
             
@@ -230,16 +230,15 @@ namespace PRINOTRA
                 
                 // Prandtl number. The factor 3600 reconciles the time units of the property
                 // values.
-                preg = gas.SpHeat * gas.DynViscosity / gas.Conductivity * 3600;
+                PrNo = gas.SpHeat * gas.DynViscosity / gas.Conductivity * 3600;
                 
-                // Despite its name, this is the total flow area of all tubes, used to get the mass
-                // velocity.
-                TubeSpacing = TubeCSArea * NoOfTubes;
-                GasMassVelocity = HL.GasFlow / 3600 / TubeSpacing;
+                // The total flow area of all tubes, used to get the mass velocity.
+                totalFlowArea = TubeCSArea * NoOfTubes;
+                GasMassVelocity = HL.GasFlow / 3600 / totalFlowArea;
                 // Reynolds number, with TubeID converted from mm to metres.
-                prpr = GasMassVelocity * (TubeID / 1000) / gas.DynViscosity;
+                RegNo = GasMassVelocity * (TubeID / 1000) / gas.DynViscosity;
                 Console.WriteLine("gmv,gasflow,tubeid,gas dmu=" + GasMassVelocity + "-" + HL.GasFlow + "-" + TubeID + "-" + gas.DynViscosity);
-                Console.WriteLine("re,pr,cp,dmu,k," + prpr + "-" + preg + "_" + gas.SpHeat + "_" + gas.DynViscosity + "_" + gas.Conductivity + "_" + TubeSpacing);
+                Console.WriteLine("re,pr,cp,dmu,k," + RegNo + "-" + PrNo + "_" + gas.SpHeat + "_" + gas.DynViscosity + "_" + gas.Conductivity + "_" + totalFlowArea);
                 // Wall temperature is estimated 50 above the mean water temperature for hot-water
                 // generators, 50 above the outlet for snow melters, and otherwise 25 above
                 // saturation.
@@ -249,16 +248,16 @@ namespace PRINOTRA
                     Twall = Input.WaterOutletTemp + 50;
                 else  Twall = HL.SatTemp + 25;
 
-                HT.HTC(TubeOD, TubeThk, gas.Conductivity, TubeConductivity, prpr, preg,
+                HT.HTC(TubeOD, TubeThk, gas.Conductivity, TubeConductivity, RegNo, PrNo,
                      InsideFouling, OutsideFouling, Input.BoilerType, TubeLength, HL.Comb.CO2ByVol, HL.Comb.H2OByVol, AvgGasTemp, Twall);
                 // Densities at the inlet and assumed outlet temperatures are fetched for the
                 // pressure drop. The gas state is then restored to the average temperature, which
                 // later steps such as OutletTemp read through gas.SpHeat.
                 gas.Properties(SecPass.ExitGasTemp);
-                double gden = gas.Density;
+                double inletDensity = gas.Density;
                 gas.Properties(AssumedExitGasTemp);
-                double gden2 = gas.Density;
-                PressureDrop = HT.PressureDrop(SecPass.ExitGasTemp, AssumedExitGasTemp, GasMassVelocity, TubeID, TubeLength, gas.Density, NoOfTubes, HL.GasFlow,gden,gden2);
+                double outletDensity = gas.Density;
+                PressureDrop = HT.PressureDrop(SecPass.ExitGasTemp, AssumedExitGasTemp, GasMassVelocity, TubeID, TubeLength, gas.Density, NoOfTubes, HL.GasFlow,inletDensity,outletDensity);
             gas.Properties(AvgGasTemp);
                 Console.WriteLine("**Pressure drop III pass=" + PressureDrop);
                 Console.WriteLine("iii pass uo="+HT.Uo);
@@ -271,21 +270,21 @@ namespace PRINOTRA
 
         public void OutletTemp()
         {
-            double FI;
+            double ntu;
             
             // Number of transfer units: Uo times surface area over gas flow times specific heat.
             // The exit temperature then decays exponentially toward the sink temperature by
-            // exp(-FI).
-            FI = HT.Uo * Area / (HL.GasFlow * gas.SpHeat);
+            // exp(-ntu).
+            ntu = HT.Uo * Area / (HL.GasFlow * gas.SpHeat);
             if (Input.BoilerType.ToUpper().Trim() != "STEAMBOILER")
             {
                 ExitGasTemp = (Input.WaterInletTemp + Input.WaterOutletTemp) / 2 +
-                                (SecPass.ExitGasTemp - (Input.WaterInletTemp + Input.WaterOutletTemp) / 2) * Math.Exp(-FI);
+                                (SecPass.ExitGasTemp - (Input.WaterInletTemp + Input.WaterOutletTemp) / 2) * Math.Exp(-ntu);
                 // Keeps the exit gas at least 5 degrees above the water outlet temperature,
                 // whatever the exponential gives.
                 if (ExitGasTemp < Input.WaterOutletTemp + 5) ExitGasTemp = Input.WaterOutletTemp + 5;
             }
-            else ExitGasTemp = HL.SatTemp + (SecPass.ExitGasTemp - 6 - HL.SatTemp) * Math.Exp(-FI);
+            else ExitGasTemp = HL.SatTemp + (SecPass.ExitGasTemp - 6 - HL.SatTemp) * Math.Exp(-ntu);
 
             Console.WriteLine("Assumed,Actual exit temp end=" + AssumedExitGasTemp + "-" + ExitGasTemp);
             // Publishes the result back into the shared input, where later stages read it.

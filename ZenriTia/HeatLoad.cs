@@ -182,7 +182,7 @@ namespace ZenriTia
             Input.FGR = GasFlow * (Input.FGRPercent / 100.0);
             airflow = GasFlow * Comb.UnitWetActAir / Comb.UnitWetGas;
             gasflow = GasFlow + Input.FGR;
-            // 1 kJ/kg Deg Celsius = 0.24 kCal/kg Deg Celsius
+            // The recirculated gas is taken at a cp of 0.25 kCal/kg Deg Celsius.
             double HiFGR = Input.FGR * 0.25 * (Input.BET - Input.AmbientTemp);
             grossheatinput = grossheatinput + HiFGR;
             netheatinput = netheatinput + HiFGR;

@@ -48,7 +48,7 @@ namespace ZenriTia
         /// <param name="ri"> Thermal resistance inner side</param>
         /// <param name="ro"> Thermal resistance outer side</param>
         public void HTC(double tod, double thk, double ki, double k,
-                            double rei, double pri, double ri, double ro, string BT, double TubeLength, double Pc, double Pw, double MRT, double TubeWallTemp)
+                            double rei, double pri, double ri, double ro, string BT, double TubeLength, double Pc, double Pw, double gasTemp, double TubeWallTemp)
         {
             System.Console.WriteLine("***************** HT htc *******************");
             TubeOD = tod;
@@ -68,7 +68,7 @@ namespace ZenriTia
             // them through Hi, so they must be stored before the console lines below.
             this.Pc = Pc / 100;
             this.Pw = Pw / 100;
-            Tg = MRT;
+            Tg = gasTemp;
             Ts = TubeWallTemp;
 
 
@@ -138,16 +138,16 @@ namespace ZenriTia
             // Beam length is taken from the tube bore and length, both in mm, then /1000 gives
             // metres. For example, ID 44.4 and length 3000 give 3.6*44.4*3000/(12000+88.8)/1000 ≈
             // 0.0397.
-            double lambdaGas = 3.6 * TubeID * TubeLength / (4.0 * TubeLength + 2 * TubeID) / 1000;
-            double Cgas = (0.8 + 1.6 * Pw) * (1.0 - 0.38 * (Tg + 273) / 1000) * (Pc + Pw) / Math.Pow(((Pc + Pw) * lambdaGas), 0.5);
-            double eGas = 0.9 * (1 - Math.Exp(-1 * Cgas * lambdaGas));
+            double beamLength = 3.6 * TubeID * TubeLength / (4.0 * TubeLength + 2 * TubeID) / 1000;
+            double Cgas = (0.8 + 1.6 * Pw) * (1.0 - 0.38 * (Tg + 273) / 1000) * (Pc + Pw) / Math.Pow(((Pc + Pw) * beamLength), 0.5);
+            double eGas = 0.9 * (1 - Math.Exp(-1 * Cgas * beamLength));
             // Temperatures are converted from Celsius to Rankine because the radiation constant is
             // in BTU units.
-            double MRT = Tg * 1.8 + 32 + 460;  // converting to F then Rank
-            double TW = Ts * 1.8 + 32 + 460;
+            double TgR = Tg * 1.8 + 32 + 460;  // converting to F then Rank
+            double TsR = Ts * 1.8 + 32 + 460;
             // The fourth-power difference is divided by the temperature difference, so Tg must
             // differ from Ts. Equal temperatures give 0/0.
-            double hn = 1.557E-09 * eGas * (Math.Pow(MRT, 4) - Math.Pow(TW, 4)) / (MRT - TW);
+            double hn = 1.557E-09 * eGas * (Math.Pow(TgR, 4) - Math.Pow(TsR, 4)) / (TgR - TsR);
             hn *= 4.882;        // converting BTu/hrFt2Rank to W/m2-C
             System.Console.WriteLine("hn=" + hn);
             return hn;
@@ -191,20 +191,19 @@ namespace ZenriTia
             double visc = 0.0000085 * (InletTemp + OutletTemp) + 0.0190;
             double Fraict = 0.021 / Math.Pow((ID * GMV), 0.2) * Math.Pow(visc, 0.2);
             double PressLoss3 = 24.0 * Fraict * Math.Pow(GMV, 2) * tubelength * volf / (32.8 * ID * 5.204);
-            double PressLoss = (PressLoss1 - PressLoss2 + PressLoss3) * 25.4;     // converting ft of water to mm of water
-            double a, b, c, l, m, n, o;
+            double PressLoss = (PressLoss1 - PressLoss2 + PressLoss3) * 25.4;     // converting inches of water to mm of water
+            double a, b, c, m, frictionFactor, flowPerTube;
             System.Console.WriteLine("in,out,gmv,id,len" + InletTemp + "-" + OutletTemp + "-" + GMV + "-" + ID + "-" + tubelength);
             System.Console.WriteLine("p1,p2,p3,p" + PressLoss1 + "-" + PressLoss2 + "-" + PressLoss3 + "-" + PressLoss);
             System.Console.WriteLine("Fn,vol=" + Fraict + "-" + volf);
             a = 0.022416308;
             b = 1.0264097;
             c = -0.2935978;
-            l = ID;  
-            // Friction factor is fitted as a function of the bore in inches, with l = ID.
-            n = a * Math.Pow(b, l) * Math.Pow(l, c);
-            System.Console.WriteLine("NoOfTubes,GasFlow,f=" + NoOfTubes + "-" + GasFlow + "-" + n);
+            // Friction factor is fitted as a function of the bore in inches, ID.
+            frictionFactor = a * Math.Pow(b, ID) * Math.Pow(ID, c);
+            System.Console.WriteLine("NoOfTubes,GasFlow,f=" + NoOfTubes + "-" + GasFlow + "-" + frictionFactor);
             // Per-tube flow is converted from kg/hr to lb/hr. NoOfTubes must be non-zero.
-            o = GasFlow / NoOfTubes * 2.204;					// givel flow is converted into lb/hr
+            flowPerTube = GasFlow / NoOfTubes * 2.204;					// givel flow is converted into lb/hr
 
             double Vin,Vout,PressLoss_in,PressLoss_out;
 
@@ -225,15 +224,15 @@ namespace ZenriTia
             System.Console.WriteLine("inlet,outlet loss=" + PressLoss_in + "-" + PressLoss_out);
             // Friction loss scales with flow squared and inversely with the fifth power of the
             // bore. Halving ID raises it 32 times.
-            m = 0.000093 * n * tubelength * o * o * volf / Math.Pow(ID, 5.0);
+            m = 0.000093 * frictionFactor * tubelength * flowPerTube * flowPerTube * volf / Math.Pow(ID, 5.0);
             System.Console.WriteLine("Pi with out 5di=" + m);
             //Calculate the total pressure drop for computing loss coefficient
-            a = PressLoss_in + PressLoss_out;
+            double entryExitLoss = PressLoss_in + PressLoss_out;
 
-            System.Console.WriteLine("tubelength,FlowPerTube,vol,ID=" +  tubelength + "-" + o + "-" + volf + "-" + ID);
+            System.Console.WriteLine("tubelength,FlowPerTube,vol,ID=" +  tubelength + "-" + flowPerTube + "-" + volf + "-" + ID);
             System.Console.WriteLine("PD as per original Eq==" + PressLoss);
             // The sum is converted from inches to mm of water column and given a 5% margin.
-            m = (m + a) * 25.4*1.05;
+            m = (m + entryExitLoss) * 25.4*1.05;
             System.Console.WriteLine("PD as per Halvorsen Eq==" + m);
             return m;		//Total pressure loss across the tubes of a given pass !   in mmwc
 
@@ -261,18 +260,17 @@ namespace ZenriTia
             double visc = 0.0000085 * (InletTemp + OutletTemp) + 0.0190;
             double Fraict = 0.021 / Math.Pow((ID * GMV), 0.2) * Math.Pow(visc, 0.2);
             double PressLoss3 = 24.0 * Fraict * Math.Pow(GMV, 2) * tubelength * volf / (32.8 * ID * 5.204);
-            double PressLoss = (PressLoss1 - PressLoss2 + PressLoss3) * 25.4;     // converting ft of water to mm of water
-            double a, b, c, l, m, n, o;
+            double PressLoss = (PressLoss1 - PressLoss2 + PressLoss3) * 25.4;     // converting inches of water to mm of water
+            double a, b, c, m, frictionFactor, flowPerTube;
             System.Console.WriteLine("in,out,gmv,id,len" + InletTemp + "-" + OutletTemp + "-" + GMV + "-" + ID + "-" + tubelength);
             System.Console.WriteLine("p1,p2,p3,p" + PressLoss1 + "-" + PressLoss2 + "-" + PressLoss3 + "-" + PressLoss);
             System.Console.WriteLine("Fn,vol=" + Fraict + "-" + volf);
             a = 0.022416308;
             b = 1.0264097;
             c = -0.2935978;
-            l = ID;  // Dia taken in inches
-            n = a * Math.Pow(b, l) * Math.Pow(l, c);
-            System.Console.WriteLine("NoOfTubes,GasFlow,f,ID=" + NoOfTubes + "-" + GasFlow + "-" + n + "-" + ID);
-            o = GasFlow / NoOfTubes * 2.204;					// givel flow is converted into lb/hr
+            frictionFactor = a * Math.Pow(b, ID) * Math.Pow(ID, c);
+            System.Console.WriteLine("NoOfTubes,GasFlow,f,ID=" + NoOfTubes + "-" + GasFlow + "-" + frictionFactor + "-" + ID);
+            flowPerTube = GasFlow / NoOfTubes * 2.204;					// givel flow is converted into lb/hr
 
             double Vin, Vout, PressLoss_in, PressLoss_out;
 
@@ -294,12 +292,12 @@ namespace ZenriTia
             System.Console.WriteLine("InletDensity,Vi=" + InletDensity + "-" + Vin);
             System.Console.WriteLine("OutletDensity,Vi=" + OutletDensity + "-" + Vout);
             System.Console.WriteLine("inlet,outlet loss=" + PressLoss_in + "-" + PressLoss_out);
-            m = 0.000093 * n * tubelength * o * o * volf / Math.Pow(ID, 5.0);
+            m = 0.000093 * frictionFactor * tubelength * flowPerTube * flowPerTube * volf / Math.Pow(ID, 5.0);
             System.Console.WriteLine("Pi with out 5di=" + m);
             //Calculate the total pressure drop for computing loss coefficient
-            a = PressLoss_in + PressLoss_out;
+            double entryExitLoss = PressLoss_in + PressLoss_out;
 
-            System.Console.WriteLine("tubelength,FlowPerTube,vol,ID=" + tubelength + "-" + o + "-" + volf + "-" + ID);
+            System.Console.WriteLine("tubelength,FlowPerTube,vol,ID=" + tubelength + "-" + flowPerTube + "-" + volf + "-" + ID);
             System.Console.WriteLine("PD as per original Eq==" + PressLoss);
             System.Console.WriteLine("PD as per Halvorsen Eq==" + m);
             // Considering the outlet losses
@@ -308,10 +306,10 @@ namespace ZenriTia
 
             // Two passes count the outlet loss twice. Only the text "TWO", in any case, triggers it.
             if (GasPasses.ToUpper() == "TWO") // superheater outlet headers appear as intermediete headers in second pass and mixing the gases of pass-1 and pass2, hence the outlet losses will increase
-                    a += PressLoss_out;
+                    entryExitLoss += PressLoss_out;
 
             // The same unit conversion and 5% margin are applied as in the downer/upward variant.
-            m = (m + a) * 25.4 * 1.05;
+            m = (m + entryExitLoss) * 25.4 * 1.05;
 
             return m;		//Total pressure loss across the tubes of a given pass !  
         }

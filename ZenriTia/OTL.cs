@@ -28,7 +28,7 @@ namespace ZenriTia
             LenghtOfChord = new ArrayList();
             // The first guess for the centre row is 0.8·√N tubes, e.g. 400 tubes gives 16; the
             // loop adds one before it first lays out the rows.
-            NoOfTubesPerRow.Add((int) (0.8 * Math.Pow((double) md.NoOfTubes, 0.5)));
+            NoOfTubesPerRow.Add((int) (0.8 * Math.Pow(md.NoOfTubes, 0.5)));
             Console.WriteLine("NoOfTubesPerRow[0]=" + NoOfTubesPerRow[0]);
             LenghtOfChord.Add(0);
             double tubesInRow = 10.0;

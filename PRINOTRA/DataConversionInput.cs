@@ -5,7 +5,7 @@ using ZenriTia;
 namespace PRINOTRA
 {
 	/// <summary>
-	/// Summary description for DataConversionInput.
+	/// Reads the new-project form, fired or heat-recovery, and converts its entries to MKS.
 	/// </summary>
 	public class DataConversionInput
 	{

@@ -434,7 +434,7 @@ namespace PRINOTRA
         public void ConvertMKStoSI()
         {
             InputStmCapacity = Input.StmCapacity;
-            // kg/cm2 to bar via 0.0981. Example: 10 kg/cm2 gives 0.981.
+            // kg/cm2 to N/mm2 via 0.0981. Example: 10 kg/cm2 gives 0.981.
             InputStmPressure = Input.StmPressure * 0.0981;
 
             InputWaterInletTemp = Input.WaterInletTemp;

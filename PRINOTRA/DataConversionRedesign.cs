@@ -420,7 +420,7 @@ namespace PRINOTRA
             else
                 InputStmPressure = Double.Parse(OutfrmWG.TbPressure.Text) / 14.223;
           
-            // The tube-length field prinotraTubeLength is not read by any WG conversion.
+            // prinotraTubeLength is never set here, so OutputFormWG copies its zero default.
             // Both gas temperatures are converted from Fahrenheit. Example: 752 gives 400.
             InputGasInletTemp = (Double.Parse(OutfrmWG.TbGasInletTemp.Text)-32)/1.8;
             InputGasOutletTemp = (Double.Parse(OutfrmWG.TbGasOutletTemp.Text)-32)/1.8;

@@ -164,8 +164,7 @@ namespace PRINOTRA
 			LblPressureDropVal.Text = Math.Round(dco.EconPressureDrop,3).ToString();
 			if (Math.Round(dco.EconHeatLoad) >=100000.0)
 			{
-		       double mHeatLoad = Math.Round(dco.EconHeatLoad/1000000.0,3);
-			   LblHeatOPVal.Text = mHeatLoad.ToString() + "e06";
+			   LblHeatOPVal.Text = Math.Round(dco.EconHeatLoad/1000000.0,3).ToString() + "e06";
 			}
 			else
 				LblHeatOPVal.Text = Math.Round(dco.EconHeatLoad,2).ToString();
@@ -654,8 +653,8 @@ namespace PRINOTRA
 		}
 		private void TimerOnClick(Object obj, EventArgs e)
 		{
-			// Set sbpDate.Text and SetstbpTime.Text to current
-			// date and time.
+			// Show the current date and time in sbpDate and
+			// sbpTime.
 			DateTime current = DateTime.Now;
 			this.sbpDate.Text = current.ToShortDateString();
 			this.sbpTime.Text = current.ToShortTimeString();

@@ -80,7 +80,7 @@ namespace PRINOTRA
         /// </summary>
         public void Initialize()
         {
-            bool IsBetVariable = false;
+            bool BetConverged = false;
             Console.WriteLine("************ Initialize*****************");
             Input = new InputData();
             Input.Title = OutputData.Title;
@@ -242,7 +242,7 @@ namespace PRINOTRA
 
             // Each round recalculates combustion, heat load and every gas pass in flow order,
             // because each pass takes its inlet from the one before it.
-            while (!IsBetVariable)
+            while (!BetConverged)
             {
                 Comb.Run();
                 HL.Run();
@@ -268,7 +268,7 @@ namespace PRINOTRA
                 if (Math.Abs(Input.BET - Input.GasOutletTemp) > 2)
                     Input.BET = (Input.BET + Input.GasOutletTemp) / 2;
                 else
-                    IsBetVariable = true;
+                    BetConverged = true;
             }
         }
     }

@@ -37,62 +37,61 @@ namespace PRINOTRA
 		/// </summary>
 		private void MKSToolTips()
 		{
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbCapacity, "Kg/hr");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbPressure, "Kg/cm2");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbFurnID, "mm");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbFurnLen, "mm");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbSecTubeNo, "Number");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbFurnQty, "Number");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbSecTubeOD, "mm");
+			ToolTipUnits.SetToolTip(Out1.TbCapacity, "Kg/hr");
+			ToolTipUnits.SetToolTip(Out1.TbPressure, "Kg/cm2");
+			ToolTipUnits.SetToolTip(Out1.TbFurnID, "mm");
+			ToolTipUnits.SetToolTip(Out1.TbFurnLen, "mm");
+			ToolTipUnits.SetToolTip(Out1.TbSecTubeNo, "Number");
+			ToolTipUnits.SetToolTip(Out1.TbFurnQty, "Number");
+			ToolTipUnits.SetToolTip(Out1.TbSecTubeOD, "mm");
 			// The newline splits the tooltip into two lines; the second line states that the
 			// length is measured between the tube sheets, not overall.
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbSecTubeLen, "mm\nBetween Tube Sheets");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbThirdTubeNo, "Number");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbThirdTubeOD, "mm");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbThirdTubeLen, "mm\nBetween Tube Sheets");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbSecTubeThk, "mm");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbThirdTubeThk, "mm");
+			ToolTipUnits.SetToolTip(Out1.TbSecTubeLen, "mm\nBetween Tube Sheets");
+			ToolTipUnits.SetToolTip(Out1.TbThirdTubeNo, "Number");
+			ToolTipUnits.SetToolTip(Out1.TbThirdTubeOD, "mm");
+			ToolTipUnits.SetToolTip(Out1.TbThirdTubeLen, "mm\nBetween Tube Sheets");
+			ToolTipUnits.SetToolTip(Out1.TbSecTubeThk, "mm");
+			ToolTipUnits.SetToolTip(Out1.TbThirdTubeThk, "mm");
 
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblOPCapacityVal, "Kg/hr");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblOPPressureVal, "Kg/cm2");
+			ToolTipUnits.SetToolTip(Out1.LblOPCapacityVal, "Kg/hr");
+			ToolTipUnits.SetToolTip(Out1.LblOPPressureVal, "Kg/cm2");
 			// Efficiencies and losses are shown as percentages in every unit system, so these
 			// hints are identical across the three methods.
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblEffGCVVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblEffNCVVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblBETVal, "DegC");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblFuelConsVal, "Kg/hr");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblFuelGCVVal, "Kcal/kg");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblFuelNCVVal, "Kcal/kg");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblHeatOPVal, "Kcal/hr");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblGrossHeatIPVal, "Kcal/hr");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblNetHeatIPVal, "Kcal/hr");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblFurnExitTempVal, "DegC");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblSecExitTempVal, "DegC");
+			ToolTipUnits.SetToolTip(Out1.LblEffGCVVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblEffNCVVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblBETVal, "DegC");
+			ToolTipUnits.SetToolTip(Out1.LblFuelConsVal, "Kg/hr");
+			ToolTipUnits.SetToolTip(Out1.LblFuelGCVVal, "Kcal/kg");
+			ToolTipUnits.SetToolTip(Out1.LblFuelNCVVal, "Kcal/kg");
+			ToolTipUnits.SetToolTip(Out1.LblHeatOPVal, "Kcal/hr");
+			ToolTipUnits.SetToolTip(Out1.LblGrossHeatIPVal, "Kcal/hr");
+			ToolTipUnits.SetToolTip(Out1.LblNetHeatIPVal, "Kcal/hr");
+			ToolTipUnits.SetToolTip(Out1.LblFurnExitTempVal, "DegC");
+			ToolTipUnits.SetToolTip(Out1.LblSecExitTempVal, "DegC");
 			// Setting a tooltip twice on the same control replaces the earlier text, so these
 			// repeats leave the result unchanged.
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblFurnExitTempVal, "DegC");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblSecExitTempVal, "DegC");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblThirdExitTempVal, "DegC");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblBlrExitTempVal, "DegC");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblDGLossVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblMoistPFLossVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblMoistAirLossVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblUnBurntLossVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblMarginLossVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblRadLossVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblTotalLossVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblGasMassFlowVal, "Kg/hr");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblGasNVolFlowVal, "Nm3/hr");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblSecGMVVal, "Kg/s/m2");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblThirdGMVVal, "Kg/s/m2");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblExcessAirVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblUnitWetGasVal, "Kg/Kg of Fuel");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblUnitWetAirVal, "Kg/Kg of Fuel");
-			// Draught loss is given as a water-column height rather than a pressure unit, matching
-			// the Nm3/hr gas-volume convention used above.
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblPressureDropVal, "mm of Water Column");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblTotalHSAVal, "m2");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblFurnVRRVal, "Kcal/hr/m3");
+			ToolTipUnits.SetToolTip(Out1.LblFurnExitTempVal, "DegC");
+			ToolTipUnits.SetToolTip(Out1.LblSecExitTempVal, "DegC");
+			ToolTipUnits.SetToolTip(Out1.LblThirdExitTempVal, "DegC");
+			ToolTipUnits.SetToolTip(Out1.LblBlrExitTempVal, "DegC");
+			ToolTipUnits.SetToolTip(Out1.LblDGLossVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblMoistPFLossVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblMoistAirLossVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblUnBurntLossVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblMarginLossVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblRadLossVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblTotalLossVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblGasMassFlowVal, "Kg/hr");
+			ToolTipUnits.SetToolTip(Out1.LblGasNVolFlowVal, "Nm3/hr");
+			ToolTipUnits.SetToolTip(Out1.LblSecGMVVal, "Kg/s/m2");
+			ToolTipUnits.SetToolTip(Out1.LblThirdGMVVal, "Kg/s/m2");
+			ToolTipUnits.SetToolTip(Out1.LblExcessAirVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblUnitWetGasVal, "Kg/Kg of Fuel");
+			ToolTipUnits.SetToolTip(Out1.LblUnitWetAirVal, "Kg/Kg of Fuel");
+			// Draught loss is given as a water-column height rather than a pressure unit.
+			ToolTipUnits.SetToolTip(Out1.LblPressureDropVal, "mm of Water Column");
+			ToolTipUnits.SetToolTip(Out1.LblTotalHSAVal, "m2");
+			ToolTipUnits.SetToolTip(Out1.LblFurnVRRVal, "Kcal/hr/m3");
 			
 			// The button hints are independent of units, so each unit method ends by calling the
 			// shared set. A new unit method must call it too, or the buttons get no hints.
@@ -107,58 +106,58 @@ namespace PRINOTRA
 		/// </summary>
 		private void SIToolTips()
 		{
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbCapacity, "Kg/hr");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbPressure, "N/mm2");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbFurnID, "mm");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbFurnLen, "mm");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbSecTubeNo, "Number");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbFurnQty, "Number");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbSecTubeOD, "mm");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbSecTubeLen, "mm\nBetween Tube Sheets");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbThirdTubeNo, "Number");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbThirdTubeOD, "mm");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbThirdTubeLen, "mm\nBetween Tube Sheets");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbSecTubeThk, "mm");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbThirdTubeThk, "mm");
+			ToolTipUnits.SetToolTip(Out1.TbCapacity, "Kg/hr");
+			ToolTipUnits.SetToolTip(Out1.TbPressure, "N/mm2");
+			ToolTipUnits.SetToolTip(Out1.TbFurnID, "mm");
+			ToolTipUnits.SetToolTip(Out1.TbFurnLen, "mm");
+			ToolTipUnits.SetToolTip(Out1.TbSecTubeNo, "Number");
+			ToolTipUnits.SetToolTip(Out1.TbFurnQty, "Number");
+			ToolTipUnits.SetToolTip(Out1.TbSecTubeOD, "mm");
+			ToolTipUnits.SetToolTip(Out1.TbSecTubeLen, "mm\nBetween Tube Sheets");
+			ToolTipUnits.SetToolTip(Out1.TbThirdTubeNo, "Number");
+			ToolTipUnits.SetToolTip(Out1.TbThirdTubeOD, "mm");
+			ToolTipUnits.SetToolTip(Out1.TbThirdTubeLen, "mm\nBetween Tube Sheets");
+			ToolTipUnits.SetToolTip(Out1.TbSecTubeThk, "mm");
+			ToolTipUnits.SetToolTip(Out1.TbThirdTubeThk, "mm");
 		
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblOPCapacityVal, "Kg/hr");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblOPPressureVal, "N/mm2");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblEffGCVVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblEffNCVVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblBETVal, "DegC");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblFuelConsVal, "Kg/hr");
+			ToolTipUnits.SetToolTip(Out1.LblOPCapacityVal, "Kg/hr");
+			ToolTipUnits.SetToolTip(Out1.LblOPPressureVal, "N/mm2");
+			ToolTipUnits.SetToolTip(Out1.LblEffGCVVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblEffNCVVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblBETVal, "DegC");
+			ToolTipUnits.SetToolTip(Out1.LblFuelConsVal, "Kg/hr");
 			// Here the fuel heating values are given per kilogram, whereas the metric engineering
-			// set labels the same two controls as Kcal/hr.
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblFuelGCVVal, "Kj/kg");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblFuelNCVVal, "Kj/kg");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblHeatOPVal, "Watts");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblGrossHeatIPVal, "Watts");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblNetHeatIPVal, "Watts");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblFurnExitTempVal, "DegC");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblSecExitTempVal, "DegC");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblFurnExitTempVal, "DegC");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblSecExitTempVal, "DegC");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblThirdExitTempVal, "DegC");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblBlrExitTempVal, "DegC");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblDGLossVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblMoistPFLossVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblMoistAirLossVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblUnBurntLossVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblMarginLossVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblRadLossVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblTotalLossVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblGasMassFlowVal, "Kg/hr");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblGasNVolFlowVal, "Nm3/hr");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblSecGMVVal, "Kg/s/m2");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblThirdGMVVal, "Kg/s/m2");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblExcessAirVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblUnitWetGasVal, "Kg/Kg of Fuel");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblUnitWetAirVal, "Kg/Kg of Fuel");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblPressureDropVal, "mm of Water Column");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblTotalHSAVal, "m2");
+			// set labels the same two controls as Kcal/kg.
+			ToolTipUnits.SetToolTip(Out1.LblFuelGCVVal, "Kj/kg");
+			ToolTipUnits.SetToolTip(Out1.LblFuelNCVVal, "Kj/kg");
+			ToolTipUnits.SetToolTip(Out1.LblHeatOPVal, "Watts");
+			ToolTipUnits.SetToolTip(Out1.LblGrossHeatIPVal, "Watts");
+			ToolTipUnits.SetToolTip(Out1.LblNetHeatIPVal, "Watts");
+			ToolTipUnits.SetToolTip(Out1.LblFurnExitTempVal, "DegC");
+			ToolTipUnits.SetToolTip(Out1.LblSecExitTempVal, "DegC");
+			ToolTipUnits.SetToolTip(Out1.LblFurnExitTempVal, "DegC");
+			ToolTipUnits.SetToolTip(Out1.LblSecExitTempVal, "DegC");
+			ToolTipUnits.SetToolTip(Out1.LblThirdExitTempVal, "DegC");
+			ToolTipUnits.SetToolTip(Out1.LblBlrExitTempVal, "DegC");
+			ToolTipUnits.SetToolTip(Out1.LblDGLossVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblMoistPFLossVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblMoistAirLossVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblUnBurntLossVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblMarginLossVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblRadLossVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblTotalLossVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblGasMassFlowVal, "Kg/hr");
+			ToolTipUnits.SetToolTip(Out1.LblGasNVolFlowVal, "Nm3/hr");
+			ToolTipUnits.SetToolTip(Out1.LblSecGMVVal, "Kg/s/m2");
+			ToolTipUnits.SetToolTip(Out1.LblThirdGMVVal, "Kg/s/m2");
+			ToolTipUnits.SetToolTip(Out1.LblExcessAirVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblUnitWetGasVal, "Kg/Kg of Fuel");
+			ToolTipUnits.SetToolTip(Out1.LblUnitWetAirVal, "Kg/Kg of Fuel");
+			ToolTipUnits.SetToolTip(Out1.LblPressureDropVal, "mm of Water Column");
+			ToolTipUnits.SetToolTip(Out1.LblTotalHSAVal, "m2");
 			// Furnace volumetric heat release is heat flow per unit furnace volume: Watts divided
 			// by m3.
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblFurnVRRVal, "W/m3"); 
+			ToolTipUnits.SetToolTip(Out1.LblFurnVRRVal, "W/m3"); 
 			ButtonToolTips();
 		}
 
@@ -168,58 +167,58 @@ namespace PRINOTRA
 		/// </summary>
 		private void FPSToolTips()
 		{
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbCapacity, "Lb/hr");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbPressure, "PSI");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbFurnID, "Inches");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbFurnLen, "Ft");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbSecTubeNo, "Number");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbFurnQty, "Number");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbSecTubeOD, "Inches");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbSecTubeLen, "Ft\nBetween Tube Sheets");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbThirdTubeNo, "Number");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbThirdTubeOD, "Inches");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbThirdTubeLen, "Ft\nBetween Tube Sheets");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbSecTubeThk, "Inches");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.TbThirdTubeThk, "Inches");
+			ToolTipUnits.SetToolTip(Out1.TbCapacity, "Lb/hr");
+			ToolTipUnits.SetToolTip(Out1.TbPressure, "PSI");
+			ToolTipUnits.SetToolTip(Out1.TbFurnID, "Inches");
+			ToolTipUnits.SetToolTip(Out1.TbFurnLen, "Ft");
+			ToolTipUnits.SetToolTip(Out1.TbSecTubeNo, "Number");
+			ToolTipUnits.SetToolTip(Out1.TbFurnQty, "Number");
+			ToolTipUnits.SetToolTip(Out1.TbSecTubeOD, "Inches");
+			ToolTipUnits.SetToolTip(Out1.TbSecTubeLen, "Ft\nBetween Tube Sheets");
+			ToolTipUnits.SetToolTip(Out1.TbThirdTubeNo, "Number");
+			ToolTipUnits.SetToolTip(Out1.TbThirdTubeOD, "Inches");
+			ToolTipUnits.SetToolTip(Out1.TbThirdTubeLen, "Ft\nBetween Tube Sheets");
+			ToolTipUnits.SetToolTip(Out1.TbSecTubeThk, "Inches");
+			ToolTipUnits.SetToolTip(Out1.TbThirdTubeThk, "Inches");
 			
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblOPCapacityVal, "Lb/hr");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblOPPressureVal, "PSI");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblEffGCVVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblEffNCVVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblBETVal, "DegF");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblFuelConsVal, "Lb/hr");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblFuelGCVVal, "BTU/lb");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblFuelNCVVal, "BTU/lb");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblHeatOPVal, "BTU/hr");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblGrossHeatIPVal, "BTU/hr");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblNetHeatIPVal, "BTU/hr");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblFurnExitTempVal, "DegF");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblSecExitTempVal, "DegF");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblFurnExitTempVal, "DegF");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblSecExitTempVal, "DegF");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblThirdExitTempVal, "DegF");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblBlrExitTempVal, "DegF");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblDGLossVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblMoistPFLossVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblMoistAirLossVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblUnBurntLossVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblMarginLossVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblRadLossVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblTotalLossVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblGasMassFlowVal, "Lb/hr");
+			ToolTipUnits.SetToolTip(Out1.LblOPCapacityVal, "Lb/hr");
+			ToolTipUnits.SetToolTip(Out1.LblOPPressureVal, "PSI");
+			ToolTipUnits.SetToolTip(Out1.LblEffGCVVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblEffNCVVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblBETVal, "DegF");
+			ToolTipUnits.SetToolTip(Out1.LblFuelConsVal, "Lb/hr");
+			ToolTipUnits.SetToolTip(Out1.LblFuelGCVVal, "BTU/lb");
+			ToolTipUnits.SetToolTip(Out1.LblFuelNCVVal, "BTU/lb");
+			ToolTipUnits.SetToolTip(Out1.LblHeatOPVal, "BTU/hr");
+			ToolTipUnits.SetToolTip(Out1.LblGrossHeatIPVal, "BTU/hr");
+			ToolTipUnits.SetToolTip(Out1.LblNetHeatIPVal, "BTU/hr");
+			ToolTipUnits.SetToolTip(Out1.LblFurnExitTempVal, "DegF");
+			ToolTipUnits.SetToolTip(Out1.LblSecExitTempVal, "DegF");
+			ToolTipUnits.SetToolTip(Out1.LblFurnExitTempVal, "DegF");
+			ToolTipUnits.SetToolTip(Out1.LblSecExitTempVal, "DegF");
+			ToolTipUnits.SetToolTip(Out1.LblThirdExitTempVal, "DegF");
+			ToolTipUnits.SetToolTip(Out1.LblBlrExitTempVal, "DegF");
+			ToolTipUnits.SetToolTip(Out1.LblDGLossVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblMoistPFLossVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblMoistAirLossVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblUnBurntLossVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblMarginLossVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblRadLossVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblTotalLossVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblGasMassFlowVal, "Lb/hr");
 			// Gas volume flow uses a per-minute standard unit, unlike the per-hour units used for
 			// the other flows in this set.
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblGasNVolFlowVal, "Scfm");
+			ToolTipUnits.SetToolTip(Out1.LblGasNVolFlowVal, "Scfm");
 			// Gas mass velocity keeps the per-second time base of the metric sets, only changing
 			// the units to Lb and ft2.
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblSecGMVVal, "Lb/s/ft2");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblThirdGMVVal, "Lb/s/ft2");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblExcessAirVal, "PerCent");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblUnitWetGasVal, "Lb/Lb of Fuel");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblUnitWetAirVal, "Lb/Lb of Fuel");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblPressureDropVal, "Inches of Water Column");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblTotalHSAVal, "Ft2");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.LblFurnVRRVal, "BTU/hr/ft3");
+			ToolTipUnits.SetToolTip(Out1.LblSecGMVVal, "Lb/s/ft2");
+			ToolTipUnits.SetToolTip(Out1.LblThirdGMVVal, "Lb/s/ft2");
+			ToolTipUnits.SetToolTip(Out1.LblExcessAirVal, "PerCent");
+			ToolTipUnits.SetToolTip(Out1.LblUnitWetGasVal, "Lb/Lb of Fuel");
+			ToolTipUnits.SetToolTip(Out1.LblUnitWetAirVal, "Lb/Lb of Fuel");
+			ToolTipUnits.SetToolTip(Out1.LblPressureDropVal, "Inches of Water Column");
+			ToolTipUnits.SetToolTip(Out1.LblTotalHSAVal, "Ft2");
+			ToolTipUnits.SetToolTip(Out1.LblFurnVRRVal, "BTU/hr/ft3");
 
 			ButtonToolTips();
 		}
@@ -230,11 +229,11 @@ namespace PRINOTRA
 		/// </summary>
 		private void ButtonToolTips()
 		{
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.BtSave, "Save results to output file.\nPress Redesign before saving\nwith changed Input.");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.BtRedesign, "Redesign the boier \nwith changed data.");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.BtNewProj, "Open a new project");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.BtExistProj, "Open an already \ndesigned boiler");
-			ToolTipUnits.SetToolTip((System.Windows.Forms.Control)Out1.BtExit, "Exit the Application");
+			ToolTipUnits.SetToolTip(Out1.BtSave, "Save results to output file.\nPress Redesign before saving\nwith changed Input.");
+			ToolTipUnits.SetToolTip(Out1.BtRedesign, "Redesign the boier \nwith changed data.");
+			ToolTipUnits.SetToolTip(Out1.BtNewProj, "Open a new project");
+			ToolTipUnits.SetToolTip(Out1.BtExistProj, "Open an already \ndesigned boiler");
+			ToolTipUnits.SetToolTip(Out1.BtExit, "Exit the Application");
 		}
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using PRINOTRA;
 
 namespace PRINOTRA
 {
@@ -36,15 +35,13 @@ namespace PRINOTRA
 			textreader.XmlResolver = null;
 
 			// Read visits every node, including end tags and whitespace. The switch matches on the
-			// name only, so end tags reach the cases as well. The reader is closed when the loop
+			// name only, so an end tag would reach the cases as well. The reader is closed when the loop
 			// ends, or when a bad file throws out of it.
 			using (textreader)
 			while (textreader.Read())
 			{
-				string nodeName = textreader.Name;
-				
 				if (textreader.Name != null)
-					switch (nodeName)
+					switch (textreader.Name)
 					{
 						// ReadElementString needs a text-only element and leaves the reader on the
 						// node after the end tag. The next Read then moves past that node. This
@@ -96,8 +93,8 @@ namespace PRINOTRA
 							if (textreader[7]!="")
 								this.BlowDownLoss=double.Parse(textreader[7]);
 						} 
-							// The end tag has the same name but no attributes, so it only prints
-							// this line a second time.
+							// An end tag of the same name has no attributes, so it would only
+							// print this line a second time.
 							System.Console.WriteLine("press,wat in="+this.StmPressure+"-"+this.WaterInletTemp);
 							break;
 						case "HOTWATERGENERATOR":

@@ -47,7 +47,7 @@ public class SaveAddCodes : Form
 		int hlab = 40;
 		int hlab1 = 20;
       
-		AddLabel(LblTitle,    new Point(3*x,(int)y+yinc), new Size((int)4*wlab,hlab1),  "Add Code to Database.");
+		AddLabel(LblTitle,    new Point(3*x,y+yinc), new Size(4*wlab,hlab1),  "Add Code to Database.");
       
 		AddLabel(LblCodeName, new Point(x,3*y+yinc), new Size(wlab,hlab1),  "Code Name");
 		x= 100;
@@ -80,7 +80,7 @@ public class SaveAddCodes : Form
 	{
 		TbName.Location				= TbPoint	;
 		TbName.Size					= TbSize ;
-		TbName.KeyPress += new KeyPressEventHandler(this.txt_KeyPress);     // Overridden KeyPress event handler
+		TbName.KeyPress += new KeyPressEventHandler(this.txt_KeyPress);     // numeric-only filter
 		// A start value of 0 is rounded to two places and shows as "0" in each box.
 		TbName.Text					= Math.Round(TbText,2).ToString();
 		TbName.BorderStyle			= BorderStyle.FixedSingle;
@@ -103,7 +103,7 @@ public class SaveAddCodes : Form
 		TbName.Text					= Math.Round(TbText,2).ToString();
 		// The code name box gets no KeyPress filter so it can take letters; every other box is
 		// limited to the keys CheckForNumeric allows.
-		if(TbName != TbCodeName) TbName.KeyPress += new KeyPressEventHandler(this.txt_KeyPress);     // Overridden KeyPress event handler
+		if(TbName != TbCodeName) TbName.KeyPress += new KeyPressEventHandler(this.txt_KeyPress);     // numeric-only filter
 		TbName.BorderStyle			= BorderStyle.FixedSingle;
 		Controls.Add(TbName);
 	}
@@ -147,7 +147,6 @@ public class SaveAddCodes : Form
 		// The new entries are written first and the form closes afterwards, even when the load
 		// failed and an error box was shown.
 		AddCode();
-		// Close also runs when AddCode has shown its error, so the user's entries are lost.
 		Close();
 	}
 	public void BtCancel_Click(object obj, EventArgs e)
@@ -165,13 +164,13 @@ public class SaveAddCodes : Form
 		doc.XmlResolver = null;
 		// The file is read and rewritten in place at the application's startup folder, so it must
 		// exist and be writable there before Save is pressed.
-		string StartPath = Application.StartupPath + @"\BoilerCodes.xml"; 
+		string FilePath = Application.StartupPath + @"\BoilerCodes.xml"; 
       
 		// Load XML data from the file
 		try
 		{
 			// A bad file, a missing one or a write failure is shown in a message box below.
-			doc.Load(StartPath);
+			doc.Load(FilePath);
          
 			// Create a new 'Code' element
 			XmlElement CodeSTE = doc.CreateElement("CODE");
@@ -226,7 +225,7 @@ public class SaveAddCodes : Form
          
 			// The whole document, including the three new CODE elements, overwrites the file it
 			// was loaded from.
-			XmlTextWriter  writer = new XmlTextWriter(StartPath, null);
+			XmlTextWriter  writer = new XmlTextWriter(FilePath, null);
 			writer.Formatting = Formatting.Indented;
 			// WriteContentTo writes the document's children, so the declaration and the root
 			// element are both kept.

@@ -121,10 +121,10 @@ public class SaveAddFuel : Form
 	{
 		XmlDocument doc=new XmlDocument();
 		doc.XmlResolver=null;
-		string StartPath=Application.StartupPath+"\\"+FileName;
+		string FilePath=Application.StartupPath+"\\"+FileName;
 		try
 		{
-			doc.Load(StartPath);
+			doc.Load(FilePath);
 			XmlElement Entry=doc.CreateElement(Element);
 			Entry.InnerText=TbName.Text;
 			Entry.SetAttribute("TYPE",CbType.Text);
@@ -132,7 +132,7 @@ public class SaveAddFuel : Form
 				if(Ctl is TextBox)
 					Entry.SetAttribute(Ctl.Name,Ctl.Text);
 			doc.DocumentElement.AppendChild(Entry);
-			XmlTextWriter writer=new XmlTextWriter(StartPath,null);
+			XmlTextWriter writer=new XmlTextWriter(FilePath,null);
 			writer.Formatting=Formatting.Indented;
 			doc.WriteContentTo(writer);
 			writer.Close();

@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using System.Windows.Forms;
-using PRINOTRA;
 
 namespace PRINOTRA
 {
@@ -176,7 +175,7 @@ namespace PRINOTRA
                 if (Input.HeatRecovery.ToUpper().Trim() == "ECONOMISER" || Input.HeatRecovery.ToUpper().Trim() == "BOTH")
                 {
                     OutputXML.WriteStartElement("ECONOMISER");
-                    OutputXML.WriteAttributeString("PITCHTYPE", Econ.PitchType.ToString().ToUpper());
+                    OutputXML.WriteAttributeString("PITCHTYPE", Econ.PitchType.ToUpper());
                     OutputXML.WriteAttributeString("TUBEOD", Econ.TubeOD.ToString());
                     OutputXML.WriteAttributeString("TUBETHK", Econ.TubeThk.ToString());
                     OutputXML.WriteAttributeString("TUBELENGTH", Econ.TubeLength.ToString());
@@ -194,7 +193,7 @@ namespace PRINOTRA
 
                     OutputXML.WriteStartElement("ECONTUBETYPE");
                     // The fin and tube-type values come from Input, not from Econ.
-                    OutputXML.WriteAttributeString("ECONOMISERTYPE", Input.EconomiserType.ToString().ToUpper());
+                    OutputXML.WriteAttributeString("ECONOMISERTYPE", Input.EconomiserType.ToUpper());
                     OutputXML.WriteAttributeString("FINHEIGHT", Input.FinHeight.ToString());
                     OutputXML.WriteAttributeString("FINTHK", Input.FinThk.ToString());
                     OutputXML.WriteAttributeString("FINDENSITY", Input.FinDensity.ToString());

@@ -51,11 +51,11 @@ namespace PRINOTRA
                 myXmlTextWriter.WriteAttributeString("BET",
                     Input.BET.ToString()); //BET attribute written
                 myXmlTextWriter.WriteAttributeString("HEATRECOVERY",
-                    Input.HeatRecovery.ToUpper().ToString()); //HEATRECOVERY attribute added
+                    Input.HeatRecovery.ToUpper()); //HEATRECOVERY attribute added
                 myXmlTextWriter.WriteAttributeString("GASPASSES",
                     Input.GasPasses.ToUpper()); //GASPASSES attribute added
                 myXmlTextWriter.WriteAttributeString("FERRULES",
-                    Input.Ferrules.ToUpper().ToString()); //FERRULES attribute added
+                    Input.Ferrules.ToUpper()); //FERRULES attribute added
                 myXmlTextWriter.WriteAttributeString("FERRULETHK",
                     Input.FerruleThk.ToString()); //FERRULETHK attribute added
                 myXmlTextWriter.WriteAttributeString("BLOWDOWNLOSS",
@@ -167,7 +167,7 @@ namespace PRINOTRA
                 {
                     myXmlTextWriter.WriteStartElement("ECONOMISER");
                     myXmlTextWriter.WriteAttributeString("PITCHTYPE",
-                        Econ.PitchType.ToString().ToUpper()); //PITCHTYPE attribute written
+                        Econ.PitchType.ToUpper()); //PITCHTYPE attribute written
                     myXmlTextWriter.WriteAttributeString("TUBEOD",
                         Econ.TubeOD.ToString()); //TUBEOD attribute written
                     myXmlTextWriter.WriteAttributeString("TUBETHK",
@@ -202,7 +202,7 @@ namespace PRINOTRA
                     // economiser geometry and only when an economiser is saved.
                     myXmlTextWriter.WriteStartElement("ECONTUBETYPE");
                     myXmlTextWriter.WriteAttributeString("ECONOMISERTYPE",
-                        Input.EconomiserType.ToString().ToUpper()); //economizer type written
+                        Input.EconomiserType.ToUpper()); //economizer type written
                     myXmlTextWriter.WriteAttributeString("FINHEIGHT",
                         Input.FinHeight.ToString()); //FinHeight attribute written
                     myXmlTextWriter.WriteAttributeString("FINTHK",
@@ -312,14 +312,14 @@ namespace PRINOTRA
                 myXmlTextWriter.Close();
             }
 
-            catch (DirectoryNotFoundException fenf)
+            catch (DirectoryNotFoundException ex)
             {
                 // A missing folder in the target path gets its own message naming the expected
                 // folder. Any other failure (access denied, a null value, an invalid XML
                 // character) falls through to the general handler. In both cases the exception is
                 // not passed on, so the caller cannot tell that the save failed, and the file may
                 // be left empty or only partly written.
-                MessageBox.Show(fenf.Message, "Directory not Found. Check for PRINOTRA\\xmlUnFired directory", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, "Directory not Found. Check for PRINOTRA\\xmlUnFired directory", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             }
             catch (Exception e)

@@ -28,7 +28,7 @@ namespace PRINOTRA
 
         private string ReportType;
 
-        public SaveOutputReport(string InputFile1, InputData Input, DataConversionOutput dco, MechanicalDesignForm md, string ReportType)  
+        public SaveOutputReport(string ReportFile, InputData Input, DataConversionOutput dco, MechanicalDesignForm md, string ReportType)  
         {
             Console.WriteLine("***************** Save op Report *******************");
             this.Input = Input;
@@ -40,12 +40,12 @@ namespace PRINOTRA
             // other value gives the plain text layout, where only "DETAILED" (any casing) adds the
             // extra sections. A null ReportType throws here, before any file is opened.
             if (ReportType.ToUpper()== "HTML")
-                RunHtml(InputFile1);
+                RunHtml(ReportFile);
             else
-                Run(InputFile1);
+                Run(ReportFile);
         }
 
-        public void RunHtml(string InputFile)
+        public void RunHtml(string ReportFile)
         {
             sw = null;
 
@@ -54,7 +54,7 @@ namespace PRINOTRA
                 // StreamWriter overwrites any existing file at this path. A missing folder raises
                 // DirectoryNotFoundException, which the first catch turns into a message about the
                 // directory.
-                sw = new StreamWriter(InputFile);
+                sw = new StreamWriter(ReportFile);
                 sw.WriteLine("<HTML><HEAD><TITLE>AlriMex : Fire Tube Boiler</TITLE>");
                 // The hta:application element lets the file open as a Windows HTML application
                 // window with these window settings. An ordinary browser ignores it.
@@ -174,7 +174,7 @@ namespace PRINOTRA
             }
         }
 
-        public void Run(string InputFile)
+        public void Run(string ReportFile)
         {
             sw = null;
 
@@ -182,7 +182,7 @@ namespace PRINOTRA
             {
                 // An existing file at this path is overwritten. A missing folder lands in the
                 // DirectoryNotFoundException handler below.
-                sw = new StreamWriter(InputFile);
+                sw = new StreamWriter(ReportFile);
                 sw.WriteLine("\t\t\tPredicted Performance Data");
                 sw.WriteLine("\t\t\t__________________________");
                 sw.WriteLine("**AlriMex - Fire Tube Boiler(Fired)**");
@@ -206,7 +206,7 @@ namespace PRINOTRA
 
                 // The preceding Write leaves the line open, so the file path ends up on the same
                 // line as "Designed by".
-                sw.WriteLine("	 File : "  + InputFile);
+                sw.WriteLine("	 File : "  + ReportFile);
                 sw.WriteLine("_____________________________________________________________________");
                 // This fills units1 to units3 for the lines that follow, so it must stay ahead of
                 // them.
@@ -489,8 +489,8 @@ namespace PRINOTRA
         }
 
         /// <summary>
-        /// Units must be exactly "MKS" or "SI" (case-sensitive). Every other value, including null,
-        /// falls through to FPS text. The HTML version also names the water or snow flow unit.
+        /// Units must be exactly "MKS" or "SI" (case-sensitive). Every other value falls through to
+        /// FPS text. The HTML version also names the water or snow flow unit.
         /// </summary>
         public void UnitsDescHtml() 
         {

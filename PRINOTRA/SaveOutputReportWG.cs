@@ -11,11 +11,11 @@ namespace PRINOTRA
     public class SaveOutputReportWG
     {
 
+        HtmlTextWriter swhtml;
         /// <summary>
         /// Both writers use the sw field. The Print... helpers write to whatever sw currently
         /// holds, so they only work while Run or RunHtml has the file open.
         /// </summary>
-        HtmlTextWriter swhtml;
         System.IO.StreamWriter sw;
         private InputData Input;
         private DataConversionOutput dco;
@@ -29,7 +29,7 @@ namespace PRINOTRA
         /// the text writer reads ReportType further: "DETAILED" adds the extra sections, and any
         /// other value gives the short report. The HTML page always prints every section.
         /// </summary>
-        public SaveOutputReportWG(string InputFile1, InputData Input, DataConversionOutput dco, MechanicalDesignForm md, string ReportType)
+        public SaveOutputReportWG(string ReportFile, InputData Input, DataConversionOutput dco, MechanicalDesignForm md, string ReportType)
         {
             System.Console.WriteLine("***************** Save op Report *******************");
             this.Input = Input;
@@ -39,22 +39,22 @@ namespace PRINOTRA
             // ReportType is upper-cased here without a null check, so a caller must always pass a
             // string.
             if (ReportType.ToUpper() == "HTML")
-                RunHtml(InputFile1);
+                RunHtml(ReportFile);
             else
-                Run(InputFile1);
+                Run(ReportFile);
         }
 
         /// <summary>
         /// Builds an HTML page with a single table. Every section helper adds rows to that table,
         /// so each helper must write complete TR rows.
         /// </summary>
-        public void RunHtml(string InputFile)
+        public void RunHtml(string ReportFile)
         {
 
             try
             {                             
                 // A failure to open the path reaches the message boxes below.
-                sw = new System.IO.StreamWriter(InputFile);
+                sw = new System.IO.StreamWriter(ReportFile);
                 sw.WriteLine("<HTML><HEAD><TITLE>AlriMex : Fire Tube Boiler (Unfired)</TITLE>");
                 // The hta:application tag lets the page run as an HTML application with its own
                 // window settings. A plain browser ignores the tag.
@@ -155,7 +155,7 @@ namespace PRINOTRA
                     PrintEconomiserDetailsHtml();
 
                 PrintPerformanceDetailsHtml();
-                // print economiser details..
+                // print economiser performance
 
                 if (Input.HeatRecovery.ToUpper().Trim() == "ECONOMISER" || Input.HeatRecovery.ToUpper().Trim() == "BOTH")
                     EconomiserPerformanceHtml();
@@ -318,7 +318,7 @@ namespace PRINOTRA
         public void UnitsDescHtml()
         {
             // The match is exact and case-sensitive. Any value other than "MKS" or "SI", including
-            // null-free variants such as "mks", falls to the FPS legend.
+            // lower-case "mks", falls to the FPS legend.
             if (Input.Units.Equals("MKS"))
             {
                 units1 = "MKS Units: Stm Cap-Kg/hr; Stm Press-Kg/Cm2; Temp-degC; Cal.Val-Kcal/Kg; ";
@@ -392,13 +392,13 @@ namespace PRINOTRA
         /// Plain-text report. Section headings are underlined with dashes, and values are aligned
         /// with tabs and a colon. Detail rows are added only when ReportType is "DETAILED".
         /// </summary>
-        public void Run(string InputFile)
+        public void Run(string ReportFile)
         {
 
             try
             {
                 // As in RunHtml, opening errors are shown in a message box.
-                sw = new System.IO.StreamWriter(InputFile);
+                sw = new System.IO.StreamWriter(ReportFile);
                 sw.WriteLine("\t\t\tPredicted Performance Data");
                 sw.WriteLine("\t\t\t__________________________");
 
@@ -425,7 +425,7 @@ namespace PRINOTRA
 
                 // Ends the "Designed by" line with the output path, so the report records where it
                 // was saved.
-                sw.WriteLine("	 File : " + InputFile);
+                sw.WriteLine("	 File : " + ReportFile);
                 sw.WriteLine("_____________________________________________________________________");
                 UnitsDesc();
                 sw.WriteLine(units1);
@@ -485,7 +485,7 @@ namespace PRINOTRA
                     PrintEconomiserDetails();
 
                 PrintPerformanceDetails();
-                // print economiser details..
+                // print economiser performance
 
                 if (Input.HeatRecovery.ToUpper().Trim() == "ECONOMISER" || Input.HeatRecovery.ToUpper().Trim() == "BOTH")
                     EconomiserPerformance();

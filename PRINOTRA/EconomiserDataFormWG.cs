@@ -646,12 +646,12 @@ namespace PRINOTRA
 			this.sb.Panels.AddRange(new StatusBarPanel[] {sbpMenuHelp,sbpDate,sbpTime});
 			
 			System.Windows.Forms.Timer mTimer = new System.Windows.Forms.Timer();
-			mTimer.Tick += new System.EventHandler(TimerOnClick);
+			mTimer.Tick += new System.EventHandler(TimerOnTick);
 			mTimer.Interval = 1000;
 			mTimer.Start();
 			this.Disposed += delegate { mTimer.Dispose(); };	// the clock stops with the form
 		}
-		private void TimerOnClick(Object obj, EventArgs e)
+		private void TimerOnTick(Object obj, EventArgs e)
 		{
 			// Show the current date and time in sbpDate and
 			// sbpTime.

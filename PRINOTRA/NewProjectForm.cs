@@ -684,8 +684,8 @@ public double GetExcessAir (string Type)
   /// </summary>
   private static bool CheckForNumeric (char ch)
   {
-	  int i = (int) ch;
-	  if(  ( i < 48 || i > 57 ) &&  (i != 44) && (i!= 45) && (i != 46) &&(i != 58) &&(i != 59) && (i!= 8) )
+	  int code = ch;
+	  if(  ( code < 48 || code > 57 ) &&  (code != 44) && (code!= 45) && (code != 46) &&(code != 58) &&(code != 59) && (code!= 8) )
 //;9/98/99 i.e numbers & comma & :hh:mm format & date format & back arrow
 		  return false;
 	  else
@@ -832,7 +832,7 @@ public double GetExcessAir (string Type)
 	  double thk=0;
 	  double den=0;
 	  double rootod=0;
-	  double tubeod=0;
+	  double finOD=0;
 	  // With "Bare Tube" every value stays 0, and the area works out to 0.
 	  if(CbEconomiserType.Text.Trim().ToUpper() == "FINNED TUBE")
 	  {
@@ -848,22 +848,22 @@ public double GetExcessAir (string Type)
 		  den     =double.Parse(GillData[SelectedFinIndex,4]);
 		  rootod  =double.Parse(GillData[SelectedFinIndex,5]);
 	  }
-	  tubeod=rootod + 2*height;
+	  finOD=rootod + 2*height;
 
 	  
 	// Both faces of each fin annulus: 0.7854 × (D² - d²) × 2 × density.
-	double fintubevalue = (0.7854 * (Math.Pow(tubeod,2) - Math.Pow(rootod,2)) * 2.0 * den);
+	double finFaceArea = (0.7854 * (Math.Pow(finOD,2) - Math.Pow(rootod,2)) * 2.0 * den);
     // Bare tube left between fins: π × root OD × (1000 mm minus the length covered by fin
     // thickness).
-    double tubevalue =3.1416 * rootod * (1000 - den * thk);
+    double bareTubeArea =3.1416 * rootod * (1000 - den * thk);
     // Fin tip edge, which is only added for finned tube. For example, root 50.8, height 19,
-    // thickness 1.2 and 200 fins/m give tube OD 88.8. The faces come to about 1,666,560, the bare
+    // thickness 1.2 and 200 fins/m give fin OD 88.8. The faces come to about 1,666,560, the bare
     // tube to about 121,290 and the tips to about 66,950, so the area is about 1.85 m2/m.
-    double finvalue = 3.1416 * tubeod * den * thk;
+    double finTipArea = 3.1416 * finOD * den * thk;
 	if(CbEconomiserType.Text.ToUpper().Trim() =="FINNED TUBE")
-		FinArea =(fintubevalue + tubevalue + finvalue)/1000000;//per m2
+		FinArea =(finFaceArea + bareTubeArea + finTipArea)/1000000;//per m2
 	else
-		FinArea=(fintubevalue+tubevalue)/1000000;
+		FinArea=(finFaceArea+bareTubeArea)/1000000;
   Console.WriteLine("GetFinSurfaceArea Ending");
 }
 
@@ -1380,8 +1380,8 @@ public double GetExcessAir (string Type)
 				  Console .WriteLine ("name" + xn[FileInd].InnerText);
 				  Console .WriteLine ("len" + xn.Count);
 
-				  string sss="Really delete the Fuel\n" + xn[FileInd].InnerText + "?";
-				  if(System.Windows.Forms.MessageBox.Show(sss,"Delete Fuel?",MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
+				  string confirmMsg="Really delete the Fuel\n" + xn[FileInd].InnerText + "?";
+				  if(System.Windows.Forms.MessageBox.Show(confirmMsg,"Delete Fuel?",MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
 				  {
 					  XmlNode Selected=xn[FileInd];
 					  (doc.DocumentElement).RemoveChild(Selected);
@@ -1415,8 +1415,7 @@ public double GetExcessAir (string Type)
   } 
 
   /// <summary>
-  /// The checks run in order and stop at the first one that fails, leaving the focus on the box
-  /// concerned. The design only runs when every check passes.
+  /// The checks run in order and stop at the first one that fails. The design only runs when every check passes.
   /// </summary>
   public void BtAutoDesign_Click (Object obj,EventArgs e)
   {
@@ -1525,7 +1524,7 @@ public double GetExcessAir (string Type)
   public void Calculate ()
   {
   	Console.WriteLine("+++++++++ Calculate ++++++++++");
-	bool Nothing=false;
+	bool convergedBET=false;
 	DataConversionInput inp = new DataConversionInput (this);
 	Input.EconomiserType=CbEconomiserType.Text ;
 	Input.HeatRecovery=CbHeatRecovery.Text ;
@@ -1565,7 +1564,7 @@ public double GetExcessAir (string Type)
     Input.FuelName = CbFuel.Text ;
     // The fuel type comes from the database row at SelInd, not from the text boxes. It decides
     // which set of boxes is read below.
-    Input.FuelType = FuelData[SelInd,1].ToString() ;
+    Input.FuelType = FuelData[SelInd,1] ;
 	if(Input.FuelType.Trim().ToUpper() != "GAS")
 	{
 		Input.FuelC=double.Parse(TbC.Text);
@@ -1643,7 +1642,7 @@ public double GetExcessAir (string Type)
 	// toward the outlet temperature and the loop repeats. For example, BET 240 and outlet 180 give
 	// a new BET of 210. The loop has no iteration cap, so it ends only when the two values come
 	// within 2.
-	while (Nothing==false)
+	while (convergedBET==false)
 	  {
 
 		// The run order matters: each stage reads results the previous one stored, from Comb to HL
@@ -1664,7 +1663,7 @@ public double GetExcessAir (string Type)
 		if(Math.Abs(Input.BET - Input.GasOutletTemp) > 2)
 		      Input.BET =(Input.BET+Input.GasOutletTemp)/2;
 		else
-			Nothing = true;
+			convergedBET = true;
 		Console.WriteLine ("input bet,Input.GasOutletTemp,gasoutlet=" + Input.BET + "-" + Input.GasOutletTemp);
 	  }
 
@@ -1761,7 +1760,7 @@ public double GetExcessAir (string Type)
 				MessageBox.Show("Editiors like Notepad,wordpad are not available/not in path . Pl select an editor." , 
 					"Editor not found" , 
 					MessageBoxButtons.OK, MessageBoxIcon.Error);
-						OpenFileDialog();
+						ChooseEditor();
 					try
 					{
 						Process.Start(EditorName,ReportFileName);
@@ -1776,7 +1775,7 @@ public double GetExcessAir (string Type)
 	  }
 	  }
  }
-  private void OpenFileDialog ()
+  private void ChooseEditor()
   {
 	  OpenFileDialog EditorOpen=new OpenFileDialog();
 	  EditorOpen.InitialDirectory="c:\\";
@@ -1936,38 +1935,22 @@ public double GetExcessAir (string Type)
   /// </summary>
   public double GasGCV()//public for outputform to get  gcv
   {
-	string CH4Str=TbCH4.Text ;
-	string C2H4Str=TbC2H4.Text ;
-	string C2H6Str=TbC2H6.Text ;
-	string C3H6Str=TbC3H6.Text ;
-	string C3H8Str=TbC3H8.Text ;
-	string C4H10Str=TbC4H10.Text ;
-	string C5H12Str=TbC5H12.Text ;
-	string C6H6Str=TbC6H6.Text ;
-	string H2Str=TbH2.Text ;
-	string COStr=TbCO.Text ;
-	string H2SStr=TbH2S.Text ;
-	string H2OStr=TbH2OGas.Text ;
-	string SO2Str=TbSO2.Text ;
-	string CO2Str=TbCO2.Text ;
-	string N2Str=TbN2.Text ;
-	string O2Str=TbO2.Text ;
-	double CH4=double.Parse (CH4Str);
-    double  C2H4 =double.Parse (C2H4Str);
-    double  C2H6=double.Parse (C2H6Str);
-    double  C3H6   =double.Parse (C3H6Str);
-    double  C3H8   =double.Parse (C3H8Str);
-    double  C4H10   =double.Parse (C4H10Str);
-    double  C5H12   =double.Parse (C5H12Str);
-    double  C6H6   =double.Parse (C6H6Str);
-    double  H2     =double.Parse (H2Str);
-    double  CO     =double.Parse (COStr);
-    double  H2S    =double.Parse (H2SStr);
-    double  H2O    =double.Parse (H2OStr);
-    double  SO2    =double.Parse (SO2Str);
-    double  CO2    =double.Parse (CO2Str);
-    double  N2     =double.Parse (N2Str);
-    double  O2     =double.Parse (O2Str);
+	double CH4=double.Parse (TbCH4.Text);
+    double  C2H4 =double.Parse (TbC2H4.Text);
+    double  C2H6=double.Parse (TbC2H6.Text);
+    double  C3H6   =double.Parse (TbC3H6.Text);
+    double  C3H8   =double.Parse (TbC3H8.Text);
+    double  C4H10   =double.Parse (TbC4H10.Text);
+    double  C5H12   =double.Parse (TbC5H12.Text);
+    double  C6H6   =double.Parse (TbC6H6.Text);
+    double  H2     =double.Parse (TbH2.Text);
+    double  CO     =double.Parse (TbCO.Text);
+    double  H2S    =double.Parse (TbH2S.Text);
+    double  H2O    =double.Parse (TbH2OGas.Text);
+    double  SO2    =double.Parse (TbSO2.Text);
+    double  CO2    =double.Parse (TbCO2.Text);
+    double  N2     =double.Parse (TbN2.Text);
+    double  O2     =double.Parse (TbO2.Text);
 		// Each volume fraction is multiplied by its molar mass to give relative mass. For example,
 		// 90 CH4 and 10 N2 give 1440 and 280.
 		CH4=CH4*16;
@@ -2016,7 +1999,6 @@ public double GetExcessAir (string Type)
 		double WtFuelH=CH4*4/16+C2H4*4/28 + C2H6*6/30 + C3H6*6/42 + C3H8*8/44 + C4H10*10/58 + C5H12*12/72 + C6H6*6/78 + H2 + H2S*2/34;
 		double WtFuelS=H2S*32/34;
 		double WtFuelO=CO*16/28  + O2;
-		double Hwater=H2O;
 		Console .WriteLine ("WtFuelC,WtFuelH,WtFuelS,WtFuelO" + WtFuelC + "-" + WtFuelH + "-" + WtFuelS + "-" +
 			WtFuelO );
   		// Heating values are in BTU/lb, weighted by mass %. Dividing by 1.8 gives kcal/kg and
@@ -2047,11 +2029,11 @@ public double GetExcessAir (string Type)
 
       sb.Panels.AddRange(new StatusBarPanel[] {sbpMenuHelp,sbpDate,sbpTime});
       Timer t = new Timer();
-	  t.Tick +=new EventHandler (TimerOnClick);
+	  t.Tick +=new EventHandler (TimerOnTick);
       t.Interval =1000;
       t.Start();
   }
-  private  void TimerOnClick (Object obj,EventArgs e)
+  private  void TimerOnTick (Object obj,EventArgs e)
 	{
 		DateTime d = System.DateTime.Now;
 		sbpDate.Text=d.ToShortDateString();

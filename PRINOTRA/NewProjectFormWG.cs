@@ -168,7 +168,7 @@ public class NewProjectFormWG: System.Windows.Forms.Form
 		CbGasSource.DropDownWidth=160;
 		GetGasData();
 		for(int a=0; a<GasData.GetLength(0);a++)
-			CbGasSource.Items.Add(System.Convert.ToString(GasData[a,0]));
+			CbGasSource.Items.Add(GasData[a,0]);
 		CbGasSource.SelectedIndex=SelInd;
 		CbGasSource.SelectedIndexChanged += new System.EventHandler(CbGasSource_Selected);
 		panel.Controls.Add(CbGasSource);
@@ -431,7 +431,7 @@ public class NewProjectFormWG: System.Windows.Forms.Form
         #endregion
         RecreateCbSelectFin();
 		for(int i=0;i<FinData.GetLength (0);i++)
-			CbSelectFin.Items.Add(System.Convert.ToString(FinData[i,0]));
+			CbSelectFin.Items.Add(FinData[i,0]);
 	}
 
     /// <summary>
@@ -500,7 +500,7 @@ public class NewProjectFormWG: System.Windows.Forms.Form
         #endregion
         RecreateCbSelectFin();
         for(int i=0;i<GillData.GetLength (0);i++)
-			CbSelectFin.Items.Add(System.Convert.ToString(GillData[i,0]));
+			CbSelectFin.Items.Add(GillData[i,0]);
 	}
     
 	/// <summary>
@@ -809,7 +809,7 @@ public class NewProjectFormWG: System.Windows.Forms.Form
     /// </summary>
     private static bool CheckForNumeric(char ch)
 	{
-		int charValue=(int)ch;
+		int charValue=ch;
 		if(((charValue<48 || charValue>57)) && (charValue!=46) && (charValue!=44) && (charValue!=58) && (charValue!=59) && (charValue!=8))
 			return false;
         return true;
@@ -1011,8 +1011,8 @@ public class NewProjectFormWG: System.Windows.Forms.Form
 	/// </summary>
 	private void CbSelectFin_Selected(object obj,EventArgs e)
 	{
-		System.Windows.Forms.ComboBox WippsCb=(System.Windows.Forms.ComboBox)obj;
-		SelectedFinIndex=WippsCb.SelectedIndex;
+		System.Windows.Forms.ComboBox cb=(System.Windows.Forms.ComboBox)obj;
+		SelectedFinIndex=cb.SelectedIndex;
 		GetFinDetailsUnits();
 	}
 
@@ -1040,8 +1040,8 @@ public class NewProjectFormWG: System.Windows.Forms.Form
 	/// </summary>
 	public void CbGasSource_Selected(object obj,EventArgs e)
 	{
-		System.Windows.Forms.ComboBox WippsCb=(System.Windows.Forms.ComboBox)obj;
-		SelInd=WippsCb.SelectedIndex;
+		System.Windows.Forms.ComboBox cb=(System.Windows.Forms.ComboBox)obj;
+		SelInd=cb.SelectedIndex;
 		Console.WriteLine("selind="+SelInd);
 		for(int i=0; i<CbGasCompositionType.Items.Count;i++)
 		{
@@ -1192,7 +1192,7 @@ public class NewProjectFormWG: System.Windows.Forms.Form
 					GetGasData();
 					Console.WriteLine("Fuel len"+GasData.GetLength(0));
 					for(int a=0; a<GasData.GetLength(0);a++)
-						CbGasSource.Items.Add(System.Convert.ToString(GasData[a,0]));
+						CbGasSource.Items.Add(GasData[a,0]);
 					CbGasSource.SelectedIndexChanged += new System.EventHandler(CbGasSource_Selected);
 					CbGasSource.SelectedIndex=0;
 					panel.Controls.Add(CbGasSource); 
@@ -1313,14 +1313,14 @@ public class NewProjectFormWG: System.Windows.Forms.Form
         Input.OutsideFoulingWG = double.Parse(TbOutsideFouling.Text);
         Console.WriteLine(Input.Units+"-"+Input.GasSource+"-"+Input.GasCompositionType);
         Console.WriteLine(Input.Title);
-        // Combustion must run before Gas is built from it. Dpr's NormalDensity is stored in Input
-        // before the conversion, which also takes Dpr.
+        // Combustion must run before Gas is built from it. The gas's NormalDensity is stored in
+        // Input before the conversion, which also takes the gas.
         Comb = new Combustion(Input);
         Comb.RunWG();
-        Gas Dpr = new Gas(Comb);
-        Input.GasNormalDensity = Dpr.NormalDensity;
+        Gas gas = new Gas(Comb);
+        Input.GasNormalDensity = gas.NormalDensity;
         //getting units converted data and setting as input
-        DataConversionInput DCI = new DataConversionInput(this, Dpr);
+        DataConversionInput DCI = new DataConversionInput(this, gas);
         Input.WaterInletTemp = DCI.WaterInletTemp; Input.GasInletTemp = DCI.GasInletTemp; Input.GasOutletTemp = DCI.GasOutletTemp;
         Input.GasFlow = DCI.GasFlow; Input.StmPressure = DCI.StmPressure; Input.InsideFoulingWG = DCI.InsideFoulingWG;
         Input.OutsideFoulingWG = DCI.OutsideFoulingWG; Input.BET = DCI.BackEndTemp; Input.WaterOutletTemp = DCI.WaterOutletTemp;
@@ -1335,12 +1335,12 @@ public class NewProjectFormWG: System.Windows.Forms.Form
         Wat = new Water();
         HeatTransfer HT = new HeatTransfer();
         HeatTransferEcon HTE=new HeatTransferEcon(Input);
-        prinotra = new HRFTB(Input, Dpr, HT, Stm);
+        prinotra = new HRFTB(Input, gas, HT, Stm);
         // Econ is only built for an economiser. Otherwise it keeps whatever value it already had
         // and is still handed to OutputFormWG.
         if (Input.HeatRecovery.ToUpper().Trim() == "ECONOMISER")
         {
-            Econ = new EconomiserWG(Input, prinotra, Dpr, HTE, Comb, Wat);
+            Econ = new EconomiserWG(Input, prinotra, gas, HTE, Comb, Wat);
         }
         // Outer loop of the economiser calculation. Input.BET is the assumed gas temperature
         // leaving the economiser. It feeds both prinotra and Econ through the shared Input, so both run
@@ -1425,8 +1425,8 @@ public class NewProjectFormWG: System.Windows.Forms.Form
 		{
 			strFileName=openFileDialog1.FileName;
 			Console.WriteLine("ProjectFile="+strFileName);
-			ExistPrjFormWG ex=new ExistPrjFormWG(strFileName);
-			if(ex.ProjectOpened)
+			ExistPrjFormWG existPrjFrm=new ExistPrjFormWG(strFileName);
+			if(existPrjFrm.ProjectOpened)
 				Hide();
 		}
 	}
@@ -1449,21 +1449,21 @@ public class NewProjectFormWG: System.Windows.Forms.Form
 			Console.WriteLine("ReportFileName="+ReportFileName);
 			try
 			{
-				System.Diagnostics.Process filename=System.Diagnostics.Process.Start("notepad.exe",ReportFileName);
+				System.Diagnostics.Process.Start("notepad.exe",ReportFileName);
 			}
 			catch(System.Exception)
 			{
 				try
 				{
-					System.Diagnostics.Process filename=System.Diagnostics.Process.Start("wordpad.exe",ReportFileName);
+					System.Diagnostics.Process.Start("wordpad.exe",ReportFileName);
 				}
 				catch(System.Exception)
 				{				
 					MessageBox.Show("Editiors like Notepad,wordpad are not available/not in path . Pl select an editor.","Editor not found",MessageBoxButtons.OK,MessageBoxIcon.Error);
-					OpenFileDialog();
+					ChooseEditor();
 					try
 					{
-						System.Diagnostics.Process filename=System.Diagnostics.Process.Start(EditorName,ReportFileName);
+						System.Diagnostics.Process.Start(EditorName,ReportFileName);
 					}
 					catch
 					{
@@ -1474,7 +1474,7 @@ public class NewProjectFormWG: System.Windows.Forms.Form
 		}
 	}
 
-	private void OpenFileDialog()
+	private void ChooseEditor()
 	{
 		OpenFileDialog openFileDialog1 = new OpenFileDialog();
 		openFileDialog1.InitialDirectory = "c:\\" ;
@@ -1489,8 +1489,8 @@ public class NewProjectFormWG: System.Windows.Forms.Form
 
 	public void GotoPRINOTRA_Clicked(object obj,EventArgs e)
 	{
-		NewProjectForm tb=new NewProjectForm();
-		tb.Show();
+		NewProjectForm firedForm=new NewProjectForm();
+		firedForm.Show();
 		Hide();
 	}
 
@@ -1526,7 +1526,7 @@ public class NewProjectFormWG: System.Windows.Forms.Form
 		CbGasSource.MaxDropDownItems=4;
 		GetGasData();
 		for(int a=0; a<GasData.GetLength(0);a++)
-			CbGasSource.Items.Add(System.Convert.ToString(GasData[a,0]));
+			CbGasSource.Items.Add(GasData[a,0]);
 		CbGasSource.SelectedIndex=SelInd;
 		CbGasSource.SelectedIndexChanged += new System.EventHandler(CbGasSource_Selected);
 		panel.Controls.Add(CbGasSource); 
@@ -1540,7 +1540,7 @@ public class NewProjectFormWG: System.Windows.Forms.Form
 		Console.WriteLine("filename="+FileName);
 		try
 		{
-			System.Diagnostics.Process helpd=System.Diagnostics.Process.Start("hh.exe",FileName);
+			System.Diagnostics.Process.Start("hh.exe",FileName);
 		}
 		catch(System.Exception)	
 		{
@@ -1569,8 +1569,8 @@ public class NewProjectFormWG: System.Windows.Forms.Form
 
 	public void TipOfTheDay_Clicked(object obj,EventArgs e)
 	{
-        TipOfTheDay obj1 = new TipOfTheDay();
-		obj1.ShowDialog();
+        TipOfTheDay totd = new TipOfTheDay();
+		totd.ShowDialog();
 	}
 	/// <summary>
 	/// Other forms in this program are hidden, not closed, so closing this one ends the whole
@@ -1617,12 +1617,12 @@ public class NewProjectFormWG: System.Windows.Forms.Form
 		
 		// Updates the date and time panels once a second.
 		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-		timer.Tick += new EventHandler(TimerOnClick);
+		timer.Tick += new EventHandler(TimerOnTick);
 		timer.Interval=1000;
 		timer.Start(); 
 	}
 
-	private void TimerOnClick(Object obj,EventArgs e)
+	private void TimerOnTick(Object obj,EventArgs e)
 	{
 		DateTime dt=DateTime.Now;
 		sbpDate.Text=dt.ToShortDateString();

@@ -447,9 +447,6 @@ namespace PRINOTRA
       // dco is rebuilt here from the live design objects. Every value shown below is read from it,
       // so it must exist before any group box is laid out.
       dco = new DataConversionOutput(Input,Comb,HL,Furn,Sec,Third,Fourth,Econ);
-      int jack=0;
-
-      q+=jack;
 
       // The first input row depends on the boiler type. Hot-water generators and snow melters
       // share one flow box with a different caption. Steam boilers get capacity and pressure boxes
@@ -626,8 +623,8 @@ namespace PRINOTRA
         AddGBLabelVal(LblUnitWetGasVal,    new Point(xl+x,12*yl+disp),new Size(xt,d),GbCombustionDetails,dco.CombUnitWetGas);
         AddGBLabelVal(LblUnitWetAirVal,    new Point(xl+x,13*yl+disp),new Size(xt,d),GbCombustionDetails,dco.CombUnitWetActAir);
 
-        // The by-weight composition values are shifted 50 px left into a narrower column, on rows
-        // 15 to 19, below the combustion figures.
+        // The by-weight composition values go in the value column, 20 px narrower, on rows 15 to
+        // 19, below the combustion figures.
         x= -50;  // Gas Composition
         xt -=20;
         xl=195;
@@ -666,7 +663,7 @@ namespace PRINOTRA
           AddGBLabel(LblOPCapacity    ,   new Point(xl+x,  yl + disp),new Size(xt+6,d),GbBoilerPerformance,"Steam Capacity-"+Input.StmCapType);
           AddGBLabel(LblSteamFlow    ,   new Point(xl+x,  2*yl + disp),new Size(xt+6,d),GbBoilerPerformance,"Steam Capacity(Actual)");
           // From here on, disp=yl pushes every later row down by one, making room for the pressure
-          // row. The value column repeats this at 665, so both must change together.
+          // row. The value column repeats this below, so both must change together.
           disp=yl;
           AddGBLabel(LblOPPressure    ,   new Point(xl+x,  2*yl + disp),new Size(xt+5,d),GbBoilerPerformance,"Stm Pressure(g)");
         }
@@ -894,7 +891,7 @@ namespace PRINOTRA
       LblName.Size = LblSize;
       if(LblText>100000)
       {
-        LblText /= (double)1000000;
+        LblText /= 1000000;
         LblName.Text = System.Math.Round(LblText,3).ToString()+"e06";
       }
       else
@@ -977,31 +974,25 @@ namespace PRINOTRA
       LblFuelNCVVal.Text   = System.Math.Round(dco.CombNCV,2).ToString();
       LblPressureDropVal.Text= System.Math.Round(dco.PressureDrop,2).ToString();
 
-      double xx;
       // The value is rounded before the test and compared with >=. So 99999.6 counts as 100000 and
       // is shown as "0.1e06". This differs from the strict > used when the form is first built.
       if(System.Math.Round(dco.HLTotalHeatLoad)>= 100000)
       {
-        xx = System.Math.Round(dco.HLTotalHeatLoad/1000000,3);
-        LblHeatOPVal.Text= xx.ToString()+"e06";
+        LblHeatOPVal.Text= System.Math.Round(dco.HLTotalHeatLoad/1000000,3).ToString()+"e06";
       }
       else
         LblHeatOPVal.Text= System.Math.Round(dco.HLTotalHeatLoad,2).ToString();
 
-      double yy;
       if(System.Math.Round(dco.HLGrossHeatInput)>= 100000)
       {
-        yy = System.Math.Round(dco.HLGrossHeatInput/1000000,3);
-        LblGrossHeatIPVal.Text= yy.ToString()+"e06";
+        LblGrossHeatIPVal.Text= System.Math.Round(dco.HLGrossHeatInput/1000000,3).ToString()+"e06";
       }
       else
         LblGrossHeatIPVal.Text= System.Math.Round(dco.HLGrossHeatInput,2).ToString();
 
-      double zz;
       if(System.Math.Round(dco.HLNetHeatInput)>= 100000)
       {
-        zz = System.Math.Round(dco.HLNetHeatInput/1000000,3);
-        LblNetHeatIPVal.Text= zz.ToString()+"e06";
+        LblNetHeatIPVal.Text= System.Math.Round(dco.HLNetHeatInput/1000000,3).ToString()+"e06";
       }
       else
         LblNetHeatIPVal.Text= System.Math.Round(dco.HLNetHeatInput,2).ToString();
@@ -1023,8 +1014,7 @@ namespace PRINOTRA
 
       if(System.Math.Round(dco.FurnVRR)>= 100000)
       {
-        double FurnTemp = System.Math.Round(dco.FurnVRR/1000000,3);
-        LblFurnVRRVal.Text= FurnTemp.ToString()+"e06";
+        LblFurnVRRVal.Text= System.Math.Round(dco.FurnVRR/1000000,3).ToString()+"e06";
       }
       else
         LblFurnVRRVal.Text= System.Math.Round(dco.FurnVRR,2).ToString();
@@ -1038,14 +1028,13 @@ namespace PRINOTRA
       LblTotalLossVal.Text    = System.Math.Round(dco.CombTotalLoss,2).ToString();
 
       // The gas flow without recirculation and the recirculated part, split as at first layout.
-      double a1 = dco.HLGasFlow/(1+Input.FGRPercent/100);
-      if(System.Math.Round(a1)>= 100000)
+      double gasFlowWithoutFGR = dco.HLGasFlow/(1+Input.FGRPercent/100);
+      if(System.Math.Round(gasFlowWithoutFGR)>= 100000)
       {
-        double a2 = System.Math.Round(a1/1000000,3);
-        LblGasMassFlowVal.Text= a2.ToString()+"e06";
+        LblGasMassFlowVal.Text= System.Math.Round(gasFlowWithoutFGR/1000000,3).ToString()+"e06";
       }
       else
-        LblGasMassFlowVal.Text= System.Math.Round(a1,2).ToString();
+        LblGasMassFlowVal.Text= System.Math.Round(gasFlowWithoutFGR,2).ToString();
       LblFGRVal.Text= System.Math.Round(dco.HLGasFlow/(100/Input.FGRPercent+1),2).ToString();
 
       LblGasNVolFlowVal.Text = System.Math.Round(dco.SecGasNormalFlow,2).ToString();
@@ -1221,12 +1210,12 @@ namespace PRINOTRA
     // Disallows non-numeric characters.
     private static bool CheckForNumeric(char ch)
     {
-      int retVal = (int) ch;
+      int charCode = ch;
 
       // Disallow invalid chars
-      if(retVal < 48 || retVal > 57)
+      if(charCode < 48 || charCode > 57)
       {
-        if(retVal == 44 || retVal == 46 || retVal == 58 || retVal == 59 ||retVal == 8)
+        if(charCode == 44 || charCode == 46 || charCode == 58 || charCode == 59 ||charCode == 8)
         {   /* Code 58=: 59=; 8 = backspace key, 46=. 44 = comma*/
           return true;
         }
@@ -1349,12 +1338,12 @@ namespace PRINOTRA
       miFile.MenuItems.Add(miExit);
 
       // Create another menu item with an Add Fuel.
-      MenuItem Edit = mainMenu.MenuItems.Add("&Add Fuel");
+      MenuItem miFuelMenu = mainMenu.MenuItems.Add("&Add Fuel");
       // Add submenu items to the Add Fuel menu.
         miAddFuel   = new MenuItem("A&dd Fuel",
                                    new System.EventHandler(AddFuel_Clicked),
                                    Shortcut.CtrlD);
-      Edit.MenuItems.Add(miAddFuel);
+      miFuelMenu.MenuItems.Add(miAddFuel);
 
       // Create another menu item with a Print.
       MenuItem Output = mainMenu.MenuItems.Add("&Print");
@@ -1682,8 +1671,8 @@ namespace PRINOTRA
     /// </summary>
     private void pd_PrintPage(object sender,  PrintPageEventArgs ev) {
              float linesPerPage = 0;
-             float yPos1 = 0;
-             int count1 = 0;
+             float yPos = 0;
+             int count = 0;
              float leftMargin = ev.MarginBounds.Left;
              float topMargin = ev.MarginBounds.Top;
              string line=null;
@@ -1693,15 +1682,15 @@ namespace PRINOTRA
               System.Console.WriteLine("lpp="+linesPerPage);
               // The line count is tested before reading, so no line is consumed and lost when the
               // page is full.
-              while(count1<linesPerPage && (  (line=streamToPrint.ReadLine())!=null))
+              while(count<linesPerPage && (  (line=streamToPrint.ReadLine())!=null))
               {
-                 yPos1 = topMargin + (count1 *
+                 yPos = topMargin + (count *
                     printFont.GetHeight(ev.Graphics));
 
                   ev.Graphics.DrawString(line,printFont,
-                     System.Drawing.Brushes.Black, leftMargin, yPos1,
+                     System.Drawing.Brushes.Black, leftMargin, yPos,
                      new StringFormat());
-                  count1++;
+                  count++;
               }
               System.Console.WriteLine(1878);
               if(line!=null)
@@ -1714,7 +1703,7 @@ namespace PRINOTRA
 
     /// <summary>
     /// Regenerates the HTML report, then opens it with its associated program. Without a project
-    /// file it goes to a temporary file under the startup folder, and launch errors are ignored.
+    /// file it goes to a temporary file under the startup folder; a launch error is shown.
     /// </summary>
     public void ViewReportHtml_Clicked(Object obj, EventArgs  e)
     {
@@ -1785,7 +1774,7 @@ namespace PRINOTRA
                           "Editor not found",MessageBoxButtons.OK,MessageBoxIcon.Error);
           // EditorName stays as it was if the dialog is cancelled, so the next launch may use an
           // earlier choice or no program at all.
-          OpenFileDialog();
+          ChooseEditor();
           try
           {
             System.Diagnostics.Process p2 = System.Diagnostics.Process.Start(EditorName,"\""+ReportFileName+"\"");
@@ -1836,7 +1825,7 @@ namespace PRINOTRA
         {
           MessageBox.Show("Editiors like Notepad,wordpad are not available/not in path . Pl select an editor.",
                           "Editor not found",MessageBoxButtons.OK,MessageBoxIcon.Error);
-          OpenFileDialog();
+          ChooseEditor();
           try
           {
             System.Diagnostics.Process p2 = System.Diagnostics.Process.Start(EditorName,"\""+ReportFileName+"\"");
@@ -1879,7 +1868,7 @@ namespace PRINOTRA
         {
           MessageBox.Show("Editiors like Notepad,wordpad are not available/not in path . Pl select an editor.",
                           "Editor not found",MessageBoxButtons.OK,MessageBoxIcon.Error);
-          OpenFileDialog();
+          ChooseEditor();
           try
           {
             System.Diagnostics.Process p2 = System.Diagnostics.Process.Start(EditorName,"\""+ReportFileName+"\"");
@@ -1896,7 +1885,7 @@ namespace PRINOTRA
     /// <summary>
     /// Lets the user pick any program, which is stored in EditorName for the report viewers.
     /// </summary>
-    private void OpenFileDialog()
+    private void ChooseEditor()
     {
       OpenFileDialog dlg = new OpenFileDialog();
         dlg.InitialDirectory = "c:\\";
@@ -1993,11 +1982,11 @@ namespace PRINOTRA
 
       // Create timer and update the date and time every second
       Timer timer = new Timer();
-      timer.Tick += new EventHandler(TimerOnClick);
+      timer.Tick += new EventHandler(TimerOnTick);
       timer.Interval = 1000;
       timer.Start();
     }
-    private void TimerOnClick(Object obj,EventArgs e)
+    private void TimerOnTick(Object obj,EventArgs e)
     {
         DateTime d1 = System.DateTime.Now;
         sbpDate.Text = d1.ToShortDateString();

@@ -420,8 +420,8 @@ namespace PRINOTRA
             AddGBLabel(LblGasFlow, new Point(x1+xnew, y1+pl), new Size(wl1, d1), GbBoilerDetails, "Gas Flow");     
                    
             // Row 2 is water outlet temperature for a hot water generator and steam pressure
-            // otherwise. Only one of the two boxes is placed, but RedisplayForm and CheckTBValues
-            // still refer to the other one by type.
+            // otherwise. Only one of the two boxes is placed; CheckTBValues picks the one to check by
+            // type.
             if(Input.BoilerType.ToUpper().Trim()=="HOTWATERGENERATOR")
             {
                     AddGBLabel(LblWaterOutletTemp, new Point(x1+xnew, 2*y1+pl), new Size(wl1, d1), GbBoilerDetails, "WaterOutTemp");
@@ -454,7 +454,7 @@ namespace PRINOTRA
             AddGBTextBox(TbftbTubeOD, new Point(x1+xnew, 7*y1+pl), new Size(wt1, d1), GbBoilerDetails, dco.prinotraTubeOD);
             AddGBTextBox(TbftbTubeThk, new Point(x1+xnew, 8*y1+pl), new Size(wt1, d1), GbBoilerDetails, dco.prinotraTubeThk);           
             AddGBComboBox(CbFerrules, new Point(x1+xnew, 9*y1+pl+10), new Size(wt1+10, d1), 0, GbBoilerDetails, new String[] { "Present", "NotPresent" }, 0);
-            AddGBTextBox(TbFerruleThk, new Point(x1+xnew, 10*y1+pl+15), new Size(60, d1), GbBoilerDetails, dco.InputFerruleThk);          
+            AddGBTextBox(TbFerruleThk, new Point(x1+xnew, 10*y1+pl+15), new Size(wt1, d1), GbBoilerDetails, dco.InputFerruleThk);          
             
             CbFerrules.SelectedIndexChanged += new EventHandler(CbFerrules_Selected);
             // Setting Text selects the matching item and fires the handler above, which sets the
@@ -661,15 +661,13 @@ namespace PRINOTRA
               // the rounded value using >=, while AddGBLabelVal uses > on the raw value.
               if (Math.Round(dco.prinotraTotalHeatLoad) >= 100000)
               {
-                  double temp = Math.Round(dco.prinotraTotalHeatLoad / 1000000, 3);
-                  LblHeatOPVal.Text = temp + "e06";
+                  LblHeatOPVal.Text = Math.Round(dco.prinotraTotalHeatLoad / 1000000, 3) + "e06";
               }
               else
                   LblHeatOPVal.Text = Math.Round(dco.prinotraTotalHeatLoad, 2).ToString();  
               if (Math.Round(dco.prinotraHeatLoadPRINOTRA) >= 100000)
               {
-                  double temp1 = Math.Round(dco.prinotraHeatLoadPRINOTRA / 1000000, 3);
-                  LblHeatOPFTBVal.Text = temp1 + "e06";
+                  LblHeatOPFTBVal.Text = Math.Round(dco.prinotraHeatLoadPRINOTRA / 1000000, 3) + "e06";
               }
               else
                   LblHeatOPFTBVal.Text = Math.Round(dco.prinotraHeatLoadPRINOTRA, 2).ToString();
@@ -680,8 +678,7 @@ namespace PRINOTRA
 		          // shows as "0.15e06".
 		          if (Math.Round(dco.InputGasFlow) >= 100000)
 		          {
-		             double temp = Math.Round(dco.InputGasFlow / 1000000, 3);
-		             LblGasMassFlowVal.Text = temp + "e06";
+		             LblGasMassFlowVal.Text = Math.Round(dco.InputGasFlow / 1000000, 3) + "e06";
 		          }
 		          else
 		            LblGasMassFlowVal.Text = Math.Round(dco.InputGasFlow, 2).ToString(); 
@@ -713,7 +710,7 @@ namespace PRINOTRA
         /// </summary>
         public void Redesign()
         {
-            bool efficiencyok = false;
+            bool converged = false;
             // The redesign converter is built from this form's current text boxes. Its values are
             // then copied into Input and prinotra below.
             dcr = new DataConversionRedesign(this,Input,Econ);
@@ -729,9 +726,8 @@ namespace PRINOTRA
 
             if (!ErrorString)
             {                
-                // Only reached after CheckTBValues has passed. The gas flow text is parsed here
-                // directly, so text that passed the empty and zero checks but is not a number will
-                // throw.
+                // Only reached after CheckTBValues has passed, which has already parsed the gas
+                // flow text.
                 Input.GasFlowValue = Double.Parse(TbGasFlow.Text);
                 
                 Input.GasFlow = dcr.InputGasFlow;
@@ -762,7 +758,7 @@ namespace PRINOTRA
                 // This loop only runs for an economiser design. The boiler exit temperature is fed
                 // back as the average of itself and the economiser's actual gas outlet
                 // temperature. The loop repeats until the two agree within 3 degrees.
-                while ((efficiencyok == false) && (Input.HeatRecovery.ToUpper().Trim() == "ECONOMISER"))
+                while ((converged == false) && (Input.HeatRecovery.ToUpper().Trim() == "ECONOMISER"))
                 {
                  // Check whether BET same as economiser out gas temp
                        Console.WriteLine("Inside Recalculate");
@@ -777,7 +773,7 @@ namespace PRINOTRA
                        if (Math.Abs(Input.BET - Econ.GasOutletTempActual) > 3)
                           Input.BET = (Input.BET + Econ.GasOutletTempActual) / 2.0;
                        else 
-                          efficiencyok = true;
+                          converged = true;
                 }             
  
                 // Redisplay must come after the calculation runs, because it pulls fresh values
@@ -960,37 +956,37 @@ namespace PRINOTRA
             MenuItem run = mainMenu.MenuItems.Add("&Run");   
             run.MenuItems.Add(new MenuItem("&Run", new EventHandler(BtRedesign_Click), Shortcut.CtrlR));  
    
-            MenuItem miPrefMenu = mainMenu.MenuItems.Add("&Help");
+            MenuItem miHelpMenu = mainMenu.MenuItems.Add("&Help");
 
             miHelp = new MenuItem("&Help", new EventHandler(Help_Clicked), Shortcut.CtrlH);
-            miPrefMenu.MenuItems.Add(miHelp);
-            miPrefMenu.MenuItems.Add(new MenuItem("&License", new EventHandler(License_Clicked), Shortcut.CtrlL));
+            miHelpMenu.MenuItems.Add(miHelp);
+            miHelpMenu.MenuItems.Add(new MenuItem("&License", new EventHandler(License_Clicked), Shortcut.CtrlL));
 
             miTipOfTheDay = new MenuItem("&Tip of the Day", new EventHandler(TipOfTheDay_Clicked), Shortcut.CtrlT);
-            miPrefMenu.MenuItems.Add(miTipOfTheDay);
-            miPrefMenu.MenuItems.Add("-");
-            miPrefMenu.MenuItems.Add(new MenuItem("A&bout AlriMex", new EventHandler(AboutAlriMex_Clicked), Shortcut.CtrlB));
+            miHelpMenu.MenuItems.Add(miTipOfTheDay);
+            miHelpMenu.MenuItems.Add("-");
+            miHelpMenu.MenuItems.Add(new MenuItem("A&bout AlriMex", new EventHandler(AboutAlriMex_Clicked), Shortcut.CtrlB));
         }
 
         //Tool Bar
         public void OpenProject_Clicked(Object obj, EventArgs e)
         {
-            OpenFileDialog fbd = new OpenFileDialog();
+            OpenFileDialog dlg = new OpenFileDialog();
  
-            fbd.InitialDirectory = Application.StartupPath + "\\XMLUNFIRED";
-            fbd.Filter = "HRB Data Files (*.hrb)|*.hrb";
-            fbd.FilterIndex = 1 ;
-            fbd.RestoreDirectory = true;
+            dlg.InitialDirectory = Application.StartupPath + "\\XMLUNFIRED";
+            dlg.Filter = "HRB Data Files (*.hrb)|*.hrb";
+            dlg.FilterIndex = 1 ;
+            dlg.RestoreDirectory = true;
             
 
-            if (fbd.ShowDialog() == DialogResult.OK)
+            if (dlg.ShowDialog() == DialogResult.OK)
             {
-                Console.WriteLine("ProjectFile=" + fbd.FileName);
+                Console.WriteLine("ProjectFile=" + dlg.FileName);
 
-                ExistPrjFormWG epf = new ExistPrjFormWG(fbd.FileName);
+                ExistPrjFormWG epf = new ExistPrjFormWG(dlg.FileName);
                 if (epf.ProjectOpened)
                 {
-                    OpenProjectFileName = fbd.FileName;
+                    OpenProjectFileName = dlg.FileName;
                     this.Hide();
                 }
                 Console.WriteLine("ProjectFile=" + OpenProjectFileName);
@@ -1140,30 +1136,30 @@ namespace PRINOTRA
         }
         public void AboutAlriMex_Clicked(Object obj, EventArgs e)
         {
-            AboutAlriMex sg = new AboutAlriMex();
-            sg.ShowDialog();
+            AboutAlriMex about = new AboutAlriMex();
+            about.ShowDialog();
 
         }
         public void License_Clicked(Object obj, EventArgs e)
         {
-            License sg = new License();
-            sg.ShowDialog();
+            License lic = new License();
+            lic.ShowDialog();
         }
         public void TipOfTheDay_Clicked(Object obj, EventArgs e)
         {
-            ZenriTia.TipOfTheDay sg = new ZenriTia.TipOfTheDay();
-            sg.ShowDialog();
+            ZenriTia.TipOfTheDay tod = new ZenriTia.TipOfTheDay();
+            tod.ShowDialog();
         }        
         //Print
         protected void PrintDetailed_Clicked(Object obj, EventArgs e)
         {
-            string ReportFileNameTemp = Application.StartupPath + "\\TempPrint.txt";
-            SaveOutputReportWG saveOutputReport = new SaveOutputReportWG(ReportFileNameTemp, Input, dco, md, "DETAILED");
+            string printFileName = Application.StartupPath + "\\TempPrint.txt";
+            SaveOutputReportWG saveOutputReport = new SaveOutputReportWG(printFileName, Input, dco, md, "DETAILED");
             try
             {
                 // Opening the reader can fail if the report was not written. The outer catch
                 // reports that case separately from a printing error.
-                streamToPrint=new System.IO.StreamReader (ReportFileNameTemp);
+                streamToPrint=new System.IO.StreamReader (printFileName);
                 try
                 {
                     System.Console.WriteLine("before font");
@@ -1199,11 +1195,11 @@ namespace PRINOTRA
         /// </summary>
         protected void PrintShort_Clicked(Object obj, EventArgs e)
         {
-            string ReportFileNameTemp = Application.StartupPath + "\\TempPrint.txt";
-            SaveOutputReportWG saveOutputReport = new SaveOutputReportWG(ReportFileNameTemp, Input, dco, md, "SHORT");
+            string printFileName = Application.StartupPath + "\\TempPrint.txt";
+            SaveOutputReportWG saveOutputReport = new SaveOutputReportWG(printFileName, Input, dco, md, "SHORT");
             try
             {
-                streamToPrint=new System.IO.StreamReader (ReportFileNameTemp);
+                streamToPrint=new System.IO.StreamReader (printFileName);
                 try
                 {
                     System.Console.WriteLine("before font");
@@ -1268,27 +1264,27 @@ namespace PRINOTRA
         // View Reports
         public void ViewReportHtml_Clicked(Object obj, EventArgs e)
         {
-            string ReportFileNameTemp; 
+            string reportFileName; 
             if (OpenProjectFileName == "")
-                ReportFileNameTemp = Application.StartupPath + "\\TempPrint.hta";
+                reportFileName = Application.StartupPath + "\\TempPrint.hta";
             else
             {
                 int i = OpenProjectFileName.ToLower().IndexOf(".hrb");
                 Console.WriteLine("index=" + i);
                 if (i > 0)
-                    ReportFileNameTemp = OpenProjectFileName.Substring(0, i);
+                    reportFileName = OpenProjectFileName.Substring(0, i);
                 else
-                    ReportFileNameTemp = OpenProjectFileName;
-                ReportFileNameTemp = ReportFileNameTemp + ".hta";
+                    reportFileName = OpenProjectFileName;
+                reportFileName = reportFileName + ".hta";
             }            
-            SaveOutputReportWG saveOutputReport = new SaveOutputReportWG(ReportFileNameTemp,Input,dco,md,"HTML");            
+            SaveOutputReportWG saveOutputReport = new SaveOutputReportWG(reportFileName,Input,dco,md,"HTML");            
             try
             {
-                System.Diagnostics.Process p = System.Diagnostics.Process.Start(ReportFileNameTemp);
+                System.Diagnostics.Process p = System.Diagnostics.Process.Start(reportFileName);
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, "Could not open " + ReportFileNameTemp, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, "Could not open " + reportFileName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         /// <summary>
@@ -1298,38 +1294,38 @@ namespace PRINOTRA
         /// </summary>
         public void ViewReportShort_Clicked(Object obj, EventArgs e)
         {
-            string ReportFileNameTemp;
+            string reportFileName;
             if (OpenProjectFileName == "")
-                ReportFileNameTemp = Application.StartupPath + "\\TempPrintShort.txt";
+                reportFileName = Application.StartupPath + "\\TempPrintShort.txt";
             else
             {
                 Console.WriteLine("********** OpenProjectFileName=" + OpenProjectFileName);
                 int i = OpenProjectFileName.ToLower().IndexOf(".hrb");
                 Console.WriteLine("index=" + i);
                 if (i > 0)
-                    ReportFileNameTemp = OpenProjectFileName.Substring(0, i);
+                    reportFileName = OpenProjectFileName.Substring(0, i);
                 else
-                    ReportFileNameTemp = OpenProjectFileName;
-                ReportFileNameTemp = ReportFileNameTemp + "-Short.Rep";
+                    reportFileName = OpenProjectFileName;
+                reportFileName = reportFileName + "-Short.Rep";
             }
-            SaveOutputReportWG saveOutputReport = new SaveOutputReportWG(ReportFileNameTemp,Input,dco,md,"SHORT");
+            SaveOutputReportWG saveOutputReport = new SaveOutputReportWG(reportFileName,Input,dco,md,"SHORT");
             try
             {
-                System.Diagnostics.Process p = System.Diagnostics.Process.Start("notepad.exe", ReportFileNameTemp);
+                System.Diagnostics.Process p = System.Diagnostics.Process.Start("notepad.exe", reportFileName);
             }
             catch (Exception)
             {
                 try
                 {
-                    System.Diagnostics.Process p = System.Diagnostics.Process.Start("wordpad.exe", ReportFileNameTemp);
+                    System.Diagnostics.Process p = System.Diagnostics.Process.Start("wordpad.exe", reportFileName);
                 }
                 catch (Exception)
                 {
                     MessageBox.Show("Editiors like Notepad,wordpad are not available/not in path . Pl select an editor.", "Editor not found", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    OpenFileDialog();
+                    ChooseEditor();
                     try
                     {
-                        System.Diagnostics.Process p = System.Diagnostics.Process.Start(EditorName, ReportFileNameTemp);
+                        System.Diagnostics.Process p = System.Diagnostics.Process.Start(EditorName, reportFileName);
                     }
                     catch
                     {
@@ -1343,38 +1339,38 @@ namespace PRINOTRA
         /// </summary>
         public void ViewReport_Clicked(Object obj,EventArgs e)
         {
-            string ReportFileNameTemp;
+            string reportFileName;
             if (OpenProjectFileName=="")
-                ReportFileNameTemp = Application.StartupPath + "\\TempPrint.txt";
+                reportFileName = Application.StartupPath + "\\TempPrint.txt";
             else
             {
                 Console.WriteLine("********** OpenProjectFileName=" + OpenProjectFileName);
                 int i = OpenProjectFileName.ToLower().IndexOf(".hrb");
                 Console.WriteLine("index=" + i);
                 if (i> 0)
-                    ReportFileNameTemp = OpenProjectFileName.Substring(0, i);
+                    reportFileName = OpenProjectFileName.Substring(0, i);
                 else
-                    ReportFileNameTemp = OpenProjectFileName;
-                ReportFileNameTemp=ReportFileNameTemp+ ".Rep";
+                    reportFileName = OpenProjectFileName;
+                reportFileName=reportFileName+ ".Rep";
             }            
-            SaveOutputReportWG saveOutputReport = new SaveOutputReportWG(ReportFileNameTemp, Input, dco, md, "DETAILED");            
+            SaveOutputReportWG saveOutputReport = new SaveOutputReportWG(reportFileName, Input, dco, md, "DETAILED");            
             try
             {
-                System.Diagnostics.Process p = System.Diagnostics.Process.Start("notepad.exe", ReportFileNameTemp);
+                System.Diagnostics.Process p = System.Diagnostics.Process.Start("notepad.exe", reportFileName);
             }
             catch (Exception)
             {
 		try
                 {
-                    System.Diagnostics.Process p = System.Diagnostics.Process.Start("wordpad.exe", ReportFileNameTemp);
+                    System.Diagnostics.Process p = System.Diagnostics.Process.Start("wordpad.exe", reportFileName);
                 }
                 catch (Exception)
                 {
                         MessageBox.Show("Editiors like Notepad,wordpad are not available/not in path . Pl select an editor.", "Editor not found", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        OpenFileDialog();
+                        ChooseEditor();
                         try
                         {
-                                System.Diagnostics.Process p = System.Diagnostics.Process.Start(EditorName, ReportFileNameTemp);
+                                System.Diagnostics.Process p = System.Diagnostics.Process.Start(EditorName, reportFileName);
                         }
                         catch
                         {
@@ -1390,17 +1386,17 @@ namespace PRINOTRA
         public void ViewDesignReports_Clicked(Object obj, EventArgs e)
         {
             string RepFile = "";
-            OpenFileDialog fbd = new OpenFileDialog();
+            OpenFileDialog dlg = new OpenFileDialog();
 
-            fbd.InitialDirectory = Application.StartupPath + "\\XMLUNFIRED";
-            fbd.Filter = "PRINOTRA Report Files (*.Rep)|*.Rep";
-            fbd.FilterIndex = 1;
-            fbd.RestoreDirectory = true;
+            dlg.InitialDirectory = Application.StartupPath + "\\XMLUNFIRED";
+            dlg.Filter = "PRINOTRA Report Files (*.Rep)|*.Rep";
+            dlg.FilterIndex = 1;
+            dlg.RestoreDirectory = true;
             
 
-            if (fbd.ShowDialog() == DialogResult.OK)
+            if (dlg.ShowDialog() == DialogResult.OK)
             {
-                RepFile = fbd.FileName;
+                RepFile = dlg.FileName;
                 Console.WriteLine("ReportFileName=" + RepFile);
 
                 try
@@ -1416,7 +1412,7 @@ namespace PRINOTRA
                     catch (Exception)
                     {
                         MessageBox.Show("Editiors like Notepad,wordpad are not available/not in path . Pl select an editor.", "Editor not found", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        OpenFileDialog();
+                        ChooseEditor();
                         try
                         {
                             System.Diagnostics.Process p = System.Diagnostics.Process.Start(EditorName, RepFile);
@@ -1434,16 +1430,16 @@ namespace PRINOTRA
         /// Sets EditorName only when the user confirms a selection. Otherwise the previous value is
         /// left as it was.
         /// </summary>
-        private void OpenFileDialog()
+        private void ChooseEditor()
         {
-            OpenFileDialog fbd = new OpenFileDialog();
+            OpenFileDialog dlg = new OpenFileDialog();
 
-            fbd.InitialDirectory = "c:\\";
-            fbd.Filter = "programs (*.exe)|*.exe";
-            fbd.FilterIndex = 1;
-            fbd.RestoreDirectory = true;
-            if (fbd.ShowDialog() == DialogResult.OK)
-                EditorName = fbd.FileName;
+            dlg.InitialDirectory = "c:\\";
+            dlg.Filter = "programs (*.exe)|*.exe";
+            dlg.FilterIndex = 1;
+            dlg.RestoreDirectory = true;
+            if (dlg.ShowDialog() == DialogResult.OK)
+                EditorName = dlg.FileName;
         }
         
         /// <summary>
@@ -1504,12 +1500,12 @@ namespace PRINOTRA
             // A one-second timer keeps the date and time panels current. It is not added to
             // components, so Dispose does not stop it.
             System.Windows.Forms.Timer tmr = new System.Windows.Forms.Timer();
-            tmr.Tick += new EventHandler(TimerOnClick);
+            tmr.Tick += new EventHandler(TimerOnTick);
             tmr.Interval = 1000;
             tmr.Start();
         }
 
-        private void TimerOnClick(Object obj, EventArgs e)
+        private void TimerOnTick(Object obj, EventArgs e)
         {
 
             System.DateTime rightnow = System.DateTime.Now;

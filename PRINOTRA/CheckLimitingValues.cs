@@ -140,8 +140,8 @@ namespace PRINOTRA
             #region Checking Secondpass Results
             if (Sec.GasMassVelocity > 13)
             {
-                // Same scheme as the other passes, with a band of 7 to 13 and 11 and 9 as
-                // the targets.
+                // Same scheme as the other passes, with a band of 7 to 13 and targets of 11
+                // and 9.
                 Errormsg1 += "\n\n* Second pass Gas Mass Velocity is too high. Pl try to reduce it by atleast " + Math.Round((Sec.GasMassVelocity / 11 - 1) * 100, 1) + " % by increasing either Tube OD or no of tubes.";
                 Out1.LblSecGMVVal.ForeColor = Color.Red;
             }

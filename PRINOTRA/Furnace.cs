@@ -423,7 +423,8 @@ namespace PRINOTRA
 
                 gas.Properties(ConvectionTempFurn);
 
-                // ID is in mm, so ID² is in mm² and dividing by 1e6 gives m² across all furnaces in parallel.
+                // ID is in mm, so ID² is in mm² and dividing by 1e6 gives m² across all furnaces in
+                // parallel.
                 FreeGasArea = 0.7854 * ID * ID * Qty/1000000;//m2
                 GasMassVelocity = (HL.GasFlow / 3600) / FreeGasArea;
                 GasNormalFlow = HL.GasFlow / gas.NormalDensity;
